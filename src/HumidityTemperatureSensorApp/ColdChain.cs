@@ -1,0 +1,212 @@
+using System;
+using System.IO;
+using System.Drawing.Printing;
+using System.Drawing;
+using System.Windows.Forms;
+using iText.IO.Font;
+using iText.Kernel.Pdf;
+using iText.Layout;
+using iText.Layout.Borders;
+using iText.Layout.Element;
+using iText.Layout.Properties;
+
+using Font = iText.Kernel.Font.PdfFont;
+using FontFactory = iText.Kernel.Font.PdfFontFactory;
+using FontProgramFactory = iText.IO.Font.FontProgramFactory;
+using PageSize = iText.Kernel.Geom.PageSize;
+using ImageFactory = iText.IO.Image.ImageDataFactory;
+using Image = iText.Layout.Element.Image;
+
+namespace HumidityTemperatureSensorApp
+{
+    public partial class Form1 : Form
+    {
+        // Класс с формированием отчёта специализированного журнала холодовой цепи
+        public partial class ColdChain
+        {
+            // Продолжительность и границы измерений относительной влажности 
+            public void HumidityEventsTime()
+            {
+                // Создаём таблицу
+                Table t = new Table(UnitValue.CreatePercentArray(new float[] { 40f, 20f, 40f }));
+                t.UseAllAvailableWidth();
+                // Заголовок
+                Cell c = new Cell(1, 3);
+                c.SetBorder(Border.NO_BORDER);
+                c.SetBorderBottom(new SolidBorder(1));
+                c.SetTextAlignment(TextAlignment.LEFT);
+                c.Add(pSubHeader("Анализ измерений относительной влажности"));
+                t.AddHeaderCell(c);
+
+                t.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel("Продолжительность:")));
+                // The value cell spans two columns so each summary row fills the three-column grid
+                // that the limit rows below use.
+                t.AddCell(new Cell(1, 2).SetBorder(Border.NO_BORDER).Add(pLabel(regDuration)));
+
+                t.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel("Количество записей (измерений/событий):")));
+                t.AddCell(new Cell(1, 2).SetBorder(Border.NO_BORDER).Add(pLabel(regCount)));
+
+                t.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel("Максимальная относительная влажность:")));
+                t.AddCell(new Cell(1, 2).SetBorder(Border.NO_BORDER).Add(pLabel(regMaxHumidity)));
+
+                t.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel("Минимальная относительная влажность:")));
+                t.AddCell(new Cell(1, 2).SetBorder(Border.NO_BORDER).Add(pLabel(regMinHumidity)));
+
+                t.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel($"Средняя относительная влажность:")));
+                t.AddCell(new Cell(1, 2).SetBorder(Border.NO_BORDER).Add(pLabel(regAvgHumidity)));
+
+                // regHumLimit, regHumInterval and regHumIntervalPercent are indexed together, so
+                // the last two must be at least as long as regHumLimit; each index becomes one
+                // three-column row.
+                for (int i = 0; i < regHumLimit.Length; i++)
+                {
+                    t.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel(regHumLimit[i])));
+                    t.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel(regHumInterval[i])));
+                    t.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel(regHumIntervalPercent[i])));
+                }
+                document.Add(t);
+            }
+
+            // Информация о файле отчёта
+            public void ReportFileInfo()
+            {
+                // Создаём таблицу
+                Table t = new Table(UnitValue.CreatePercentArray(new float[] { 40f, 60f }));
+                t.UseAllAvailableWidth();
+                // Заголовок
+                Cell c = new Cell(1, 2);
+                c.SetBorder(Border.NO_BORDER);
+                c.SetBorderBottom(new SolidBorder(1));
+                c.SetTextAlignment(TextAlignment.LEFT);
+                c.Add(pSubHeader("Информация о файле отчёта"));
+                t.AddHeaderCell(c);
+                // Поля таблицы
+                t.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel("Дата создания файла:")));
+                // Local creation time in day-month-year order with a 24-hour clock.
+                t.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel(createdTime.ToString("dd-MM-yyyy HH:mm:ss"))));
+                t.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel("Имя файла:")));
+                t.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel(Path.GetFileName(ReportFileName))));
+
+                document.Add(t);
+            }
+
+            // Проверка и подпись отчёта
+            public void EndOfReport()
+            {
+                // Создаём таблицу
+                Table t = new Table(UnitValue.CreatePercentArray(new float[] { 35f, 30f, 35f }));
+                t.UseAllAvailableWidth();
+                // Заголовок
+                Cell c = new Cell(1, 3);
+                c.SetBorder(Border.NO_BORDER);
+                c.SetBorderTop(new SolidBorder(1));
+                // The 150 pt height leaves blank space above the signature lines for handwritten
+                // entries.
+                c.SetHeight(150);
+                c.SetTextAlignment(TextAlignment.LEFT);
+                // The empty paragraph keeps the header cell from having no content, so its top
+                // border and height still render.
+                c.Add(pLabel(""));
+                t.AddHeaderCell(c);
+
+                // The top border on the paragraph is the line to write on; the 25 pt padding keeps
+                // the three lines apart.
+                t.AddCell(new Cell().SetBorder(Border.NO_BORDER).SetPadding(25).Add(pLabel("Должность").SetFontSize(10).SetTextAlignment(TextAlignment.CENTER).SetBorderTop(new SolidBorder(1))));
+                t.AddCell(new Cell().SetBorder(Border.NO_BORDER).SetPadding(25).Add(pLabel("Подпись").SetFontSize(10).SetTextAlignment(TextAlignment.CENTER).SetBorderTop(new SolidBorder(1))));
+                t.AddCell(new Cell().SetBorder(Border.NO_BORDER).SetPadding(25).Add(pLabel("ФИО").SetFontSize(10).SetTextAlignment(TextAlignment.CENTER).SetBorderTop(new SolidBorder(1))));
+                document.Add(t);
+            }
+
+            // Нижний колонтитул страницы
+            private void Footer()
+            {
+                // Создаём таблицу
+                Table t = new Table(UnitValue.CreatePercentArray(new float[] { 80f, 20f }));
+                t.UseAllAvailableWidth();
+
+                // The QR code image is loaded from the images folder next to the executable;
+                // ImageFactory.Create throws if the file is absent, which would stop the report
+                // part way.
+                string resourceImagePath = AppDomain.CurrentDomain.BaseDirectory + @"images\qr-code.png";
+
+                // Ячейка с сылками
+                t.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel("Отчёт подготовлен в программном обеспечении «Термогигрометр «ОРИОН»")));
+
+                // Ячейка с изображением
+                Image img = new Image(ImageFactory.Create(resourceImagePath)).ScaleToFit(80, 80);
+                // The image cell spans five rows, matching the five text rows in the left column,
+                // so the QR code stays beside the whole support block.
+                t.AddCell(new Cell(5,1).SetBorder(Border.NO_BORDER).SetVerticalAlignment(VerticalAlignment.MIDDLE).Add(img));
+
+                t.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel($"Версия {Application.ProductVersion}. " +
+                    $"win-x{( Environment.Is64BitOperatingSystem ? 64 : 86)}")));
+
+                t.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel("Техническая поддержка «Орион-Сервис»:")));
+                t.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel("Телефоны: 8 (800) 000-00-00, +7 (000) 000-00-00")));
+                t.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel("Email: support@orion.example")));
+
+                PageSize ps = pdf.GetDefaultPageSize();
+
+                // The table is pinned to the bottom margin at full text width (A4 595 pt − 72 − 28
+                // = 495 pt), so it sits at the foot of the last page and does not follow the body
+                // flow.
+                t.SetFixedPosition(document.GetLeftMargin(), document.GetBottomMargin(), ps.GetWidth() - document.GetLeftMargin() - document.GetRightMargin());
+                document.Add(t);
+            }
+
+            public void CreatePdfFile()
+            {
+                var writer = new PdfWriter(ReportFileName);
+                pdf = new PdfDocument(writer);
+                // The third argument false turns off immediate flush, so content stays editable
+                // until Flush; ShowPages at the end relies on every page still being open to stamp
+                // its page numbers.
+                document = new Document(pdf, PageSize.A4, false);
+
+                // Выбор шрифтов
+                string fontPathBd = @"C:\Windows\Fonts\Tahoma.ttf";
+                // IDENTITY_H embeds Tahoma as a Unicode font; without it the Cyrillic labels in
+                // the report would not render.
+                Font font = FontFactory.CreateFont(FontProgramFactory.CreateFont(fontPathBd), PdfEncodings.IDENTITY_H);
+                // Margins are in points (72 pt per inch): 72 pt on the left is about 2.54 cm,
+                // leaving a binding edge; 28 pt on the other sides is about 1 cm.
+                document.SetLeftMargin(72);
+                document.SetRightMargin(28);
+                document.SetTopMargin(28);
+                document.SetBottomMargin(28);
+
+                // Левый отступ = [2.5 см]*(1/[1 дюйм]=2.54 см)*(72 pt/инч)+4.23=72 pt
+                document.GetLeftMargin();
+                document.GetRightMargin();
+                document.GetTopMargin();
+                document.GetBottomMargin();
+                document.SetFont(font).SetFontColor(iText.Kernel.Colors.ColorConstants.BLACK);
+
+                // Блоки положить на страницу
+                Header();
+                ReportFileInfo();
+                DeviceInfo();
+                TemperatureEventsTime();
+                AddNewPage();
+
+                TemperatureGraph();
+                TemperatureTable();
+                AddNewPage();
+
+                HumidityEventsTime();
+
+                EndOfReport();
+                Footer();
+
+                // Page numbering has to run after every block is added, because only then is the
+                // final page count known.
+                ShowPages(pdf.GetNumberOfPages());
+                //Закрыть документ
+                document.Flush();
+                // Close writes the PDF file out to ReportFileName; until then the file on disk is
+                // incomplete.
+                document.Close();
+            }
+        }
+    }
+}

@@ -1,0 +1,494 @@
+using System.Diagnostics;
+using System.Text;
+using System.Windows.Forms.DataVisualization.Charting;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Schema;
+using System.IO;
+using Update;
+using OfficeOpenXml;
+using System.Net.Mail;
+using System.Web;
+using System.Security.Cryptography;
+using System.Text.Encodings.Web;
+using System.Text.Json;
+using System.Globalization;
+using iText.Kernel.Colors;
+using iText.Layout;
+using iText.Layout.Properties;
+using iText.Kernel.Pdf;
+using iText.Layout.Element;
+using iText.Kernel.Geom;
+using Borders = iText.Layout.Borders.Border;
+using iText.Kernel.Pdf.Action;
+using iText.Kernel.Pdf.Canvas.Parser.Listener;
+using iText.Kernel.Pdf.Canvas.Parser;
+using PdfWriter = iText.Kernel.Pdf.PdfWriter;
+using PdfReader = iText.Kernel.Pdf.PdfReader;
+using System.ComponentModel;
+using iText.Svg.Converter;
+using System.Drawing.Imaging;
+using Color = System.Drawing.Color;
+using iText.Layout.Renderer;
+using iText.Commons.Actions.Contexts;
+using Device;
+
+namespace HumidityTemperatureSensorApp
+{
+    public partial class Form1 : Form
+    {
+        private void backgroundDownload_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            timer.Stop();
+            fProgressBar.Visible = false;
+            if (e.Cancelled)
+            {
+                Log_Add("Скачивание обновлений", "Отмена");
+                return;
+            }
+            else if (e.Error != null)
+            {
+                Log_Add("Скачивание обновлений", "Ошибка");
+                return;
+            }
+            Log_Add("Скачивание обновлений", string.Format("Завершено. Время: {0}", timer.Elapsed.ToString(@"hh\:mm\:ss")));
+            Log_Add("Установка обновлений", "Старт");
+
+            try
+            {
+                using (Process process = new Process())
+                {
+                    string[] softwareVersionValue = softwareVersion.Split(".");
+                    string[] version = updAppJsonInfo.version.Split(".");
+                    Update.AppJson.fileInfo[] fileInfo;
+
+                    if (version[0] != softwareVersionValue[0] || version[1] != softwareVersionValue[1] || version[2] != softwareVersionValue[2])
+                        fileInfo = updAppJsonInfo.fullsetup;
+                    else
+                        fileInfo = updAppJsonInfo.setup;
+
+                    foreach (var item in fileInfo)
+                    {
+                        if (item.name.Contains(Environment.Is64BitOperatingSystem ? "win-x64" : "win-x86") && version.Count() == 4)
+                        {
+                            process.StartInfo.FileName = updPathName + "/" + item.name;
+                            process.StartInfo.Arguments = "/SILENT";
+                            process.Start();
+                            Process.GetCurrentProcess().Kill();
+                        }
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        private void backgroundRunProcess_DoWork(object sender, DoWorkEventArgs e)
+        {
+        }
+
+        private void backgroundRunProcess_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        {
+        }
+
+        private void backgroundRunProcess_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+        }
+
+
+        private void cbIsColdChain_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (connection)
+            {
+                parametres.isColdChain = (byte)cbIsColdChain.SelectedIndex;
+                SendCommandToDevice(DevMemReg.PMR_ENABLE_691_NUMBER);
+            }
+        }
+
+        private void panel16_Paint(object sender, PaintEventArgs e)
+        {
+        }
+
+        private void ColdChainSelect(int num)
+        {
+            panelChart.Controls.Clear();
+            panelChart.Controls.Add(coldChains[num].chart);
+
+            labelRegDeviceName.Text = coldChains[num].regDeviceName;
+            labelRegTypeModel.Text = coldChains[num].regTypeModel + " " + coldChains[num].regTypeDescription;
+            labelRegID.Text = coldChains[num].regID;
+            labelRegCreateTime.Text = coldChains[num].regCreatedTime;
+            labelRegName.Text = coldChains[num].regName;
+            labelRegIntervalSensor.Text = coldChains[num].regPeriodReadSensor;
+            labelRegInterval.Text = coldChains[num].regPeriodLogging;
+            labelRegPend.Text = coldChains[num].regPendingTimeOut;
+            labelRegStartTime.Text = coldChains[num].regStartTime;
+            labelRegEndTime.Text = coldChains[num].regEndTime;
+            labelRegTime.Text = coldChains[num].regDuration;
+            labelRegTotal.Text = coldChains[num].regCount;
+            labelRegInsp.Text = coldChains[num].regCountInspLabels;
+            labelRegMaxTemp.Text = coldChains[num].regMaxTemperature;
+            labelRegMinTemp.Text = coldChains[num].regMinTemperature;
+            labelRegAvgTemp.Text = coldChains[num].regAvgTemperature;
+            labelRegMkt.Text = coldChains[num].regMktTemperature;
+            labelRegLimits.Text = coldChains[num].regTempConditions;
+            labelRegResult.Text = coldChains[num].regResult;
+            labelRegResult.ForeColor = (coldChains[num].result == 0 || coldChains[num].result == 3) ? Color.Red : Color.Green;
+
+            labelRegResultAlarm.Text = "Требуется принятие решения об использовании термолабильных препаратов,\nа также анализ характера и причин нарушений «холодовой цепи»";
+            labelRegResultAlarm.ForeColor = coldChains[num].result == 2 ? Color.Red : Color.Transparent;
+            Label[] limits = { labelRegLimit1, labelRegLimit2, labelRegLimit3, labelRegLimit4, labelRegLimit5, labelRegLimit6, labelRegLimit7, labelRegLimit8, labelRegLimit9 };
+            Label[] tempIntervals = { labelRegTempInterval1, labelRegTempInterval2, labelRegTempInterval3, labelRegTempInterval4, labelRegTempInterval5, labelRegTempInterval6, labelRegTempInterval7, labelRegTempInterval8, labelRegTempInterval9 };
+            Label[] tempIntervalPercents = { labelRegTempIntervalPercent1, labelRegTempIntervalPercent2, labelRegTempIntervalPercent3, labelRegTempIntervalPercent4, labelRegTempIntervalPercent5, labelRegTempIntervalPercent6, labelRegTempIntervalPercent7, labelRegTempIntervalPercent8, labelRegTempIntervalPercent9 };
+            Label[] tempLimitStatusess = { labelRegTempIntervalStatus1, labelRegTempIntervalStatus2, labelRegTempIntervalStatus3, labelRegTempIntervalStatus4, labelRegTempIntervalStatus5, labelRegTempIntervalStatus6, labelRegTempIntervalStatus7, labelRegTempIntervalStatus8, labelRegTempIntervalStatus9 };
+            Label[] tempLimitResults = { labelRegTempIntervalResult1, labelRegTempIntervalResult2, labelRegTempIntervalResult3, labelRegTempIntervalResult4, labelRegTempIntervalResult5, labelRegTempIntervalResult6, labelRegTempIntervalResult7, labelRegTempIntervalResult8, labelRegTempIntervalResult9 };
+
+            for (int i = 0; i < coldChains[num].regLimitCount; i++)
+            {
+                limits[i].Text = coldChains[num].regTempLimit[i];
+                tempIntervals[i].Text = coldChains[num].regTempInterval[i];
+                tempIntervalPercents[i].Text = coldChains[num].regTempIntervalPercent[i];
+                tempLimitStatusess[i].Text = coldChains[num].regTempIntervalStatus[i];
+                tempLimitResults[i].Text = coldChains[num].regTempIntervalResult[i];
+                tempLimitResults[i].ForeColor = coldChains[num].tempIntervalResult[i] == 1 ? Color.Green : Color.Red;
+            }
+
+            limits[coldChains[num].regLimitCount].Text = "Нет данных";
+            tempIntervals[coldChains[num].regLimitCount].Text = coldChains[num].regDurationNoData;
+            tempIntervalPercents[coldChains[num].regLimitCount].Text = coldChains[num].regDurationNoDataPercent;
+            tempLimitStatusess[coldChains[num].regLimitCount].Text = "";
+            tempLimitResults[coldChains[num].regLimitCount].Text = "";
+
+            labelRegTime2.Text = coldChains[num].regDuration;
+            labelRegTotal2.Text = coldChains[num].regCount;
+            labelRegMaxHum.Text = coldChains[num].regMaxHumidity;
+            labelRegMinHum.Text = coldChains[num].regMinHumidity;
+            labelRegAvgHum.Text = coldChains[num].regAvgHumidity;
+
+            panelRegLimits.Height = (coldChains[num].regLimitCount + 1) * 21 + 13;
+
+            labelRegHumInterval1.Text = coldChains[num].regHumInterval[0];
+            labelRegHumInterval2.Text = coldChains[num].regHumInterval[1];
+            labelRegHumInterval3.Text = coldChains[num].regHumInterval[2];
+            labelRegHumInterval4.Text = coldChains[num].regHumInterval[3];
+            labelRegHumInterval5.Text = coldChains[num].regHumInterval[4];
+            labelRegHumInterval6.Text = coldChains[num].regHumInterval[5];
+            labelRegHumInterval7.Text = coldChains[num].regHumInterval[6];
+            labelRegHumInterval8.Text = coldChains[num].regHumInterval[7];
+            labelRegHumInterval9.Text = coldChains[num].regHumInterval[8];
+            labelRegHumInterval10.Text = coldChains[num].regHumInterval[9];
+            labelRegHumInterval11.Text = coldChains[num].regHumInterval[10];
+            labelRegHumInterval12.Text = coldChains[num].regHumInterval[11];
+            labelRegHumInterval13.Text = coldChains[num].regHumInterval[12];
+
+            labelRegHumIntervalPercent1.Text = coldChains[num].regHumIntervalPercent[0];
+            labelRegHumIntervalPercent2.Text = coldChains[num].regHumIntervalPercent[1];
+            labelRegHumIntervalPercent3.Text = coldChains[num].regHumIntervalPercent[2];
+            labelRegHumIntervalPercent4.Text = coldChains[num].regHumIntervalPercent[3];
+            labelRegHumIntervalPercent5.Text = coldChains[num].regHumIntervalPercent[4];
+            labelRegHumIntervalPercent6.Text = coldChains[num].regHumIntervalPercent[5];
+            labelRegHumIntervalPercent7.Text = coldChains[num].regHumIntervalPercent[6];
+            labelRegHumIntervalPercent8.Text = coldChains[num].regHumIntervalPercent[7];
+            labelRegHumIntervalPercent9.Text = coldChains[num].regHumIntervalPercent[8];
+            labelRegHumIntervalPercent10.Text = coldChains[num].regHumIntervalPercent[9];
+            labelRegHumIntervalPercent11.Text = coldChains[num].regHumIntervalPercent[10];
+            labelRegHumIntervalPercent12.Text = coldChains[num].regHumIntervalPercent[11];
+            labelRegHumIntervalPercent13.Text = coldChains[num].regHumIntervalPercent[12];
+
+            listView2.Items.Clear();
+
+            int columns = 6;
+            int rows = (int)Math.Ceiling((double)coldChains[num].count / columns);
+
+            for (int j = 0; j < rows; j++)
+            {
+                ListViewItem listViewItem = new ListViewItem();
+
+                listViewItem.UseItemStyleForSubItems = false;
+
+                for (int i = 0; i <= columns * 2; i++)
+                {
+                    listViewItem.SubItems.Add("-");
+                }
+
+                for (int i = 0; i < columns; i++)
+                {
+                    int k = j + i * rows;
+                    if (k < coldChains[num].items.Count)
+                    {
+                        listViewItem.SubItems[i * 2 + 1].Text = DateTimeOffset.FromUnixTimeSeconds((long)(coldChains[num].items[k].unixTime)).ToOffset(TimeZoneInfo.Local.BaseUtcOffset).ToString("dd-MM-yyyy HH:mm");
+                        listViewItem.SubItems[i * 2 + 2].Text = coldChains[num].items[k].temperature.ToString("+0.00;-0.00;+0.00", CultureInfo.InvariantCulture);
+
+                        if (coldChains[num].items[k].temperature < coldChains[num].minTemperatureLimit || coldChains[num].items[k].temperature > coldChains[num].maxTemperatureLimit)
+                        {
+                            listViewItem.SubItems[i * 2 + 2].BackColor = Color.Gainsboro;
+                            listViewItem.SubItems[i * 2 + 2].ForeColor = Color.Red;
+                        }
+
+                        if ((coldChains[num].items[k].status & 0x8000) == 0x8000)
+                        {
+                            listViewItem.SubItems[i * 2 + 2].Font = new Font("Tahoma", 7, FontStyle.Strikeout);
+                        }
+                    }
+                }
+                listView2.Items.Add(listViewItem);
+            }
+
+            label78.Text = "1. Дата и время приведено для часового пояса " + DateTimeOffset.UtcNow.ToOffset(TimeZoneInfo.Local.BaseUtcOffset).ToString("UTCzzz");
+
+            panel14.Height = panel16.Height + panel17.Height + panel18.Height + panel25.Height + panel27.Height;
+        }
+
+        private void обработатьДанныеToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (!journalFile.isReading)
+            {
+                Log_Processing_Start();
+                tabControl1.SelectedIndex = tabControl1.TabPages.IndexOfKey("tabPageColdChain");
+            }
+        }
+
+        private void pDFToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            PdfDocument document = new PdfDocument(new PdfWriter("demo.pdf"));
+            Document doc = new Document(document);
+            Paragraph header = new Paragraph("HEADER")
+                .SetTextAlignment(TextAlignment.CENTER)
+                .SetFontSize(20);
+
+            doc.Add(header);
+            Paragraph subheader = new Paragraph("SUB HEADER")
+                .SetTextAlignment(TextAlignment.CENTER)
+                .SetFontSize(15);
+            doc.Add(subheader);
+
+            LineSeparator ls = new LineSeparator(new iText.Kernel.Pdf.Canvas.Draw.SolidLine());
+            doc.Add(ls);
+
+            iText.Layout.Element.Image img = new iText.Layout.Element.Image(iText.IO.Image.ImageDataFactory.Create("chart2.png")).SetTextAlignment(TextAlignment.CENTER);
+            doc.Add(img);
+            Table table = new Table(2);
+
+            Cell cell11 = new Cell(1, 1).SetBackgroundColor(ColorConstants.GRAY).SetTextAlignment(TextAlignment.CENTER).Add(new Paragraph("State"));
+            Cell cell12 = new Cell(1, 1).SetBackgroundColor(ColorConstants.GRAY).SetTextAlignment(TextAlignment.CENTER).Add(new Paragraph("Capital"));
+            Cell cell21 = new Cell(1, 1).SetTextAlignment(TextAlignment.CENTER).Add(new Paragraph("New York"));
+            Cell cell22 = new Cell(1, 1).SetTextAlignment(TextAlignment.CENTER).Add(new Paragraph("Albany"));
+            Cell cell31 = new Cell(1, 1).SetTextAlignment(TextAlignment.CENTER).Add(new Paragraph("New Jersey"));
+            Cell cell32 = new Cell(1, 1).SetTextAlignment(TextAlignment.CENTER).Add(new Paragraph("Trenton"));
+            Cell cell41 = new Cell(1, 1).SetTextAlignment(TextAlignment.CENTER).Add(new Paragraph("California"));
+            Cell cell42 = new Cell(1, 1).SetTextAlignment(TextAlignment.CENTER).Add(new Paragraph("Sacramento"));
+
+            table.AddCell(cell11);
+            table.AddCell(cell12);
+            table.AddCell(cell21);
+            table.AddCell(cell22);
+            table.AddCell(cell31);
+            table.AddCell(cell32);
+            table.AddCell(cell41);
+            table.AddCell(cell42);
+
+            doc.Add(table);
+
+            Link link = new Link("click here", PdfAction.CreateURI("https://www.google.com"));
+
+            Paragraph p = new Paragraph("Please ")
+                  .Add(link.SetBold().SetUnderline().SetItalic().SetFontColor(ColorConstants.BLUE)).Add(" to go www.google.com.");
+            doc.Add(new Paragraph(" "));
+            doc.Add(p);
+
+            var totalPageNumber = document.GetNumberOfPages();
+            var pageNumber = 1;
+            while (pageNumber <= totalPageNumber)
+            {
+                doc.ShowTextAligned(new Paragraph(String.Format("page" + pageNumber + " of " + totalPageNumber, pageNumber)),
+                559, 806, pageNumber, TextAlignment.RIGHT, VerticalAlignment.TOP, 0);
+                pageNumber++;
+            }
+
+            iText.Kernel.Pdf.Canvas.PdfCanvas pdfCanvas = new iText.Kernel.Pdf.Canvas.PdfCanvas(document.GetLastPage());
+            pdfCanvas
+            .SetStrokeColor(ColorConstants.BLACK)
+            .SetFillColor(ColorConstants.GRAY)
+            .RoundRectangle(100, 100, 100, 100, 10)
+            .Fill();
+            pdfCanvas
+            .Rectangle(100, 210, 100, 100)
+            .Fill();
+            pdfCanvas
+            .SetFillColor(ColorConstants.WHITE)
+            .SetLineWidth(0)
+            .RoundRectangle(210, 100, 100, 100, 10)
+            .Stroke();
+            pdfCanvas
+            .Rectangle(210, 210, 100, 100)
+            .Stroke();
+            doc.Close();
+            OpenBrowser("demo.pdf");
+        }
+
+        private void отложенныйСтартToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (connection)
+            {
+                Log_Add("Команда", "Отложенный старт");
+                parametres.pendingTimeOut = 60;
+                SendCommandToDevice(DevMemReg.PMR_SUB_ADR_695_NUMBER);
+                tabControl1.SelectedIndex = tabControl1.TabPages.IndexOfKey("tabPageColdChain");
+            }
+        }
+
+        private void treeView1_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
+        {
+            for (int i = 0; i < coldChains.Count; i++)
+            {
+                if (coldChains[i].regStartTime == e.Node.Text)
+                {
+                    ColdChainSelect(i);
+                    panel14.Visible = true;
+                    return;
+                }
+            }
+
+            panel14.Visible = false;
+        }
+
+        private void прочитатьToolStripMenuItem1_Click(object sender, EventArgs e)
+        {
+            if (!fProgressBar.Visible)
+            {
+                Log_Reading_Start();
+                tabControl1.SelectedIndex = tabControl1.TabPages.IndexOfKey("tabPageColdChain");
+            }
+        }
+
+        private void toolStripButton4_Click(object sender, EventArgs e)
+        {
+            if (!fProgressBar.Visible)
+            {
+                Log_Reading_Start();
+                tabControl1.SelectedIndex = tabControl1.TabPages.IndexOfKey("tabPageColdChain");
+            }
+
+        }
+
+        private void treeView1_Validating(object sender, CancelEventArgs e)
+        {
+            if (treeView1.SelectedNode != null)
+            {
+                treeView1.SelectedNode.BackColor = SystemColors.Highlight;
+                treeView1.SelectedNode.ForeColor = Color.White;
+                previousSelectedNode = treeView1.SelectedNode;
+            }
+        }
+
+        private void treeView1_AfterSelect(object sender, TreeViewEventArgs e)
+        {
+            if (previousSelectedNode != null)
+            {
+                previousSelectedNode.BackColor = treeView1.BackColor;
+                previousSelectedNode.ForeColor = treeView1.ForeColor;
+            }
+        }
+
+        private void отключитьToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (connection)
+            {
+                parametres.isColdChain = 0;
+                SendCommandToDevice(DevMemReg.PMR_ENABLE_691_NUMBER);
+            }
+        }
+
+        private void button1_Click(object sender, EventArgs e)
+        {
+            for (int i = 0; i < coldChains.Count; i++)
+            {
+                if (coldChains[i].regStartTime == previousSelectedNode.Text)
+                {
+                    OpenBrowser(coldChains[i].ReportFileName ?? "");
+                    return;
+                }
+            }
+        }
+
+        private void tabPage6_MouseMove(object sender, MouseEventArgs e)
+        {
+            panel26.Focus();
+        }
+
+        private void panel26_MouseMove(object sender, MouseEventArgs e)
+        {
+            panel26.Focus();
+        }
+
+        private void tabControl1_Selected(object sender, TabControlEventArgs e)
+        {
+            Chart1_ToolTipShow();
+        }
+
+        private void сохранитьToolStripMenuItem1_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void резервнаяКопияАрхиваToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+
+            if (!journalFile.isReading)
+            {
+                // объявляем переменную класса
+                OpenFileDialog fileDialog = new OpenFileDialog();
+                fileDialog.Filter = "json files (*.json)|*.json";
+                // начальная папка - текущая папка
+                fileDialog.InitialDirectory = Directory.GetCurrentDirectory();
+                // сбрасываем имя последнего выбранного файла
+                fileDialog.FileName = string.Empty;
+                // диалоговое окно
+                fileDialog.Title = "Открыть файл";
+                if (fileDialog.ShowDialog() == DialogResult.OK && journalFile.ParseFromString(File.ReadAllText(fileDialog.FileName)))
+                {
+                    FileInfo file = new FileInfo(fileDialog.FileName);
+                    journalFile.createdTime = file.CreationTime;
+                    tabControl1.SelectedIndex = tabControl1.TabPages.IndexOfKey("tabPageArchive");
+                    factoryNumber = journalFile.devInfo.factoryNumber;
+                    ListViewRefresh();
+                    Log_Add("Файл архива", fileDialog.FileName);
+                    Log_Processing_Start();
+                }
+            }
+        }
+
+        private void отчётToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (!journalFile.isReading)
+            {
+                // объявляем переменную класса
+                OpenFileDialog fileDialog = new OpenFileDialog();
+                fileDialog.Filter = "Pdf files (*.pdf)|*.pdf";
+                // начальная папка - текущая папка
+                fileDialog.InitialDirectory = Directory.GetCurrentDirectory();
+                // сбрасываем имя последнего выбранного файла
+                fileDialog.FileName = string.Empty;
+                // диалоговое окно
+                fileDialog.Title = "Открыть файл";
+                if (fileDialog.ShowDialog() == DialogResult.OK)
+                {
+                    OpenBrowser(fileDialog.FileName);
+
+                    MemoryStream inputMemoryStream = new MemoryStream(File.ReadAllBytes(fileDialog.FileName));
+                    BinaryReader inputBinaryStream = new BinaryReader(inputMemoryStream);
+
+                    StringBuilder stringBuilder = new StringBuilder();
+                    PdfDocument pdfDocument = new PdfDocument(new PdfReader(inputMemoryStream));
+                    var totalPages = pdfDocument.GetNumberOfPages();
+                    for (int i = 1; i <= totalPages; i++)
+                    {
+                        ITextExtractionStrategy strategy = new SimpleTextExtractionStrategy();
+                        string currentText = PdfTextExtractor.GetTextFromPage(pdfDocument.GetPage(i), strategy);
+                        currentText = Encoding.UTF8.GetString(Encoding.Convert(Encoding.Default, Encoding.UTF8, Encoding.Default.GetBytes(currentText)));
+                        stringBuilder.Append(currentText);
+                    }
+                }
+            }
+        }
+    }
+}

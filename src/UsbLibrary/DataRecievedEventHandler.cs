@@ -1,0 +1,4 @@
+namespace UsbLibrary
+{
+    public delegate void DataRecievedEventHandler(object sender, DataRecievedEventArgs args);
+}

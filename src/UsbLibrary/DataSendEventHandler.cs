@@ -1,0 +1,4 @@
+namespace UsbLibrary
+{
+    public delegate void DataSendEventHandler(object sender, DataSendEventArgs args);
+}
