@@ -24,6 +24,52 @@ namespace HumidityTemperatureSensorApp
         // Класс с формированием отчёта специализированного журнала холодовой цепи
         public partial class ColdChain
         {
+            public PdfDocument pdf;
+            public Document document;
+
+            // Текст поля отчёта
+            private Paragraph pLabel(string text)
+            {
+                return new Paragraph(text ?? string.Empty).SetFontSize(10);
+            }
+
+            // Заголовок раздела отчёта
+            private Paragraph pSubHeader(string text)
+            {
+                return new Paragraph(text).SetFontSize(12).SetBold();
+            }
+
+            // Значение в таблице измерений; инспекционная метка показывается подчёркиванием
+            private Paragraph pCell(string text, bool underline)
+            {
+                Paragraph p = new Paragraph(text ?? string.Empty).SetFontSize(6).SetTextAlignment(TextAlignment.CENTER);
+                return underline ? p.SetUnderline() : p;
+            }
+
+            // Заголовок отчёта
+            private void Header()
+            {
+                document.Add(new Paragraph("ОТЧЁТ").SetTextAlignment(TextAlignment.CENTER).SetFontSize(20));
+                document.Add(new Paragraph($"о холодовой цепи {regName}").SetTextAlignment(TextAlignment.CENTER).SetFontSize(15));
+                document.Add(new LineSeparator(new iText.Kernel.Pdf.Canvas.Draw.SolidLine()));
+            }
+
+            private void AddNewPage()
+            {
+                document.Add(new AreaBreak(AreaBreakType.NEXT_PAGE));
+            }
+
+            // Номер страницы "N из M" в правом верхнем углу каждой страницы
+            private void ShowPages(int total)
+            {
+                PageSize ps = pdf.GetDefaultPageSize();
+                for (int page = 1; page <= total; page++)
+                {
+                    document.ShowTextAligned(new Paragraph($"стр. {page} из {total}").SetFontSize(8),
+                        ps.GetWidth() - document.GetRightMargin(), ps.GetHeight() - document.GetTopMargin() / 2, page, TextAlignment.RIGHT, VerticalAlignment.TOP, 0);
+                }
+            }
+
             // Продолжительность и границы измерений относительной влажности 
             public void HumidityEventsTime()
             {

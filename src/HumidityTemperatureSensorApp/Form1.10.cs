@@ -2,9 +2,7 @@ using System.Diagnostics;
 using System.Text;
 using System.Windows.Forms.DataVisualization.Charting;
 using Newtonsoft.Json;
-using Newtonsoft.Json.Schema;
 using System.IO;
-using Update;
 using OfficeOpenXml;
 using System.Net.Mail;
 using System.Web;
@@ -25,11 +23,8 @@ using iText.Kernel.Pdf.Canvas.Parser;
 using PdfWriter = iText.Kernel.Pdf.PdfWriter;
 using PdfReader = iText.Kernel.Pdf.PdfReader;
 using System.ComponentModel;
-using iText.Svg.Converter;
 using System.Drawing.Imaging;
 using Color = System.Drawing.Color;
-using iText.Layout.Renderer;
-using iText.Commons.Actions.Contexts;
 using Device;
 
 namespace HumidityTemperatureSensorApp
@@ -57,9 +52,9 @@ namespace HumidityTemperatureSensorApp
             {
                 using (Process process = new Process())
                 {
-                    string[] softwareVersionValue = softwareVersion.Split(".");
-                    string[] version = updAppJsonInfo.version.Split(".");
-                    Update.AppJson.fileInfo[] fileInfo;
+                    string[] softwareVersionValue = softwareVersion.Split('.');
+                    string[] version = updAppJsonInfo.version.Split('.');
+                    List<Update.AppJson.fileInfo> fileInfo;
 
                     if (version[0] != softwareVersionValue[0] || version[1] != softwareVersionValue[1] || version[2] != softwareVersionValue[2])
                         fileInfo = updAppJsonInfo.fullsetup;

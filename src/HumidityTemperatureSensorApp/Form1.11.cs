@@ -15,21 +15,13 @@ namespace HumidityTemperatureSensorApp
 {
     public partial class Form1 : Form
     {
-        /// <summary>
-        /// Every field has an initializer, so C# requires the explicit parameterless constructor
-        /// below. The initializers run only through new ColdChain(); default(ColdChain) leaves the
-        /// strings null and the numbers zero.
-        /// </summary>
-        public struct ColdChain
+        public partial class ColdChain
         {
             public byte status = 0;
             public byte end = 0;
-            public string regStartTime = "---";
-            public DateTime startTime = new();
             public string regStopTime = "---";
             public DateTime stopTime = new();
             public DateTime timeOver = new();
-            public TimeSpan duration = new();
             public TimeSpan overDuration = new();
             public string FormatStartTime = "yyyy.MMdd.HHmm";
             public string period = "none";
@@ -42,12 +34,6 @@ namespace HumidityTemperatureSensorApp
             public string reportIndication = "выбранная индикация";
             public string reportMy = "my";
             public string ReportFileName { get; set; }
-            /// <summary>
-            /// This empty constructor is what makes the field initializers above take effect.
-            /// </summary>
-            public ColdChain()
-            {
-            }
         }
         private void резервнуюКопиюАрхиваToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -520,7 +506,7 @@ namespace HumidityTemperatureSensorApp
             {
                 if (parametresIn.menu == menu)
                 {
-                    SetParametresMenu(cbJournal3.Checked, 0x0000000800000000);
+                    SetParametresMenu(cbJournal4.Checked, 0x0000000800000000);
                     SendCommandToDevice(0x13);
                 }
             }

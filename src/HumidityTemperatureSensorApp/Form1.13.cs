@@ -11,6 +11,16 @@ namespace HumidityTemperatureSensorApp
     {
         public partial class ColdChain
         {
+            public Chart chart;
+
+            public ColdChain()
+            {
+                items = new List<Journal>();
+                tempIntervals = new int[9];
+                humIntervals = new int[14];
+                ChartInitializeComponent();
+            }
+
             private void ChartInitializeComponent()
             {
                 System.Windows.Forms.DataVisualization.Charting.ChartArea chartArea = new ChartArea();
@@ -380,8 +390,7 @@ namespace HumidityTemperatureSensorApp
                     // and 6 test tempIntervals[i+1] against a limit in seconds: 48 h, 20 h, 10 h,
                     // 1 h and 1 h. The result is 1 when the time stays under that limit and 0 when
                     // it reaches or passes it.
-                    int[] results = new int[9];
-                    Array.Fill(results, 2);
+                    int[] results = Enumerable.Repeat(2, 9).ToArray();
 
                     for (int i = 1; i <= 6; i++)
                     {
@@ -399,10 +408,10 @@ namespace HumidityTemperatureSensorApp
                 }
             }
             /// <summary>
-            /// Average seconds per reading, duration / count, with a floor of 60 s. Example: 3600 s
-            /// over 30 readings gives 120 s, shown as "2 мин".
+            /// Average seconds between readings, duration / (count - 1), with a floor of 60 s.
+            /// Example: 3600 s over 31 readings gives 120 s, shown as "2 мин".
             /// </summary>
-            public double periodLogging { get { double period = count > 0 ? (double)duration / (double)count : 0; if (period < 60) period = 60; return period; } }
+            public double periodLogging { get { double period = count > 1 ? (double)duration / (double)(count - 1) : 0; if (period < 60) period = 60; return period; } }
             public double maxTemperature { get { return items.Max(u => u.temperature); } }
             public double minTemperature { get { return items.Min(u => u.temperature); } }
             public double avgTemperature { get { return items.Average(u => u.temperature); } }

@@ -27,31 +27,46 @@ namespace HumidityTemperatureSensorApp
 {
     public partial class Form1 : Form
     {
-        public class ColdChain
+        public partial class ColdChain
         {
             public byte number;
             public double minTemperatureLimit;
             public double maxTemperatureLimit;
             public int durationNoData;
 
-            public int duration { get; }
             public List<Journal> items;
+            public int pendingTime;
+            public DateTime createdTime;
+            public DevInfo devInfo;
+            public double minHumidityLimit;
+            public double maxHumidityLimit;
 
-            public int countInspLabels { get; }
-            public int result { get; }
+            // Сведения об устройстве для шапки отчёта и панели холодовой цепи
+            private int typeModel => (int)(devInfo.factoryNumber / 1000000000);
+            public string regDeviceName => typeModel == 266 ? "Термогигрометр \"Квант\"" : "Датчик температуры и относительной влажности комбинированный \"Квант\"";
+            public string regTypeModel
+            {
+                get
+                {
+                    switch (typeModel)
+                    {
+                        case 242: return "644М1";
+                        case 252: return "644М2";
+                        case 256: return "644М3";
+                        case 266: return "679М";
+                        default: return "644М";
+                    }
+                }
+            }
+            public string regTypeDescription => $"(аппаратная версия {devInfo.hwVersion}, версия ПО {devInfo.swVersion})";
+            public string regID => $"{(devInfo.factoryNumber > 242000000000 ? $"{devInfo.factoryNumber} " : "")}{devInfo.serial}";
+            public string regCreatedTime => createdTime.ToString("dd-MM-yyyy HH:mm:ss");
+            public string regPeriodReadSensor => $"{devInfo.periodReadSensor} с";
+
 
             public int[] tempIntervals, humIntervals;
-            public int[] tempIntervalResult { get; }
 
-            public double periodLogging { get; }
-            public double maxTemperature { get; }
-            public double minTemperature { get; }
-            public double avgTemperature { get; }
-            public double mktTemperature { get; }
 
-            public double maxHumidity { get; }
-            public double minHumidity { get; }
-            public double avgHumidity { get; }
 
             public string regCountInspLabels
             {
@@ -687,7 +702,7 @@ namespace HumidityTemperatureSensorApp
             {
                 get
                 {
-                    string[] releases = Release.Split(".");
+                    string[] releases = Release.Split('.');
                     int retVal = -1;
                     if (releases.Length > 1)
                         int.TryParse(releases[1], out retVal);
@@ -703,7 +718,7 @@ namespace HumidityTemperatureSensorApp
             {
                 get
                 {
-                    string[] releases = Release.Split(".");
+                    string[] releases = Release.Split('.');
                     int retVal = -1;
                     if (releases.Length > 0)
                         int.TryParse(releases[0], out retVal);

@@ -8,7 +8,6 @@ using System.IO;
 using System.IO.Ports;
 using System.Linq;
 using System.Net.Http;
-using System.Net.Http.Json;
 using System.Net.Mail;
 using System.Net.Security;
 using System.Runtime.InteropServices;
@@ -24,9 +23,7 @@ using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using OfficeOpenXml;
 using OfficeOpenXml.Style;
-using iText.IO.Font.Constants;
 using iText.Kernel.Colors;
-using iText.Kernel.Events;
 using iText.Kernel.Font;
 using iText.Kernel.Geom;
 using iText.Kernel.Pdf;
@@ -35,7 +32,6 @@ using iText.Layout;
 using iText.Layout.Borders;
 using iText.Layout.Element;
 using iText.Layout.Properties;
-using iText.Svg.Converter;
 using Newtonsoft.Json;
 using Image = System.Drawing.Image;
 using HttpHeaders = System.Net.Http.Headers;
@@ -44,7 +40,6 @@ using PageSize = iText.Kernel.Geom.PageSize;
 using Paragraph = iText.Layout.Element.Paragraph;
 using Color = System.Drawing.Color;
 
-using DataType = HumidityTemperatureSensorApp.Form1.DataType;
 
 using Microsoft.Win32;
 
@@ -307,8 +302,8 @@ namespace HumidityTemperatureSensorApp
 
         /// <summary>
         /// Counts stored port names that are still connected. It returns true when that count
-        /// differs from the current count. If a new port appears next to 2 known ones, c is 2
-        /// against 3.
+        /// differs from the current count or from the stored count. If a new port appears next
+        /// to 2 known ones, c is 2 against 3; if one of 2 known ones goes away, c is 1 against 2.
         /// </summary>
         private bool IsNewPortName()
         {
@@ -317,7 +312,7 @@ namespace HumidityTemperatureSensorApp
             {
                 c += portNames.Contains(u.portName) ? 1 : 0;
             }
-            return c != portNames.Count();
+            return c != portNames.Count() || c != serialPortNames.Count;
         }
         private void CreateSerialPortList()
         {

@@ -407,7 +407,7 @@ namespace HumidityTemperatureSensorApp
             Log_Add("Рабочая папка", $"{Directory.GetCurrentDirectory()}");
             Log_Add("Адрес хоста", $"{settingFile.info.hostName}");
 
-            updHostName = "https://firmware.example/";
+            updHostName = settingFile.info.updHostName;
             updPathName = Directory.GetCurrentDirectory() + "\\.downloads";
             // The token is regenerated on every start and is not stored in the settings file.
             appToken = GenerateToken(32, true, true, true);

@@ -17,7 +17,6 @@ using iText.Kernel.Pdf;
 using iText.Kernel.Pdf.Canvas;
 using iText.Kernel.Font;
 using iText.Kernel.Colors;
-using iText.Svg.Converter;
 using OfficeOpenXml;
 using OfficeOpenXml.Style;
 using Newtonsoft.Json;
@@ -26,59 +25,6 @@ namespace HumidityTemperatureSensorApp
 {
     public partial class Form1 : Form
     {
-        #region Variable
-        public int typeModel { get; }
-        public int connectionSource;
-        public byte command;
-        public bool readTelemetry = false;
-        public int readingRegisters = 0;
-        public bool readCalibrationData = false;
-        public bool readJournalData = false;
-        public DateTime packetReceivedTime;
-        public ulong serialNumber;
-        public ulong factoryNumber;
-        public int unixTimeGmt;
-        public float temperature;
-        public float humidity;
-        public float pressure;
-        public byte ignoreLimiits;
-        public byte percent;
-        public float voltage;
-        public byte[] buffer;
-        public bool[] toTransmit;
-        public DateTime[] byteReceivedTime;
-        public uint status;
-        public uint statusTH;
-        public uint statusPressure;
-        public sbyte temperatureMax;
-        public sbyte temperatureMin;
-        public sbyte humidityMax;
-        public sbyte humidityMin;
-        public sbyte pressureMax;
-        public sbyte pressureMin;
-        public ulong menu;
-        public ushort periodSDLogging;
-        public byte operatingMode;
-        public byte periphery;
-        public sbyte timeZone;
-        public byte isLocked;
-        public byte isCalibr;
-        public byte typeColdChain;
-        public int serialPortNameSelectedIndex;
-        public int serialPortBaudRateSelectedIndex;
-        public ushort period;
-        public ushort periodLogging;
-        public byte levelBOR;
-        private SensorVersion swVersion;
-        private SensorVersion hwVersion;
-        public double[] temperatureCofficient;
-        public double[] temperatures;
-        public double[] humidityCofficient;
-        public double[] humidities;
-        JournalFile journalFile;
-        Parametres parametres;
-        #endregion
-
         #region ReadBuffer
         private void ReadBuffer(byte[] buffer, int bytes, int interfaceType)      // 0 - SerialPort, 1 - UsbHid
         {                                                                         // Чтение принятых данных из буфера

@@ -19,18 +19,14 @@ using Rectangle = System.Drawing.Rectangle;
 using Brushes = System.Drawing.Brushes;
 using Pen = System.Drawing.Pen;
 using iText.Layout;
-using iText.Commons.Actions.Contexts;
 using System.Net.Http.Headers;
 using System.Net.Http;
-using iText.StyledXmlParser.Css.Resolve;
 using System.Globalization;
 
 namespace HumidityTemperatureSensorApp
 {
     public partial class Form1 : Form
     {
-        private CustomUsbHid customUsbHid;
-
         /// <summary>
         /// This builds one framed packet and writes it to the serial port (interfaceType 0) or
         /// USB-HID (1). The frame is: 255, type, command, length, data, CRC16. It also clears that
@@ -329,6 +325,8 @@ namespace HumidityTemperatureSensorApp
                     ManualConnectToSerialPort();
                     if (serialPort.IsOpen)
                     {
+                        // Mono's SerialPort never raises DataReceived, so there the port is read here.
+                        if (Type.GetType("Mono.Runtime") != null) DataReceived(serialPort, null);
                         ReadBuffer(buffer, bytesToRead[0], 0);
                         if ((serialPort.BytesToWrite == 0 && serialPort.BytesToRead == 0 && toTransmit[0] && DateTime.Now.Subtract(packetTransmitTime[0]).TotalMilliseconds > txTimeOut) || DateTime.Now.Subtract(packetTransmitTime[0]).TotalMilliseconds > txTimeOut)
                         {

@@ -1,12 +1,9 @@
 using System.Management;
 using System.Net.Http.Headers;
 using System.Text.Json;
-using iTextSvg = iText.Svg.Converter.SvgConverter;
 using Newtonsoft.Json;
 using System.Windows.Forms.DataVisualization.Charting;
 using ExcelPackage = OfficeOpenXml.ExcelPackage;
-using static HumidityTemperatureSensorApp.DirectUSBHID;
-using static HumidityTemperatureSensorApp.FDirectHidFrequencyCalibrator;
 using System.Security.Cryptography;
 using System.Net.Mail;
 

@@ -311,7 +311,7 @@ namespace HumidityTemperatureSensorApp
 					// The combo lists the offsets from +12 down to -12, so index = 12 - offset.
 					// Example: UTC+3 gives index 9.
 					int timeZoneIndex = 12 - parametresIn.timeZone;
-					if (cbTimeZone.SelectedIndex != timeZoneIndex && timeZoneIndex >= -12 && timeZoneIndex <= 12)
+					if (cbTimeZone.SelectedIndex != timeZoneIndex && timeZoneIndex >= 0 && timeZoneIndex <= 24)
 					{
 						cbTimeZone.SelectedIndex = timeZoneIndex;
 					}
@@ -1020,7 +1020,7 @@ namespace HumidityTemperatureSensorApp
 
 			// In calibration mode 1, devices accepted by CheckFactoryNumber have the humidity
 			// calibration selector forced to 0.
-			if (parametres.isCalibration != isCalibr)
+			if (parametresIn.isCalibration != isCalibr)
 			{
 				if (CheckFactoryNumber(factoryNumber))
 				{

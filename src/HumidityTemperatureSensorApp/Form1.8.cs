@@ -126,9 +126,8 @@ namespace HumidityTemperatureSensorApp
             {
                 selectedChart2Point = results.PointIndex;
                 
-                // The pressure series is stored in tenths of a hectopascal's unit; times 10 gives
-                // hPa, so a point at 101.3 shows "1013.00 hPa".
-                var p = chart2.Series[0].Points[selectedChart2Point].YValues[0] * 10;
+                // The pressure series is already stored in hPa (ReadBuffer scales it).
+                var p = chart2.Series[0].Points[selectedChart2Point].YValues[0];
                 var x = DateTime.FromOADate(results.Series.Points[selectedChart2Point].XValue);
                 var psx = string.Format("{0} hPa", p.ToString("0.00", CultureInfo.InvariantCulture));
 
@@ -143,9 +142,6 @@ namespace HumidityTemperatureSensorApp
             Chart2_ToolTipShow();
         }
 
-        private int _startIndex = 0;
-        private int _endIndex = 0;
-        private int _length = 0;
         private void listView1_CacheVirtualItems(object sender, CacheVirtualItemsEventArgs e)
         {
             // The cache is rebuilt only when the requested range falls outside the cached window.
@@ -371,9 +367,9 @@ namespace HumidityTemperatureSensorApp
                     backgroundSendingArchive.ReportProgress(++count);
                 });
 
-                response = client.Send(request);
+                response = client.SendAsync(request).Result;
                 statusCode.Add((int)response.StatusCode);
-                tLog.Invoke((MethodInvoker)delegate { Log_Add("Отправка архива", string.Format("{0} [код: {1}] [ответ: {2}] [размер: {3} байт]", response.ReasonPhrase, (int)response.StatusCode, new StreamReader(response.Content.ReadAsStream()).ReadToEnd(), request.Content.Headers.ContentLength)); });
+                tLog.Invoke((MethodInvoker)delegate { Log_Add("Отправка архива", string.Format("{0} [код: {1}] [ответ: {2}] [размер: {3} байт]", response.ReasonPhrase, (int)response.StatusCode, new StreamReader(response.Content.ReadAsStreamAsync().Result).ReadToEnd(), request.Content.Headers.ContentLength)); });
             }
             catch (HttpRequestException ex)
             {
@@ -382,7 +378,7 @@ namespace HumidityTemperatureSensorApp
             try
             {
                 HttpClient client = new HttpClient();
-                HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, Debugger.IsAttached ? "http://localhost:8443/" : "https://api.coldchain.example/v3/cold-chain/save-list");
+                HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, Debugger.IsAttached ? "http://localhost:8443/" : settingFile.info.coldChainHostName + "save-list");
                 request.Content = new ByteArrayContent(ColdChainToArray());
                 request.Content.Headers.ContentType = new MediaTypeHeaderValue("application/json");
 
@@ -392,9 +388,9 @@ namespace HumidityTemperatureSensorApp
                     backgroundSendingArchive.ReportProgress(++count);
                 });
 
-                response = client.Send(request);
+                response = client.SendAsync(request).Result;
                 statusCode.Add((int)response.StatusCode);
-                tLog.Invoke((MethodInvoker)delegate { Log_Add("Отправка информации о холодовых цепях", string.Format("{0} [код: {1}] [ответ: {2}] [размер: {3} байт]", response.ReasonPhrase, (int)response.StatusCode, new StreamReader(response.Content.ReadAsStream()).ReadToEnd(), request.Content.Headers.ContentLength)); });
+                tLog.Invoke((MethodInvoker)delegate { Log_Add("Отправка информации о холодовых цепях", string.Format("{0} [код: {1}] [ответ: {2}] [размер: {3} байт]", response.ReasonPhrase, (int)response.StatusCode, new StreamReader(response.Content.ReadAsStreamAsync().Result).ReadToEnd(), request.Content.Headers.ContentLength)); });
             }
             catch (HttpRequestException ex)
             {
@@ -403,7 +399,7 @@ namespace HumidityTemperatureSensorApp
             try
             {
                 HttpClient client = new HttpClient();
-                HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, Debugger.IsAttached ? "http://localhost:8443/" : "https://api.coldchain.example/v3/cold-chain/report");
+                HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, Debugger.IsAttached ? "http://localhost:8443/" : settingFile.info.coldChainHostName + "report");
 
                 var MFDataContent = new MultipartFormDataContent();
                 foreach (var ColdChain in coldChains)
@@ -420,9 +416,9 @@ namespace HumidityTemperatureSensorApp
                     backgroundSendingArchive.ReportProgress(++count);
                 });
 
-                response = client.Send(request);
+                response = client.SendAsync(request).Result;
                 statusCode.Add((int)response.StatusCode);
-                tLog.Invoke((MethodInvoker)delegate { Log_Add("Отправка отчётов холодовых цепей", string.Format("{0} [код: {1}] [ответ: {2}] [размер: {3} байт]", response.ReasonPhrase, (int)response.StatusCode, new StreamReader(response.Content.ReadAsStream()).ReadToEnd(), request.Content.Headers.ContentLength)); });
+                tLog.Invoke((MethodInvoker)delegate { Log_Add("Отправка отчётов холодовых цепей", string.Format("{0} [код: {1}] [ответ: {2}] [размер: {3} байт]", response.ReasonPhrase, (int)response.StatusCode, new StreamReader(response.Content.ReadAsStreamAsync().Result).ReadToEnd(), request.Content.Headers.ContentLength)); });
             }
             catch (HttpRequestException ex)
             {
@@ -591,25 +587,28 @@ namespace HumidityTemperatureSensorApp
             int pendingTime = 0;
             ColdChain item = new ColdChain();
             coldChains.Clear();
+            // A trip is kept only if it has records and a nonzero pending time.
+            void KeepColdChain()
+            {
+                if (item.count > 0 && item.pendingTime > 0)
+                {
+                    item.createdTime = journalFile.createdTime;
+                    item.devInfo = journalFile.devInfo;
+                    coldChains.Add(item);
+                }
+            }
 
             // 1) Разбить на холодовые цепи
 
             foreach (var i in sortItemsTime)
             {
-                // Type 0 records lie between trips. A change to type 0 closes the current trip,
-                // which is kept only if it has records and a nonzero pending time.
+                // Type 0 records lie between trips. A change to type 0 closes the current trip;
+                // a trip with no pending-start mark is dropped.
                 if (i.type == 0)
                 {
                     if (y != i.type)
                     {
-                        // With this check, a trip with no pending-start mark is dropped. A trip
-                        // still open when the log ends is never closed, so it is also never added.
-                        if (item.count > 0 && item.pendingTime > 0)
-                        {
-                            item.createdTime = journalFile.createdTime;
-                            item.devInfo = journalFile.devInfo;
-                            coldChains.Add(item);
-                        }
+                        KeepColdChain();
                     }
                     // Bit 14 of status marks a pending start. Only the first such time before a
                     // trip is kept, because pendingTime is cleared only when the next trip opens.
@@ -624,6 +623,9 @@ namespace HumidityTemperatureSensorApp
                     // record only, and it takes over the pending time gathered so far.
                     if (y != i.type)
                     {
+                        // A trip followed at once by a trip of another type is closed here.
+                        if (y > 0)
+                            KeepColdChain();
                         item = new ColdChain();
                         item.number = i.type;
                         item.minTemperatureLimit = i.minTemperature;
@@ -638,6 +640,9 @@ namespace HumidityTemperatureSensorApp
 
                 y = i.type;
             }
+            // A trip still open when the log ends is closed too.
+            if (y > 0)
+                KeepColdChain();
 
             // 2) Рассчитать режим работы и нарушения интервалов
             //    charts
@@ -648,6 +653,7 @@ namespace HumidityTemperatureSensorApp
             // PDF are built from them. The PDF file name is later used by the report upload.
             foreach (var ColdChain in coldChains)
             {
+                ColdChain.ReportFileName = $"{ColdChain.regNameShort} {DateTimeOffset.FromUnixTimeSeconds(ColdChain.startTime).LocalDateTime.ToString(ColdChain.FormatStartTime)}.pdf";
                 ColdChain.CalcTempInterval();
                 ColdChain.CalcHumInterval();
                 ColdChain.CalcDuration();

@@ -749,9 +749,9 @@ namespace HumidityTemperatureSensorApp
         private void backgroundDownload_DoWork(object sender, DoWorkEventArgs e)
         {
             cancelTokenSource = new CancellationTokenSource();
-            var version1 = softwareVersion.Split(".");
-            var version2 = updAppJsonInfo.version.Split(".");
-            foreach (var item in version2[2] != version1[2] ? updAppJsonInfo.fullsetup : updAppJsonInfo.setup)
+            var version1 = softwareVersion.Split('.');
+            var version2 = updAppJsonInfo.version.Split('.');
+            foreach (var item in version2[0] != version1[0] || version2[1] != version1[1] || version2[2] != version1[2] ? updAppJsonInfo.fullsetup : updAppJsonInfo.setup)
             {
                 if (item.name.Contains(Environment.Is64BitOperatingSystem ? "win-x64" : "win-x86"))
                 {
@@ -787,7 +787,7 @@ namespace HumidityTemperatureSensorApp
         public static async Task RunProcessAsync(string fileName)
         {
             var process = Process.Start(fileName);
-            await process.WaitForExitAsync()
+            await Task.Run(() => process.WaitForExit())
                          .ConfigureAwait(false);
         }
     }

@@ -79,7 +79,7 @@ namespace HumidityTemperatureSensorApp
         /// Starts 100 seconds in the past so that any elapsed-time check against this value passes
         /// on the very first serial connect attempt.
         /// </summary>
-        public DateTime lastConnectSerialPortTime = DateTime.UtcNow.AddSeconds(-100);
+        public DateTime lastConnectSerialPortTime = DateTime.Now.AddSeconds(-100);
         /// <summary>
         /// Starts at form creation, so the time since the last packet is measured from startup
         /// until the first packet arrives.

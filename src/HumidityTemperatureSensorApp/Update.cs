@@ -37,7 +37,7 @@ namespace HumidityTemperatureSensorApp
 
             string HostName = System.Net.Dns.GetHostName();
             System.Net.IPHostEntry IP_Entry = System.Net.Dns.GetHostEntry(HostName);
-            string IPAddr = IP_Entry.AddressList[1].ToString();
+            string IPAddr = IP_Entry.AddressList.Last().ToString();
 
             try
             {
@@ -155,7 +155,7 @@ namespace HumidityTemperatureSensorApp
         public static async Task RunProcessAsync(string fileName)
         {
             using var process = System.Diagnostics.Process.Start(fileName);
-            await process.WaitForExitAsync().ConfigureAwait(false);
+            await Task.Run(() => process.WaitForExit()).ConfigureAwait(false);
         }
 
         public struct HttpDownloadProgress

@@ -1,0 +1,9 @@
+namespace HumidityTemperatureSensorApp
+{
+    /// <summary>
+    /// Сведения о доступной версии программы.
+    /// </summary>
+    public class AppInfo
+    {
+    }
+}

@@ -1,0 +1,101 @@
+using System.Diagnostics;
+using System.Reflection;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace HumidityTemperatureSensorApp.Tests
+{
+    /// <summary>
+    /// Starts the sensor stand-in, then Form1 on its own UI thread as Program.Main does, and lets a
+    /// test act on the form's controls and read its state. One instance serves the whole run.
+    /// </summary>
+    public sealed class AppHost : IDisposable
+    {
+        public static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../.."));
+        public Form1 Form { get; private set; }
+        private readonly Thread ui;
+
+        public AppHost()
+        {
+            Sensor("--records", "300", "--factory", "266000000001");
+            var shown = new ManualResetEventSlim();
+            ui = new Thread(() =>
+            {
+                Form = new Form1();
+                Form.Shown += (s, e) => shown.Set();
+                Application.Run(Form);
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            Assert.True(shown.Wait(60000), "Form1 did not show");
+        }
+
+        /// <summary>Restarts the sensor stand-in with the given options ("stop" stops it).</summary>
+        public static void Sensor(params string[] args)
+        {
+            using var p = Process.Start(new ProcessStartInfo("bash", $"\"{Root}/stubs/start-sensor.sh\" {string.Join(" ", args)}") { UseShellExecute = false });
+            p.WaitForExit();
+        }
+
+        public T Ui<T>(Func<T> f) => (T)Form.Invoke(f);
+        public void Ui(Action a) => Form.Invoke(a);
+
+        public T Get<T>(string name) => Ui(() => (T)Member(name));
+
+        public object Member(string name)
+        {
+            var t = typeof(Form1);
+            var f = t.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            return f != null ? f.GetValue(Form) : t.GetProperty(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(Form);
+        }
+
+        public void Set(string name, object value) => Ui(() => typeof(Form1).GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(Form, value));
+
+        public void Call(string method, params object[] args) => Ui(() => typeof(Form1).GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(Form, args));
+
+        /// <summary>Polls a condition on the UI thread until it holds or the time runs out.</summary>
+        public bool WaitFor(Func<bool> condition, int seconds = 30)
+        {
+            var sw = Stopwatch.StartNew();
+            while (sw.Elapsed.TotalSeconds < seconds)
+            {
+                if (Ui(condition)) return true;
+                Thread.Sleep(200);
+            }
+            return false;
+        }
+
+        /// <summary>Answers the next message box the program shows, from another thread.</summary>
+        public void AnswerMessageBox(DialogResult answer)
+        {
+            new Thread(() =>
+            {
+                for (int i = 0; i < 100; i++)
+                {
+                    Thread.Sleep(100);
+                    var box = Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                    if (box != null)
+                    {
+                        box.Invoke((Action)(() => { box.DialogResult = answer; box.Close(); }));
+                        return;
+                    }
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        public void Dispose()
+        {
+            Ui(() =>
+            {
+                Form.FormClosing -= (FormClosingEventHandler)Delegate.CreateDelegate(typeof(FormClosingEventHandler), Form, "Form1_FormClosing");
+                Set("isTransmitting", false);
+                Form.Close();
+            });
+            ui.Join(10000);
+            Sensor("stop");
+        }
+    }
+
+    [CollectionDefinition("App")]
+    public class AppCollection : ICollectionFixture<AppHost> { }
+}
