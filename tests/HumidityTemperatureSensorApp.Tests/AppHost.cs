@@ -15,9 +15,21 @@ namespace HumidityTemperatureSensorApp.Tests
         public Form1 Form { get; private set; }
         private readonly Thread ui;
 
+        public const int ServerPort = 18085;
+        public static readonly string ServerData = Path.Combine(Path.GetTempPath(), "htsa-server");
+        private static Process server;
+
         public AppHost()
         {
             Sensor("--records", "300", "--factory", "266000000001");
+            Server("--installer-version", "1.0.0.0");
+            // The settings file points the program at the server stand-in.
+            string name = Path.GetFileNameWithoutExtension(Application.ExecutablePath);
+            string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), name);
+            Directory.CreateDirectory(dir);
+            string host = $"http://127.0.0.1:{ServerPort}/";
+            File.WriteAllText(Path.Combine(dir, name + ".config.json"),
+                $"{{\"hostNameList\":[\"{host}archive\",\"{host}archive2\"],\"active\":0,\"updHostName\":\"{host}\",\"coldChainHostName\":\"{host}v3/cold-chain/\"}}");
             var shown = new ManualResetEventSlim();
             ui = new Thread(() =>
             {
@@ -35,6 +47,18 @@ namespace HumidityTemperatureSensorApp.Tests
         {
             using var p = Process.Start(new ProcessStartInfo("bash", $"\"{Root}/stubs/start-sensor.sh\" {string.Join(" ", args)}") { UseShellExecute = false });
             p.WaitForExit();
+        }
+
+        /// <summary>Restarts the server stand-in with the given options, on a fresh data folder.</summary>
+        public static void Server(params string[] args)
+        {
+            if (server != null && !server.HasExited) server.Kill();
+            server?.WaitForExit();
+            if (Directory.Exists(ServerData)) Directory.Delete(ServerData, true);
+            server = Process.Start(new ProcessStartInfo("python3", $"\"{Root}/stubs/server/server.py\" --data \"{ServerData}\" --port {ServerPort} {string.Join(" ", args)}") { UseShellExecute = false, RedirectStandardOutput = true });
+            string line;
+            while ((line = server.StandardOutput.ReadLine()) != null && !line.Contains("listening")) { }
+            Assert.NotNull(line);
         }
 
         public T Ui<T>(Func<T> f) => (T)Form.Invoke(f);
@@ -93,6 +117,7 @@ namespace HumidityTemperatureSensorApp.Tests
             });
             ui.Join(10000);
             Sensor("stop");
+            if (!server.HasExited) server.Kill();
         }
     }
 

@@ -18,3 +18,30 @@ namespace HumidityTemperatureSensorApp.Tests
         }
     }
 }
+
+namespace HumidityTemperatureSensorApp.Tests
+{
+    [Collection("App")]
+    public class WindowTests
+    {
+        private readonly AppHost app;
+        public WindowTests(AppHost app) { this.app = app; }
+
+        [Fact]
+        public void PagesAreThereAndToolbarClearClearsTheSelectedPage()
+        {
+            var tabs = app.Get<TabControl>("tabControl1");
+            Assert.True(app.Ui(() => new[] { "tabPageTempHum", "tabPageArchive", "tabPageColdChain", "tabPageReg" }.All(n => tabs.TabPages.IndexOfKey(n) >= 0)));
+            Assert.True(app.Ui(() => app.Get<ListView>("listView1").Columns.Count == 15 && app.Get<TextBox>("tLog").Parent != null));
+            var chart = app.Get<System.Windows.Forms.DataVisualization.Charting.Chart>("chart1");
+            Assert.True(app.WaitFor(() => chart.Series[0].Points.Count > 0), "no live readings on the chart");
+            int after = app.Ui(() =>
+            {
+                tabs.SelectedIndex = tabs.TabPages.IndexOfKey("tabPageTempHum");
+                app.Get<ToolStripButton>("toolStripButton1").PerformClick();
+                return chart.Series[0].Points.Count;
+            });
+            Assert.Equal(0, after);
+        }
+    }
+}
