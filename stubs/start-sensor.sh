@@ -3,7 +3,8 @@
 # the stand-in if needed, links a socat pty pair (/dev/ttyUSB90 <-> /tmp/sensor-pty), and runs
 # SensorStandIn.exe under mono on its end, all in the background.
 #
-#   stubs/start-sensor.sh [--serial HEX] [--factory N] [--records N] [--pty PATH]   start (or restart)
+#   stubs/start-sensor.sh [--serial HEX] [--factory N] [--records N] [--pty PATH]   start (or restart
+#                                                                                   the stand-in only)
 #   stubs/start-sensor.sh stop                                                      stop what it started
 #
 # The options go to the stand-in unchanged. SENSOR_LINK sets the program-side link
@@ -49,12 +50,20 @@ if [[ ! -f $exe ]] || [[ -n $(find "$here/SensorStandIn" -maxdepth 1 \( -name '*
         || { cat "$run/build.log" >&2; exit 1; }
 fi
 
-stop
-rm -f "$link" "$pty"
-setsid socat pty,raw,echo=0,link="$link" pty,raw,echo=0,link="$pty" >"$run/socat.log" 2>&1 </dev/null &
-echo $! >"$run/socat.pid"
-for _ in $(seq 50); do [[ -e $link && -e $pty ]] && break; sleep 0.1; done
-[[ -e $link && -e $pty ]] || { echo "socat made no $link / $pty" >&2; cat "$run/socat.log" >&2; stop; exit 1; }
+# A restart keeps a running pty pair (ignoreeof: the stand-in's end may close and reopen), so a
+# program that has the port open stays on it.
+if [[ -f $run/standin.pid ]]; then
+    kill "$(cat "$run/standin.pid")" 2>/dev/null || true
+    rm -f "$run/standin.pid"
+fi
+if ! { [[ -f $run/socat.pid ]] && kill -0 "$(cat "$run/socat.pid")" 2>/dev/null && [[ -e $link && -e $pty ]]; }; then
+    stop
+    rm -f "$link" "$pty"
+    setsid socat pty,raw,echo=0,link="$link" pty,raw,echo=0,link="$pty",ignoreeof >"$run/socat.log" 2>&1 </dev/null &
+    echo $! >"$run/socat.pid"
+    for _ in $(seq 50); do [[ -e $link && -e $pty ]] && break; sleep 0.1; done
+    [[ -e $link && -e $pty ]] || { echo "socat made no $link / $pty" >&2; cat "$run/socat.log" >&2; stop; exit 1; }
+fi
 
 setsid mono "$exe" --pty "$pty" "$@" >"$run/standin.log" 2>&1 </dev/null &
 echo $! >"$run/standin.pid"

@@ -1020,7 +1020,7 @@ namespace HumidityTemperatureSensorApp
 
 			// In calibration mode 1, devices accepted by CheckFactoryNumber have the humidity
 			// calibration selector forced to 0.
-			if (parametresIn.isCalibration != isCalibr)
+			if (parametres.isCalibration != isCalibr)
 			{
 				if (CheckFactoryNumber(factoryNumber))
 				{

@@ -15,13 +15,14 @@ namespace HumidityTemperatureSensorApp.Tests
         public Form1 Form { get; private set; }
         private readonly Thread ui;
 
+        public static readonly string[] SensorOptions = { "--records", "300", "--factory", "266000000001" };
         public const int ServerPort = 18085;
         public static readonly string ServerData = Path.Combine(Path.GetTempPath(), "htsa-server");
         private static Process server;
 
         public AppHost()
         {
-            Sensor("--records", "300", "--factory", "266000000001");
+            Sensor(SensorOptions);
             Server("--installer-version", "1.0.0.0");
             // The settings file points the program at the server stand-in.
             string name = Path.GetFileNameWithoutExtension(Application.ExecutablePath);

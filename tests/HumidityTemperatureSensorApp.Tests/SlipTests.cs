@@ -1,0 +1,117 @@
+using System.Diagnostics;
+using System.Globalization;
+using System.Windows.Forms.DataVisualization.Charting;
+
+namespace HumidityTemperatureSensorApp.Tests
+{
+    /// <summary>The slips of the first commit that gave wrong results, each through its job.</summary>
+    [Collection("App")]
+    public class SlipTests
+    {
+        private readonly AppHost app;
+        public SlipTests(AppHost app) { this.app = app; }
+
+        private void Connected() => Assert.True(app.WaitFor(() => app.Get<bool>("connection") && app.Get<ulong>("menu") != ulong.MaxValue, 60), "not connected");
+
+        [Fact]
+        public void PortSearchConnectsWestOfUtc()
+        {
+            Assert.True(TimeZoneInfo.Local.BaseUtcOffset < TimeSpan.Zero, "tests/run sets TZ west of UTC");
+            Connected();
+        }
+
+        [Fact]
+        public void JournalCheckBox4SetsItsOwnMenuBit()
+        {
+            Connected();
+            var cb3 = app.Get<CheckBox>("cbJournal3");
+            var cb4 = app.Get<CheckBox>("cbJournal4");
+            const ulong bit = 0x0000000800000000;
+            ulong menu = app.Ui(() =>
+            {
+                cb4.Checked = !cb3.Checked;
+                var p = app.Member("parametres");
+                return (ulong)p.GetType().GetField("menu").GetValue(p);
+            });
+            // A checked box clears its bit.
+            Assert.Equal(app.Ui(() => cb4.Checked) ? 0UL : bit, menu & bit);
+        }
+
+        [Fact]
+        public void PressureTooltipShowsHectopascals()
+        {
+            var chart = app.Get<Chart>("chart2");
+            Assert.True(app.WaitFor(() => chart.Series[0].Points.Count > 1), "no pressure points");
+            string text = app.Ui(() =>
+            {
+                app.Set("prevPositionChart2", null);
+                app.Call("chart2_MouseClick", chart, new MouseEventArgs(MouseButtons.Left, 1, chart.Width / 2, chart.Height / 2, 0));
+                return app.Get<string>("toolTipChart2Text");
+            });
+            var hpa = double.Parse(System.Text.RegularExpressions.Regex.Match(text, @"([0-9.]+) hPa").Groups[1].Value, CultureInfo.InvariantCulture);
+            Assert.InRange(hpa, 900, 1100);
+        }
+
+        [Fact]
+        public void WesternTimeZoneFromTheSensorIsShown()
+        {
+            Connected();
+            var combo = app.Get<ComboBox>("cbTimeZone");
+            app.Ui(() =>
+            {
+                // Another program set the sensor to UTC-5: index 12 - (-5) = 17.
+                var p = app.Member("parametres");
+                p.GetType().GetField("timeZone").SetValue(p, (sbyte)-5);
+                app.Call("SendCommandToDevice", (byte)0x16);
+            });
+            Assert.True(app.WaitFor(() => combo.SelectedIndex == 17, 20), $"time zone index {app.Ui(() => combo.SelectedIndex)}");
+            app.Ui(() => combo.SelectedIndex = 9);
+        }
+
+        [Fact]
+        public void PortThatGoesAwayLeavesThePortMenu()
+        {
+            // The port names as the search last read them; timer1_Tick rebuilds the menu from them.
+            var menu = app.Get<ToolStripMenuItem>("портToolStripMenuItem");
+            string[] now = app.Get<string[]>("portNames");
+            bool Listed(string[] names)
+            {
+                app.Set("portNames", names);
+                app.Call("CreateSerialPortList");
+                return menu.DropDownItems.Cast<ToolStripItem>().Any(i => i.Text == "/dev/ttyUSB91");
+            }
+            Assert.True(app.Ui(() => Listed(now.Concat(new[] { "/dev/ttyUSB91" }).ToArray())));
+            Assert.False(app.Ui(() => Listed(now)), "port that went away is still listed");
+        }
+
+        private static Journal Record(int t, byte type, uint status = 0) => new Journal { unixTime = t, type = type, status = status, temperature = 5, humidity = 50, maxTemperature = 8, minTemperature = 2, maxHumidity = 80, minHumidity = 20 };
+
+        [Fact]
+        public void TripOpenAtTheEndOrFollowedByAnotherTypeIsKept()
+        {
+            var journal = app.Member("journalFile");
+            var items = (List<Journal>)journal.GetType().GetField("items").GetValue(journal);
+            var chains = app.Get<List<Form1.ColdChain>>("coldChains");
+            int t = 1700000000;
+            // A trip of type 5 after a pending start, followed at once by one of type 11 (no
+            // pending start: dropped), then after a pending start one of type 7 still open when
+            // the log ends.
+            var log = new List<Journal> { Record(t, 0, 0x4000) };
+            for (int i = 1; i <= 3; i++) log.Add(Record(t + i * 600, 5));
+            for (int i = 4; i <= 6; i++) log.Add(Record(t + i * 600, 11));
+            log.Add(Record(t + 7 * 600, 0, 0x4000));
+            for (int i = 8; i <= 10; i++) log.Add(Record(t + i * 600, 7));
+            app.Ui(() => { items.Clear(); items.AddRange(log); app.Call("Log_Processing_Start"); });
+            Assert.True(app.WaitFor(() => !app.Get<System.ComponentModel.BackgroundWorker>("backgroundProcessingArchive").IsBusy && chains.Count > 0, 60));
+            Assert.Equal(new byte[] { 5, 7 }, app.Ui(() => chains.Select(c => c.number).ToArray()));
+        }
+
+        [Fact]
+        public void ReportedLoggingPeriodIsTheIntervalBetweenReadings()
+        {
+            var chain = app.Ui(() => new Form1.ColdChain());
+            for (int i = 0; i < 4; i++) chain.items.Add(Record(1700000000 + i * 600, 5));
+            Assert.Equal("10 мин", chain.regPeriodLogging);
+        }
+    }
+}
