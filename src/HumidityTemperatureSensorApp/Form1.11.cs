@@ -84,6 +84,9 @@ namespace HumidityTemperatureSensorApp
                                     saveFileDialog.Title = "Сохранить файл";
                                     if (saveFileDialog.ShowDialog() == DialogResult.OK)
                                     {
+                                        // Saving over the report itself leaves it as it is.
+                                        if (Path.GetFullPath(saveFileDialog.FileName) != Path.GetFullPath(coldChains[i].ReportFileName))
+                                            File.Copy(coldChains[i].ReportFileName, saveFileDialog.FileName, true);
                                         OpenBrowser(Directory.GetCurrentDirectory() + $"\\{coldChains[i].ReportFileName}");
                                         Log_Add("Файл отчёта", saveFileDialog.FileName);
                                         Log_Add("Файл отчёта", "Сохранён");

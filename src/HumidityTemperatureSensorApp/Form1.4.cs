@@ -467,6 +467,7 @@ namespace HumidityTemperatureSensorApp
                                                             journalFile.items[index1].pressure = journalFile.journalTemporary.pressure;
                                                             journalFile.items[index1].maxPressure = journalFile.journalTemporary.maxPressure;
                                                             journalFile.items[index1].minPressure = journalFile.journalTemporary.minPressure;
+                                                            journalFile.journalTemporary = new Journal();
                                                         }
                                                     }
                                                     else

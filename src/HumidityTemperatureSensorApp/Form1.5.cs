@@ -328,7 +328,9 @@ namespace HumidityTemperatureSensorApp
                         // Mono's SerialPort never raises DataReceived, so there the port is read here.
                         if (Type.GetType("Mono.Runtime") != null) DataReceived(serialPort, null);
                         ReadBuffer(buffer, bytesToRead[0], 0);
-                        if ((serialPort.BytesToWrite == 0 && serialPort.BytesToRead == 0 && toTransmit[0] && DateTime.Now.Subtract(packetTransmitTime[0]).TotalMilliseconds > txTimeOut) || DateTime.Now.Subtract(packetTransmitTime[0]).TotalMilliseconds > txTimeOut)
+                        // Only the time decides (the idle-port clause never changed the result, and its
+                        // BytesToWrite throws once the device is gone, which skipped the link check below).
+                        if (DateTime.Now.Subtract(packetTransmitTime[0]).TotalMilliseconds > txTimeOut)
                         {
                             if (!connectionSerialPort)
                             {

@@ -188,7 +188,7 @@ namespace HumidityTemperatureSensorApp {
 			}
 		}
 		void Chart2_ToolTipShow() {
-			if ((tabControl1.SelectedIndex == 1) && (!string.IsNullOrEmpty(toolTipChart2Text)) && (prevPositionChart2.HasValue)) {
+			if ((tabControl1.SelectedTab == tabPagePressure) && (!string.IsNullOrEmpty(toolTipChart2Text)) && (prevPositionChart2.HasValue)) {
 				tooltipChart2.Show(toolTipChart2Text, chart2, prevPositionChart2.Value);
 			}
 			else {

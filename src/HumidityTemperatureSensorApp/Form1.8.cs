@@ -266,7 +266,8 @@ namespace HumidityTemperatureSensorApp
             {
                 ListView listView = (ListView)sender;
                 ListViewHitTestInfo info = listView.HitTest(e.Location);
-                if (info.Location == ListViewHitTestLocations.Label)
+                // Mono's HitTest reports no location over a row's text in the details view.
+                if (info.Location == ListViewHitTestLocations.Label || (Type.GetType("Mono.Runtime") != null && info.Item != null))
                 {
                     // A hint is found by matching row number and local time text against the log
                     // sorted newest first, so the list must use the same order and formatting.
@@ -367,7 +368,7 @@ namespace HumidityTemperatureSensorApp
                     backgroundSendingArchive.ReportProgress(++count);
                 });
 
-                response = client.SendAsync(request).Result;
+                response = client.SendAsync(request).GetAwaiter().GetResult();
                 statusCode.Add((int)response.StatusCode);
                 tLog.Invoke((MethodInvoker)delegate { Log_Add("Отправка архива", string.Format("{0} [код: {1}] [ответ: {2}] [размер: {3} байт]", response.ReasonPhrase, (int)response.StatusCode, new StreamReader(response.Content.ReadAsStreamAsync().Result).ReadToEnd(), request.Content.Headers.ContentLength)); });
             }
@@ -388,7 +389,7 @@ namespace HumidityTemperatureSensorApp
                     backgroundSendingArchive.ReportProgress(++count);
                 });
 
-                response = client.SendAsync(request).Result;
+                response = client.SendAsync(request).GetAwaiter().GetResult();
                 statusCode.Add((int)response.StatusCode);
                 tLog.Invoke((MethodInvoker)delegate { Log_Add("Отправка информации о холодовых цепях", string.Format("{0} [код: {1}] [ответ: {2}] [размер: {3} байт]", response.ReasonPhrase, (int)response.StatusCode, new StreamReader(response.Content.ReadAsStreamAsync().Result).ReadToEnd(), request.Content.Headers.ContentLength)); });
             }
@@ -416,7 +417,7 @@ namespace HumidityTemperatureSensorApp
                     backgroundSendingArchive.ReportProgress(++count);
                 });
 
-                response = client.SendAsync(request).Result;
+                response = client.SendAsync(request).GetAwaiter().GetResult();
                 statusCode.Add((int)response.StatusCode);
                 tLog.Invoke((MethodInvoker)delegate { Log_Add("Отправка отчётов холодовых цепей", string.Format("{0} [код: {1}] [ответ: {2}] [размер: {3} байт]", response.ReasonPhrase, (int)response.StatusCode, new StreamReader(response.Content.ReadAsStreamAsync().Result).ReadToEnd(), request.Content.Headers.ContentLength)); });
             }

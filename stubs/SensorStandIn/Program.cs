@@ -60,7 +60,7 @@ static class Program
                 var reply = sensor.Respond(code, payload);
                 port.Write(reply, 0, reply.Length);
                 port.Flush();
-                if (code != 0x00 && code != 0x0D && code != 0x04)
+                if (code != 0x00 && code != 0x0D)
                     Console.WriteLine($"{DateTime.Now:HH:mm:ss} command 0x{code:X2} [{BitConverter.ToString(payload)}] -> 0x{reply[9]:X2}");
             }
         }

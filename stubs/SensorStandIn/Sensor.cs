@@ -26,7 +26,8 @@
 //   0x0C                period (sensor period), u16 s                              (Form1.5:192-195)
 //   0x0D archive read   flashAddrress, u16 index of the first record wanted        (Form1.5:196-200)
 //   0x0E archive delete no payload. The code is an assumption: Command.archiveRemove
-//                       has no value in the tree; 0x0E is the free code next to 0x0D
+//                       has no value in the first commit; Command.cs gives it 0x0E, the
+//                       free code next to 0x0D
 //   0x0F                logPeriod (archive period), u16 s                          (Form1.5:201-204)
 //   0x10                isColdChain, u8 0..11: cold-chain type, 0 = off           (Form1.5:205-208)
 //   0x11                pendingTimeOut, u16: delayed start, in seconds here        (Form1.5:209-212)
@@ -45,7 +46,7 @@
 // A cold chain: 0x10 n>0 starts a trip of type n at once (and remembers n); 0x11 T ends a running
 // trip and marks "delayed start" (status 0x4000) for T seconds, after which a trip of the
 // remembered type (11 until one is set) starts. The program keeps only trips that a delayed-start
-// record precedes and a type-0 record closes (Form1.8.cs backgroundProcessingArchive).
+// record precedes (Form1.8.cs backgroundProcessingArchive).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -183,9 +184,10 @@ public class Sensor
     /// <summary>
     /// The archive held at start: cycles of 40 readings, newest first: 8 idle (one above the
     /// temperature limit), a 24-reading trip (types 11, 5, 1, 7 in turn; its limits are the trip's
-    /// band; two readings above it, one below, one inspection mark), 3 delayed-start readings,
-    /// 5 idle (one above the humidity limit). The newest readings are idle, so every trip is
-    /// closed; only the oldest one may be cut.
+    /// band; one inspection mark; every trip but the type-11 ones leaves its band: two readings
+    /// above it, one below), 3 delayed-start readings, 5 idle (one above the humidity limit).
+    /// The newest trip (type 11) is still running: it takes the 8 newest readings too, and the
+    /// sensor goes on logging it. Only the oldest trip may be cut.
     /// </summary>
     void Seed(int readings)
     {
@@ -193,21 +195,23 @@ public class Sensor
         int[] types = { 11, 5, 1, 7 };
         for (int pos = readings - 1; pos >= 0; pos--)
         {
-            int t = now - (pos + 1) * ArchivePeriod, c = pos % 40;
+            int t = now - pos * ArchivePeriod, c = pos % 40;
             tripNumber = pos / 40;
-            bool trip = c >= 8 && c < 32, pending = c >= 32 && c < 35;
+            bool trip = c >= 8 && c < 32 || pos < 8, pending = c >= 32 && c < 35;
             int type = trip ? types[tripNumber % types.Length] : 0;
             var (min, max) = trip ? TripRange(type) : (TemperatureMin, TemperatureMax);
             sbyte tMax = (sbyte)Math.Round(max), tMin = (sbyte)Math.Round(min);
             double temp = TemperatureAt(t, type), hum = RoomHumidity(t);
-            if (c == 3 || c == 12 || c == 13) temp = tMax + 1.5;
-            if (c == 20) temp = tMin - 1.5;
+            bool excursions = type != 11;
+            if (c == 3 && !trip || excursions && (c == 12 || c == 13)) temp = tMax + 1.5;
+            if (excursions && c == 20) temp = tMin - 1.5;
             if (c == 37) hum = HumidityMax + 5;
             var status = StatusTH(temp, hum, tMax, tMin, HumidityMax, HumidityMin, pending, trip);
             if (c == 30) status |= 0x8000;
             AddRecord(t, temp, hum, PressureAt(t), status, type, tMax, tMin, HumidityMax, HumidityMin);
         }
         tripNumber = readings / 40 + 1;
+        if (readings > 0) { ColdChainType = (byte)types[0]; tripNumber = 0; }
     }
 
     /// <summary>Logs what fell due since the last request and ends a delayed start that is over.</summary>
