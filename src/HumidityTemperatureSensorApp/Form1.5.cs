@@ -326,7 +326,7 @@ namespace HumidityTemperatureSensorApp
                     if (serialPort.IsOpen)
                     {
                         // Mono's SerialPort never raises DataReceived, so there the port is read here.
-                        if (Type.GetType("Mono.Runtime") != null) DataReceived(serialPort, null);
+                        if (onMono) DataReceived(serialPort, null);
                         ReadBuffer(buffer, bytesToRead[0], 0);
                         // Only the time decides (the idle-port clause never changed the result, and its
                         // BytesToWrite throws once the device is gone, which skipped the link check below).
@@ -403,6 +403,11 @@ namespace HumidityTemperatureSensorApp
         /// This runs on the serial port's event thread. It appends the incoming bytes to the shared
         /// buffer at the current fill offset, which the send loop passes on to ReadBuffer.
         /// </summary>
+        /// <summary>
+        /// Running under Mono, whose SerialPort and ListView differ from .NET Framework's.
+        /// </summary>
+        private static readonly bool onMono = Type.GetType("Mono.Runtime") != null;
+
         private void DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
             SerialPort serialPort = (SerialPort)sender;

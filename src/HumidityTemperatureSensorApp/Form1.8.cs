@@ -267,7 +267,7 @@ namespace HumidityTemperatureSensorApp
                 ListView listView = (ListView)sender;
                 ListViewHitTestInfo info = listView.HitTest(e.Location);
                 // Mono's HitTest reports no location over a row's text in the details view.
-                if (info.Location == ListViewHitTestLocations.Label || (Type.GetType("Mono.Runtime") != null && info.Item != null))
+                if (info.Location == ListViewHitTestLocations.Label || (onMono && info.Item != null))
                 {
                     // A hint is found by matching row number and local time text against the log
                     // sorted newest first, so the list must use the same order and formatting.

@@ -68,8 +68,8 @@ namespace HumidityTemperatureSensorApp
 
         // Ошибка: датчик отключен или нет данных; вне пределов: канал выше или ниже порога.
         // Те же маски использует JournalFile для счётчиков и отбора записей.
-        private const uint ErrorMask = SensorOff | TemperatureNoData | HumidityNoData | PressureNoData;
-        private const uint OverMask = TemperatureOver | TemperatureUnder | HumidityOver | HumidityUnder | PressureOver | PressureUnder;
+        internal const uint ErrorMask = SensorOff | TemperatureNoData | HumidityNoData | PressureNoData;
+        internal const uint OverMask = TemperatureOver | TemperatureUnder | HumidityOver | HumidityUnder | PressureOver | PressureUnder;
 
         // Фон строки по номеру холодовой цепи (type 1..15); type 0 — вне холодовой цепи.
         private static readonly Color[] typeColors =
@@ -158,6 +158,14 @@ namespace HumidityTemperatureSensorApp
                     lines.Add(string.Format("Холодовая цепь: {0} (ID: {1})", type, number));
                 return string.Join("\n", lines);
             }
+        }
+
+        /// <summary>
+        /// Копия записи (все поля — значения, так что поверхностной копии достаточно).
+        /// </summary>
+        internal Journal Copy()
+        {
+            return (Journal)MemberwiseClone();
         }
 
         private Color ValueForeColor(uint noData, uint overMask)

@@ -47,11 +47,6 @@ namespace HumidityTemperatureSensorApp
         /// </summary>
         public DateTime createdTime = DateTime.Now;
 
-        // Те же биты статуса, что у Journal: ошибка — датчик отключен или нет данных по каналу,
-        // вне пределов — канал выше или ниже порога.
-        private const uint ErrorMask = 0x00000008 | 0x00000020 | 0x00000100 | 0x00010000;
-        private const uint OverMask = 0x00000040 | 0x00000080 | 0x00000200 | 0x00000400 | 0x00020000 | 0x00040000;
-
         private const string DateTimeFormat = "dd.MM.yyyy HH:mm:ss";
 
         private class Backup
@@ -81,7 +76,7 @@ namespace HumidityTemperatureSensorApp
         /// </summary>
         public void AddItem()
         {
-            items.Add(Copy(journalTemporary));
+            items.Add(journalTemporary.Copy());
         }
 
         /// <summary>
@@ -263,12 +258,12 @@ namespace HumidityTemperatureSensorApp
 
         private static bool IsOverLimit(Journal item)
         {
-            return (item.status & OverMask) != 0;
+            return (item.status & Journal.OverMask) != 0;
         }
 
         private static bool IsError(Journal item)
         {
-            return (item.status & ErrorMask) != 0;
+            return (item.status & Journal.ErrorMask) != 0;
         }
 
         /// <summary>
@@ -283,35 +278,6 @@ namespace HumidityTemperatureSensorApp
         {
             var now = DateTime.Now;
             return new DateTime(now.Year, now.Month, now.Day, now.Hour, now.Minute, now.Second);
-        }
-
-        private static Journal Copy(Journal source)
-        {
-            return new Journal
-            {
-                unixTime = source.unixTime,
-                unixTimeTemperatureHumidity = source.unixTimeTemperatureHumidity,
-                unixTimePressure = source.unixTimePressure,
-                rawTemperature = source.rawTemperature,
-                rawHumidity = source.rawHumidity,
-                rawPressure = source.rawPressure,
-                status = source.status,
-                statusTH = source.statusTH,
-                statusPressure = source.statusPressure,
-                code = source.code,
-                percent = source.percent,
-                type = source.type,
-                number = source.number,
-                maxTemperature = source.maxTemperature,
-                minTemperature = source.minTemperature,
-                maxHumidity = source.maxHumidity,
-                minHumidity = source.minHumidity,
-                maxPressure = source.maxPressure,
-                minPressure = source.minPressure,
-                temperature = source.temperature,
-                humidity = source.humidity,
-                pressure = source.pressure,
-            };
         }
     }
 }
