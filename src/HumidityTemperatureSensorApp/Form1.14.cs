@@ -42,8 +42,8 @@ namespace HumidityTemperatureSensorApp
             public double maxHumidityLimit;
 
             // Сведения об устройстве для шапки отчёта и панели холодовой цепи
-            private int typeModel => (int)(devInfo.factoryNumber / 1000000000);
-            public string regDeviceName => typeModel == 266 ? "Термогигрометр \"Квант\"" : "Датчик температуры и относительной влажности комбинированный \"Квант\"";
+            private int typeModel { get { return (int)(devInfo.factoryNumber / 1000000000); } }
+            public string regDeviceName { get { return typeModel == 266 ? "Термогигрометр \"Квант\"" : "Датчик температуры и относительной влажности комбинированный \"Квант\""; } }
             public string regTypeModel
             {
                 get
@@ -58,10 +58,10 @@ namespace HumidityTemperatureSensorApp
                     }
                 }
             }
-            public string regTypeDescription => $"(аппаратная версия {devInfo.hwVersion}, версия ПО {devInfo.swVersion})";
-            public string regID => $"{(devInfo.factoryNumber > 242000000000 ? $"{devInfo.factoryNumber} " : "")}{devInfo.serial}";
-            public string regCreatedTime => createdTime.ToString("dd-MM-yyyy HH:mm:ss");
-            public string regPeriodReadSensor => $"{devInfo.periodReadSensor} с";
+            public string regTypeDescription { get { return $"(аппаратная версия {devInfo.hwVersion}, версия ПО {devInfo.swVersion})"; } }
+            public string regID { get { return $"{(devInfo.factoryNumber > 242000000000 ? $"{devInfo.factoryNumber} " : "")}{devInfo.serial}"; } }
+            public string regCreatedTime { get { return createdTime.ToString("dd-MM-yyyy HH:mm:ss"); } }
+            public string regPeriodReadSensor { get { return $"{devInfo.periodReadSensor} с"; } }
 
 
             public int[] tempIntervals, humIntervals;

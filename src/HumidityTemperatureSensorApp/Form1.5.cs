@@ -400,14 +400,14 @@ namespace HumidityTemperatureSensorApp
         }
 
         /// <summary>
-        /// This runs on the serial port's event thread. It appends the incoming bytes to the shared
-        /// buffer at the current fill offset, which the send loop passes on to ReadBuffer.
-        /// </summary>
-        /// <summary>
         /// Running under Mono, whose SerialPort and ListView differ from .NET Framework's.
         /// </summary>
         private static readonly bool onMono = Type.GetType("Mono.Runtime") != null;
 
+        /// <summary>
+        /// This runs on the serial port's event thread. It appends the incoming bytes to the shared
+        /// buffer at the current fill offset, which the send loop passes on to ReadBuffer.
+        /// </summary>
         private void DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
             SerialPort serialPort = (SerialPort)sender;

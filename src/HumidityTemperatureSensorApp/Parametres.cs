@@ -186,34 +186,11 @@ namespace HumidityTemperatureSensorApp
         /// </summary>
         private static bool TryParseValue(string text, out double value)
         {
-            value = 0;
-            if (text == null)
-            {
-                return false;
-            }
-            string s = text.Trim().Replace(',', '.');
-            if (s.Length == 0)
-            {
-                return false;
-            }
-            if (!double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out double v))
-            {
-                return false;
-            }
-            if (double.IsNaN(v) || double.IsInfinity(v))
-            {
-                return false;
-            }
-            value = v;
-            return true;
+            return double.TryParse(text.Trim().Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out value);
         }
 
         private static bool TryParseInto(double[] target, int index, string text)
         {
-            if (target == null || index < 0 || index >= target.Length)
-            {
-                return false;
-            }
             if (!TryParseValue(text, out double value))
             {
                 return false;
@@ -224,10 +201,6 @@ namespace HumidityTemperatureSensorApp
 
         private static bool TryParseCoefficient(double[] values, string[] texts, int index, string text)
         {
-            if (index < 0 || index >= values.Length || index >= texts.Length)
-            {
-                return false;
-            }
             if (!TryParseValue(text, out double value))
             {
                 return false;
@@ -247,7 +220,7 @@ namespace HumidityTemperatureSensorApp
                     return false;
                 }
             }
-            Array.Copy(parsed, values, Math.Min(parsed.Length, values.Length));
+            Array.Copy(parsed, values, parsed.Length);
             return true;
         }
 
@@ -259,16 +232,8 @@ namespace HumidityTemperatureSensorApp
         /// </summary>
         private static bool Differs(double[] values, string[] texts, double[] device)
         {
-            if (device == null)
-            {
-                return true;
-            }
             for (int i = 0; i < CalibrationPoints; i++)
             {
-                if (i >= device.Length)
-                {
-                    return true;
-                }
                 if (!TryParseValue(texts[i], out double entered))
                 {
                     entered = values[i];

@@ -1,5 +1,6 @@
 // Stand-in for iText 7, because no package registry here serves iText: only the image loading the
-// program calls (iText.IO.Image). PDFsharp decodes the file (PNG, JPEG, BMP).
+// program calls (iText.IO.Image). PDFsharp decodes the file (PNG, JPEG, BMP); what it refuses goes
+// through System.Drawing.
 using System;
 using System.IO;
 using PdfSharp.Drawing;
@@ -14,8 +15,22 @@ namespace iText.IO.Image
 
         internal ImageData(byte[] bytes)
         {
+            XImage probe;
+            try { probe = XImage.FromStream(new MemoryStream(bytes, false)); }
+            catch (InvalidOperationException)
+            {
+                // PDFsharp refuses some files that System.Drawing decodes (a 16-bit PNG): it gets the
+                // same picture as a 32-bit PNG.
+                using (var bitmap = new System.Drawing.Bitmap(new MemoryStream(bytes, false)))
+                using (var png = new MemoryStream())
+                {
+                    bitmap.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                    bytes = png.ToArray();
+                }
+                probe = XImage.FromStream(new MemoryStream(bytes, false));
+            }
             this.bytes = bytes;
-            using (var probe = XImage.FromStream(new MemoryStream(bytes, false)))
+            using (probe)
             {
                 PixelWidth = probe.PixelWidth;
                 PixelHeight = probe.PixelHeight;

@@ -5,7 +5,6 @@
 
 Start:  python3 server.py --data DIR [--port 8085] [--installer-version 1.0.1.0]
         [--installer-list auto|setup|fullsetup] [--program-version 1.0.0.0]
-        [--installer-kind managed|script]
 Prints "listening on http://127.0.0.1:PORT/" once it accepts requests (--port 0 picks a free port).
 
 Paths (a prefix before them is allowed, so a base URL such as http://127.0.0.1:8085/upd/ works too):
@@ -31,7 +30,6 @@ import hashlib
 import json
 import os
 import re
-import shlex
 import shutil
 import subprocess
 import sys
@@ -208,12 +206,6 @@ class Handler(BaseHTTPRequestHandler):
             self.record(200, stored=[{"file": os.path.relpath(file, DATA), "length": len(body)}])
 
 
-SCRIPT = """#!/bin/sh
-# Stand-in installer made by stubs/server/server.py (the update server cannot be reached here).
-# It installs nothing; it only writes what it was started with to {trace}.
-{{ echo "version={version}"; echo "args=$*"; echo "file=$0"; }} > {trace_q}
-"""
-
 MANAGED = """// Stand-in installer made by stubs/server/server.py (the update server cannot be reached here).
 // It installs nothing; it only writes what it was started with to the trace file.
 class StandInInstaller {{
@@ -225,7 +217,7 @@ class StandInInstaller {{
 """
 
 
-def make_installer(version, kind, which, program_version):
+def make_installer(version, which, program_version):
     if which == "auto":
         # Form1.10.cs runs a .fullsetup file when any of the first three version parts differ.
         which = "fullsetup" if version.split(".")[:3] != program_version.split(".")[:3] else "setup"
@@ -233,19 +225,16 @@ def make_installer(version, kind, which, program_version):
     os.makedirs(folder, exist_ok=True)
     path = os.path.join(folder, "%s-%s-win-x64.%s.exe" % (APP_NAME, version, which))
     trace = os.path.abspath(os.path.join(DATA, "installer-ran.txt"))
-    if kind == "script":
-        with open(path, "w", encoding="utf-8") as f:
-            f.write(SCRIPT.format(version=version, trace=trace, trace_q=shlex.quote(trace)))
-        os.chmod(path, 0o755)
-    else:
-        mcs = shutil.which("mcs")
-        if not mcs:
-            sys.exit("--installer-kind managed needs mcs (Debian package mono-complete)")
-        with tempfile.TemporaryDirectory() as tmp:
-            src = os.path.join(tmp, "installer.cs")
-            with open(src, "w", encoding="utf-8") as f:
-                f.write(MANAGED.format(version=version, trace=trace.replace('"', '""')))
-            subprocess.run([mcs, "-nologo", "-out:" + path, src], check=True)
+    # A tiny .NET exe built with mcs: Mono starts it through Process.Start even without the exec
+    # bit, which the program's download drops.
+    mcs = shutil.which("mcs")
+    if not mcs:
+        sys.exit("the stand-in installer needs mcs (Debian package mono-complete)")
+    with tempfile.TemporaryDirectory() as tmp:
+        src = os.path.join(tmp, "installer.cs")
+        with open(src, "w", encoding="utf-8") as f:
+            f.write(MANAGED.format(version=version, trace=trace.replace('"', '""')))
+        subprocess.run([mcs, "-nologo", "-out:" + path, src], check=True)
     return path
 
 
@@ -258,17 +247,12 @@ def main():
     ap.add_argument("--installer-list", choices=["auto", "setup", "fullsetup"], default="auto",
                     help="'.setup' or '.fullsetup' in its name; auto picks what the program runs")
     ap.add_argument("--program-version", default="1.0.0.0", help="the program's version, for --installer-list auto")
-    ap.add_argument("--installer-kind", choices=["managed", "script"], default="managed",
-                    help="managed: tiny .NET exe built with mcs; Mono starts it through Process.Start even "
-                         "without the exec bit, which the program's download drops. script: sh script with "
-                         "exec bit; runs only where the exec bit is kept (Mono says 'Access denied' otherwise)")
     args = ap.parse_args()
     DATA = os.path.abspath(args.data)
     os.makedirs(os.path.join(DATA, "pub", "app"), exist_ok=True)
     os.makedirs(os.path.join(DATA, "received"), exist_ok=True)
     if args.installer_version:
-        print("installer " + make_installer(args.installer_version, args.installer_kind,
-                                            args.installer_list, args.program_version), flush=True)
+        print("installer " + make_installer(args.installer_version, args.installer_list, args.program_version), flush=True)
     server = ThreadingHTTPServer(("127.0.0.1", args.port), Handler)
     server.daemon_threads = True
     print("listening on http://127.0.0.1:%d/ data %s" % (server.server_address[1], DATA), flush=True)

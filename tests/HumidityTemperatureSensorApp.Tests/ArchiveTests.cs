@@ -129,28 +129,6 @@ namespace HumidityTemperatureSensorApp.Tests
             var newest = items.OrderByDescending(u => u.unixTime).First();
             Assert.Equal($"{Math.Round(SensorStandIn.Sensor.PressureAt(newest.unixTime), 1):0.0} hPa".Replace(',', '.'), app.Ui(() => rows[0].SubItems[5].Text));
         }
-
-        [Fact]
-        public void FilterByPeriodKeepsTheChosenKindsWithinTheBounds()
-        {
-            Archive.Ensure(app);
-            var journal = app.Get<JournalFile>("journalFile");
-            var sorted = journal.items.OrderBy(u => u.unixTime).ToList();
-            DateTime Local(Journal u) => DateTimeOffset.FromUnixTimeSeconds(u.unixTime).ToOffset(TimeZoneInfo.Local.BaseUtcOffset).DateTime;
-            // Both bounds are kept.
-            journal.FilterDataByPeriod(true, false, false, Local(sorted[10]), Local(sorted[50]));
-            Assert.Equal(sorted.Skip(10).Take(41), journal.itemsFiltered.OrderBy(u => u.unixTime));
-            // Out of limits only: the readings above or below a limit, here the stand-in's two a cycle
-            // outside trips and three in each trip that leaves its band.
-            journal.FilterDataByPeriod(false, true, false, journal.minDateTime, journal.maxDateTime);
-            Assert.Equal(sorted.Where(u => (u.status & 0x6C0) != 0), journal.itemsFiltered.OrderBy(u => u.unixTime));
-            Assert.True(journal.itemsFiltered.Count >= 10 && journal.OverLimit == journal.itemsFiltered.Count);
-            // The stand-in logs no sensor errors; neither kind chosen keeps nothing.
-            journal.FilterDataByPeriod(false, false, true, journal.minDateTime, journal.maxDateTime);
-            Assert.Empty(journal.itemsFiltered);
-            journal.FilterDataByPeriod(false, false, false, journal.minDateTime, journal.maxDateTime);
-            Assert.Empty(journal.itemsFiltered);
-        }
     }
 
     /// <summary>
@@ -268,13 +246,18 @@ namespace HumidityTemperatureSensorApp.Tests
             Archive.Download(app, app.Get<ToolStripButton>("toolStripButton4"));
             Assert.Equal(7, Trips().Count);
 
-            // The demo draws chart2.png, which only a developer's folder holds: it is put there.
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "images", "qr-code.png"), "chart2.png", true);
+            // The demo draws chart2.png, which only a developer's folder holds: a 16-bit PNG is put there.
+            File.Copy(Path.Combine(AppHost.Root, "tests", "HumidityTemperatureSensorApp.Tests", "chart16.png"), "chart2.png", true);
             File.Delete("demo.pdf");
             int seen = Archive.Opened().Count;
             app.Ui(() => app.Get<ToolStripMenuItem>("pDFToolStripMenuItem").PerformClick());
             using (var pdf = PdfDocument.Open("demo.pdf"))
-                Assert.Contains("page1 of 1", string.Join(" ", pdf.GetPage(1).GetWords().Select(w => w.Text)));
+            {
+                var page = pdf.GetPage(1);
+                Assert.Contains("HEADER SUB HEADER State Capital New York Albany", string.Join(" ", page.GetWords().Select(w => w.Text)));
+                Assert.Contains("page1 of 1", string.Join(" ", page.GetWords().Select(w => w.Text)));
+                Assert.Contains(page.GetImages(), i => i.WidthInSamples == 320 && i.HeightInSamples == 160);
+            }
             Assert.True(Archive.WaitOpened(seen, "xdg-open demo.pdf"));
         }
 

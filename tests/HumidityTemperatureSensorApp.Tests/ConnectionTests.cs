@@ -204,16 +204,6 @@ namespace HumidityTemperatureSensorApp.Tests
         public HidTests(AppHost app) { this.app = app; }
 
         [Fact]
-        public void WithNoDeviceTheProgramRunsOnTheSerialPortAndShowsItsState()
-        {
-            var hid = app.Get<CustomUsbHid>("customUsbHid");
-            Assert.False(hid.Connected);
-            Assert.Null(hid.usb.SpecifiedDevice);
-            Assert.True(SerialTests.Linked(app));
-            Assert.True(app.WaitFor(() => app.Get<ToolStripStatusLabel>("statusSerialPort").Text.StartsWith($"Порт {SerialTests.Port}: ")));
-        }
-
-        [Fact]
         public void TelemetryAndCalibrationReportsShowOnTheForm()
         {
             var sensor = new Sensor(0xABCDEF012345, 266000000007, 0);

@@ -131,6 +131,8 @@ namespace HumidityTemperatureSensorApp.Tests
                 string[] boxes = Send(dialog, DialogResult.Yes, DialogResult.OK);
                 Assert.StartsWith("В архиве есть записи с Холодовой цепью.", boxes[0]);
                 Assert.Equal(int.Parse(app.Ui(() => dialog.labelOver.Text)), Received(0, "archive")["items"].Count());
+                // Out of limits: a reading above or below a temperature or humidity limit.
+                Assert.Equal(app.Ui(() => Journal().items.Count(u => (u.status & 0x6C0) != 0)), Received(0, "archive")["items"].Count());
                 app.Ui(() => { dialog.cbFSendAll.Checked = true; dialog.dateTimePickerFrom.Value = dialog.dateTimePickerTo.Value; });
                 Send(OpenSend("toolStripButton5"), DialogResult.OK);
                 int last = app.Ui(() => Journal().items.Max(u => u.unixTime));

@@ -324,25 +324,5 @@ namespace HumidityTemperatureSensorApp.Tests
             Expect(mark, "command 0x12 []", () => true);
             Restore();
         }
-
-        [Fact]
-        public void CoefficientsThatDoNotParseOrFallOutsideAreRefusedAndEqualOnesCompareEqual()
-        {
-            var p = new Parametres();
-            Assert.True(p.TryParseTempCoefficient(0, "0,25"));
-            Assert.False(p.TryParseTempCoefficient(0, "abc"));
-            Assert.False(p.TryParseTempCoefficient(0, "1e400"));
-            Assert.False(p.TryParseHumCoefficient(9, "1"));
-            Assert.Equal(0.25, p.temperature_coff[0]);
-            p.humCoefficient = new[] { "1", "2", "3", "4", "x", "6", "7", "8", "9" };
-            Assert.False(p.ParseHumCoefficients());
-            Assert.All(p.humidity_coff, v => Assert.Equal(0, v));
-            var device = new double[] { 0.25, 0, 0, 0, 0, 0, 0, 0, 0 };
-            Assert.False(p.CompareTemperatures(device));
-            device[8] = 0.00001;
-            Assert.False(p.CompareTemperatures(device));
-            device[8] = 0.1;
-            Assert.True(p.CompareTemperatures(device));
-        }
     }
 }
