@@ -7,16 +7,12 @@ using PdfSharp.Drawing;
 
 namespace iText.IO.Image
 {
-    /// <summary>The bytes of an image file, read when it is created.</summary>
+    /// <summary>An image file, decoded when it is created.</summary>
     public class ImageData
     {
-        private readonly byte[] bytes;
-        private XImage image;
-
         internal ImageData(byte[] bytes)
         {
-            XImage probe;
-            try { probe = XImage.FromStream(new MemoryStream(bytes, false)); }
+            try { XImage = XImage.FromStream(new MemoryStream(bytes, false)); }
             catch (InvalidOperationException)
             {
                 // PDFsharp refuses some files that System.Drawing decodes (a 16-bit PNG): it gets the
@@ -25,22 +21,15 @@ namespace iText.IO.Image
                 using (var png = new MemoryStream())
                 {
                     bitmap.Save(png, System.Drawing.Imaging.ImageFormat.Png);
-                    bytes = png.ToArray();
+                    XImage = XImage.FromStream(new MemoryStream(png.ToArray(), false));
                 }
-                probe = XImage.FromStream(new MemoryStream(bytes, false));
-            }
-            this.bytes = bytes;
-            using (probe)
-            {
-                PixelWidth = probe.PixelWidth;
-                PixelHeight = probe.PixelHeight;
             }
         }
 
-        internal int PixelWidth { get; }
-        internal int PixelHeight { get; }
+        internal int PixelWidth { get { return XImage.PixelWidth; } }
+        internal int PixelHeight { get { return XImage.PixelHeight; } }
 
-        internal XImage XImage => image ?? (image = XImage.FromStream(new MemoryStream(bytes, false)));
+        internal XImage XImage { get; }
     }
 
     public static class ImageDataFactory
