@@ -29,8 +29,8 @@ namespace HumidityTemperatureSensorApp.Tests
             Assert.True(count >= 300 && times.Zip(times.Skip(1), (a, b) => b - a).All(d => d == 60));
             Assert.Equal(count, app.Ui(() => app.Get<ListView>("listView1").VirtualListSize));
             var rows = app.Get<List<ListViewItem>>("lvItList");
-            // Newest first; a reading above its limit shows red on grey.
-            var over = journal.items.OrderByDescending(u => u.unixTime).ToList().FindIndex(u => (u.status & 0x40) != 0);
+            // Newest first; a temperature above its limit shows red on grey, the humidity within its limits black.
+            var over = journal.items.OrderByDescending(u => u.unixTime).ToList().FindIndex(u => (u.status & 0x640) == 0x40);
             Assert.True(app.Ui(() => rows[0].SubItems[1].Text == "1" && rows[over].SubItems[3].ForeColor == Color.Red
                 && rows[over].SubItems[3].BackColor == Color.Gainsboro && rows[0].SubItems[13].Text.StartsWith("11 ")
                 && rows[over].SubItems[4].ForeColor == Color.Black));
