@@ -49,7 +49,8 @@ namespace HumidityTemperatureSensorApp.Tests
         /// <summary>
         /// Waits until the stand-in logged the command since the mark, then until the program read
         /// the result back. An acknowledgement lost in the receive buffer leaves no re-read, so
-        /// the wait asks for the registers again as the toolbar's Refresh does.
+        /// the wait asks for the registers again as the toolbar's Refresh does. The next step then
+        /// waits until the form has written back what it read.
         /// </summary>
         private void Expect(long mark, string command, Func<bool> readBack)
         {
@@ -58,6 +59,7 @@ namespace HumidityTemperatureSensorApp.Tests
             Assert.True(Since(mark).Contains(command), $"the sensor did not receive {command}: {Since(mark)}");
             for (int i = 0; i < 5 && !app.WaitFor(readBack, 3); i++) app.Call("SendCommandToDevice", (byte)4);
             Assert.True(app.WaitFor(readBack, 3), $"not read back after {command}");
+            Settle();
         }
 
         private T Control<T>(string name) => app.Get<T>(name);
@@ -72,8 +74,8 @@ namespace HumidityTemperatureSensorApp.Tests
             app.AnswerMessageBox(DialogResult.Yes);
             Click("сбросToolStripMenuItem");
             Expect(mark, "command 0xFF [55-AA]", () => app.Get<byte>("levelBOR") == 9 && app.Get<ulong>("menu") == 0 && app.Get<byte>("isCalibr") == 3
-                && app.Get<ushort>("periodLogging") == 60 && app.Get<byte>("typeColdChain") == 0 && app.Get<double[]>("temperatureCofficient")[0] == -0.55);
-            Settle();
+                && app.Get<ushort>("periodLogging") == 60 && app.Get<byte>("typeColdChain") == 0 && app.Get<double[]>("temperatureCofficient")[0] == -0.55
+                && Control<ComboBox>("cbMaxTemperature").Enabled);
         }
 
         /// <summary>Leaves the sensor as the fixture started it: default settings, and the trip it was running.</summary>
@@ -84,7 +86,6 @@ namespace HumidityTemperatureSensorApp.Tests
             long mark = Mark();
             Pick("cbIsColdChain", 11);
             Expect(mark, "command 0x10 [0B]", () => app.Get<byte>("typeColdChain") == 11);
-            Settle();
         }
 
         /// <summary>Restarts the stand-in with the given options and waits until the form has read it.</summary>
@@ -263,7 +264,7 @@ namespace HumidityTemperatureSensorApp.Tests
             {
                 Restart(266000000125, "--records", "300", "--factory", "266000000125");
                 // The automatic mode (the default) turns the humidity calibration off as soon as the sensor is read.
-                Assert.True(app.WaitFor(() => app.Get<byte>("isCalibr") == 1));
+                Expect(0, "command 0x0B [01]", () => app.Get<byte>("isCalibr") == 1);
                 long mark = Mark();
                 Pick("cbCalibrationMode", 0);
                 Pick("cbHumidityCalibration", 1);
