@@ -90,22 +90,32 @@ namespace HumidityTemperatureSensorApp.Tests
             return false;
         }
 
-        /// <summary>Answers the next message box the program shows, from another thread.</summary>
-        public void AnswerMessageBox(DialogResult answer)
+        /// <summary>
+        /// Waits for the next message box the program shows, reads its text and answers it, on a
+        /// thread of its own (first runs before the answer). The text is null if no box came.
+        /// </summary>
+        public static Task<string> AnswerMessageBox(DialogResult answer, Action first = null)
         {
-            new Thread(() =>
+            var text = new TaskCompletionSource<string>();
+            new Thread(() => text.SetResult(Answer(answer, first))) { IsBackground = true }.Start();
+            return text.Task;
+        }
+
+        private static string Answer(DialogResult answer, Action first)
+        {
+            for (int i = 0; i < 600; i++, Thread.Sleep(100))
             {
-                for (int i = 0; i < 100; i++)
+                var box = Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
+                if (box == null) continue;
+                first?.Invoke();
+                return (string)box.Invoke((Func<string>)(() =>
                 {
-                    Thread.Sleep(100);
-                    var box = Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
-                    if (box != null)
-                    {
-                        box.Invoke((Action)(() => { box.DialogResult = answer; box.Close(); }));
-                        return;
-                    }
-                }
-            }) { IsBackground = true }.Start();
+                    box.DialogResult = answer;
+                    box.Close();
+                    return (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                }));
+            }
+            return null;
         }
 
         public void Dispose()

@@ -24,31 +24,6 @@ namespace HumidityTemperatureSensorApp.Tests
         private static void StopServer() => ((Process)typeof(AppHost).GetField("server", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Kill();
         private static int Count(string text, string part) => text.Split('\n').Count(l => l.Contains(part));
 
-        /// <summary>Waits for the next message box, reads its text and answers it (on a thread of its own).</summary>
-        public static Task<string> Box(DialogResult answer, Action first = null)
-        {
-            var text = new TaskCompletionSource<string>();
-            new Thread(() => text.SetResult(Answer(answer, first))) { IsBackground = true }.Start();
-            return text.Task;
-        }
-
-        private static string Answer(DialogResult answer, Action first)
-        {
-            for (int i = 0; i < 600; i++, Thread.Sleep(100))
-            {
-                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
-                if (box == null) continue;
-                first?.Invoke();
-                return (string)box.Invoke((Func<string>)(() =>
-                {
-                    box.DialogResult = answer;
-                    box.Close();
-                    return (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
-                }));
-            }
-            return null;
-        }
-
         [Fact]
         public void CheckForUpdatesSendsAuthorizationAndLogsTheCurrentVersion()
         {
@@ -95,7 +70,7 @@ namespace HumidityTemperatureSensorApp.Tests
         private string[] Send(FormSendToServer dialog, params DialogResult[] answers)
         {
             var texts = new List<string>();
-            var boxes = Task.Factory.StartNew(() => { foreach (var a in answers) texts.Add(Answer(a, null)); }, TaskCreationOptions.LongRunning);
+            var boxes = Task.Factory.StartNew(() => { foreach (var a in answers) texts.Add(AppHost.AnswerMessageBox(a).Result); }, TaskCreationOptions.LongRunning);
             app.Ui(() => ((Button)dialog.Controls["buttonSend"]).PerformClick());
             Assert.True(boxes.Wait(60000), "boxes: " + string.Join(" / ", texts) + "\n" + Log());
             return texts.ToArray();
@@ -149,10 +124,10 @@ namespace HumidityTemperatureSensorApp.Tests
             try
             {
                 var dialog = OpenSend("отправитьToolStripMenuItem");
-                var repeat = Box(DialogResult.Yes, () => AppHost.Server("--installer-version", Current));
+                var repeat = AppHost.AnswerMessageBox(DialogResult.Yes, () => AppHost.Server("--installer-version", Current));
                 app.Ui(() => ((Button)dialog.Controls["buttonSend"]).PerformClick());
                 Assert.Equal("При отправке данных на сервер произошла ошибка.\r\nПовторить отправку данных?", repeat.Result);
-                Assert.Equal("Данные успешно отправлены на сервер", Box(DialogResult.OK).Result);
+                Assert.Equal("Данные успешно отправлены на сервер", AppHost.AnswerMessageBox(DialogResult.OK).Result);
                 Assert.Single(Directory.GetFiles(Data("received"), "*-archive.json"));
             }
             finally { AppHost.Server("--installer-version", Current); }
@@ -182,10 +157,9 @@ namespace HumidityTemperatureSensorApp.Tests
         [Fact]
         public void TechnicalSupportOpensTheSupportPage()
         {
-            string opened = Environment.GetEnvironmentVariable("HTSA_OPENED") ?? "/tmp/htsa-opened.txt";
-            int before = File.Exists(opened) ? File.ReadAllLines(opened).Length : 0;
+            int seen = Archive.Opened().Count;
             Click("техническаяПоддержкаToolStripMenuItem");
-            Assert.True(app.WaitFor(() => File.Exists(opened) && File.ReadAllLines(opened).Skip(before).Contains("xdg-open https://www.sensor-vendor.example"), 10));
+            Assert.True(Archive.WaitOpened(seen, "xdg-open https://www.sensor-vendor.example"));
         }
 
         // ---- Update install: the program kills its own process, so it runs as a child here ----
@@ -274,7 +248,7 @@ namespace HumidityTemperatureSensorApp.Tests
             bar.labelText.TextChanged += (s, e) => shown.WriteLine($"progress {(bar.Visible ? "shown" : "hidden")} {bar.progressBar1.Value}% {bar.labelText.Text.Replace("\r\n", " | ")}");
             var log = (TextBox)Field(form, "tLog");
             log.TextChanged += (s, e) => shown.WriteLine("log " + log.Lines.LastOrDefault(l => l != ""));
-            ServerTests.Box(DialogResult.Yes).ContinueWith(t => shown.WriteLine("box " + t.Result));
+            AppHost.AnswerMessageBox(DialogResult.Yes).ContinueWith(t => shown.WriteLine("box " + t.Result));
             Application.Run(form);
             shown.WriteLine("closed");
         }

@@ -71,7 +71,7 @@ namespace HumidityTemperatureSensorApp.Tests
         private void ResetSensor()
         {
             long mark = Mark();
-            app.AnswerMessageBox(DialogResult.Yes);
+            AppHost.AnswerMessageBox(DialogResult.Yes);
             Click("сбросToolStripMenuItem");
             Expect(mark, "command 0xFF [55-AA]", () => app.Get<byte>("levelBOR") == 9 && app.Get<ulong>("menu") == 0 && app.Get<byte>("isCalibr") == 3
                 && app.Get<ushort>("periodLogging") == 60 && app.Get<byte>("typeColdChain") == 0 && app.Get<double[]>("temperatureCofficient")[0] == -0.55
@@ -285,7 +285,7 @@ namespace HumidityTemperatureSensorApp.Tests
             Pick("cbBOR", 0);
             Expect(mark, "command 0xFB [08]", () => app.Get<byte>("levelBOR") == 8);
             mark = Mark();
-            app.AnswerMessageBox(DialogResult.No);
+            AppHost.AnswerMessageBox(DialogResult.No);
             Click("сбросToolStripMenuItem");
             Thread.Sleep(1000);
             Assert.DoesNotContain("command 0xFF", Since(mark));
@@ -298,7 +298,7 @@ namespace HumidityTemperatureSensorApp.Tests
             try
             {
                 long mark = Mark();
-                app.AnswerMessageBox(DialogResult.Yes);
+                AppHost.AnswerMessageBox(DialogResult.Yes);
                 Click("удалитьToolStripMenuItem");
                 Expect(mark, "command 0x0E []", () => true);
                 Click("прочитатьToolStripMenuItem");
