@@ -208,6 +208,8 @@ namespace HumidityTemperatureSensorApp
                 // until Flush; ShowPages at the end relies on every page still being open to stamp
                 // its page numbers.
                 document = new Document(pdf, PageSize.A4, false);
+                // The document is closed however the blocks below end, so the file is not left open.
+                using Document opened = document;
 
                 // Выбор шрифтов
                 string fontPathBd = @"C:\Windows\Fonts\Tahoma.ttf";

@@ -142,6 +142,7 @@ namespace HumidityTemperatureSensorApp
             packetReceivedTime = DateTime.Now;
             // Adds a fixed BUFSIZE per packet, whatever length the device reported.
             totalReceivedBytes += BUFSIZE;
+            Array.Copy(args.data, dataToReceive, BUFSIZE + 1);
             OnDataRecieved?.Invoke(args.data, 0, BUFSIZE);
         }
 
@@ -179,7 +180,7 @@ namespace HumidityTemperatureSensorApp
                 // 0x41 equals the full 65-byte buffer, so bytes from a longer earlier packet never
                 // remain. A count above 64 makes Array.Copy throw, which is caught below.
                 Array.Clear(dataToTransmit, 0, 0x41);
-                Array.Copy(src, 0, dataToTransmit, 1, count);
+                Array.Copy(src, offset, dataToTransmit, 1, count);
 
                 // With no device attached, the packet is dropped without raising OnDataSend, so it
                 // counts toward neither total.

@@ -75,6 +75,7 @@ namespace HumidityTemperatureSensorApp
             }
             catch (Exception)
             {
+                Log_Add("Установка обновлений", "Ошибка");
             }
         }
 
@@ -246,7 +247,7 @@ namespace HumidityTemperatureSensorApp
         private void pDFToolStripMenuItem_Click(object sender, EventArgs e)
         {
             PdfDocument document = new PdfDocument(new PdfWriter("demo.pdf"));
-            Document doc = new Document(document);
+            using Document doc = new Document(document);
             Paragraph header = new Paragraph("HEADER")
                 .SetTextAlignment(TextAlignment.CENTER)
                 .SetFontSize(20);

@@ -87,7 +87,7 @@ namespace HumidityTemperatureSensorApp
                                         // Saving over the report itself leaves it as it is.
                                         if (Path.GetFullPath(saveFileDialog.FileName) != Path.GetFullPath(coldChains[i].ReportFileName))
                                             File.Copy(coldChains[i].ReportFileName, saveFileDialog.FileName, true);
-                                        OpenBrowser(Directory.GetCurrentDirectory() + $"\\{coldChains[i].ReportFileName}");
+                                        OpenBrowser(saveFileDialog.FileName);
                                         Log_Add("Файл отчёта", saveFileDialog.FileName);
                                         Log_Add("Файл отчёта", "Сохранён");
                                     }
@@ -765,8 +765,8 @@ namespace HumidityTemperatureSensorApp
                 parametres.TryParseTemp(0, "-40");
                 parametres.TryParseTemp(1, "-25");
                 parametres.TryParseTemp(2, "-10");
-                parametres.TryParseTemp(3, "-5");
-                parametres.TryParseTemp(4, "-20");
+                parametres.TryParseTemp(3, "5");
+                parametres.TryParseTemp(4, "20");
                 parametres.TryParseTemp(5, "35");
                 parametres.TryParseTemp(6, "50");
                 parametres.TryParseTemp(7, "65");

@@ -341,7 +341,7 @@ namespace HumidityTemperatureSensorApp
                         case 3: limits = new double[] { 2, 25 }; break;
                         case 4: limits = new double[] { 2, 15 }; break;
                         case 5: limits = new double[] { 2, 8 }; break;
-                        case 6: limits = new double[] { 8, 15 }; break;
+                        case 6: limits = new double[] { 8, 25 }; break;
                         case 7: limits = new double[] { 15, 25 }; break;
                         case 8: limits = new double[] { 8, 15 }; break;
                         case 9: limits = new double[] { -18, -5 }; break;

@@ -194,9 +194,9 @@ namespace HumidityTemperatureSensorApp
                             list[2] = ">8 °С";
                             break;
                         case 6:
-                            list[0] = ">=8 °С и <=15 °С";
+                            list[0] = ">=8 °С и <=25 °С";
                             list[1] = "<8 °С";
-                            list[2] = ">15 °С";
+                            list[2] = ">25 °С";
                             break;
                         case 7:
                             list[0] = ">=15 °С и <=25 °С";
@@ -446,6 +446,7 @@ namespace HumidityTemperatureSensorApp
             {
                 int prevInterval = -1;
                 int prevUnixTime = 0;
+                bool prevNotAverage = true;
                 foreach (var item in items)
                 {
                     int nextInterval = 0;
@@ -518,11 +519,11 @@ namespace HumidityTemperatureSensorApp
                                 nextInterval = 3;
                             break;
                         case 6:
-                            if (item.temperature >= 8 && item.temperature <= 15)
+                            if (item.temperature >= 8 && item.temperature <= 25)
                                 nextInterval = 1;
                             if (item.temperature < 8)
                                 nextInterval = 2;
-                            if (item.temperature > 15)
+                            if (item.temperature > 25)
                                 nextInterval = 3;
                             break;
                         case 7:
@@ -577,8 +578,8 @@ namespace HumidityTemperatureSensorApp
                             // For the ">=45 °С" and "below -20 °С" bands of regime 1, the slot
                             // keeps the longest single run instead of a total, matching the
                             // "однократно 1ч" rows of regTempIntervalStatus. The flag comes from
-                            // the reading that closes the run, not the one that opened it.
-                            if (notAverage)
+                            // the reading that opened the run.
+                            if (prevNotAverage)
                             {
                                 tempIntervals[prevInterval] += unixDuration;
                             }
@@ -591,6 +592,7 @@ namespace HumidityTemperatureSensorApp
                             }
                         }
                         prevInterval = nextInterval;
+                        prevNotAverage = notAverage;
                         prevUnixTime = item.unixTime;
                     }
                 }
@@ -670,10 +672,9 @@ namespace HumidityTemperatureSensorApp
             public ulong BytesReceived { get; set; }
             public ulong? TotalBytesToReceive { get; set; }
             /// <summary>
-            /// Throws if TotalBytesToReceive is null; a total of 0 gives Infinity or NaN, which
-            /// Convert.ToInt32 rejects with an exception.
+            /// 0 while TotalBytesToReceive is unknown or zero.
             /// </summary>
-            public int Percentage => Convert.ToInt32((float)BytesReceived * 100 / (float)TotalBytesToReceive.Value);
+            public int Percentage => TotalBytesToReceive > 0 ? Convert.ToInt32((float)BytesReceived * 100 / (float)TotalBytesToReceive.Value) : 0;
             public string FileName { get; set; }
         }
 
@@ -686,10 +687,9 @@ namespace HumidityTemperatureSensorApp
                 get
                 {
                     // Cuts the text at the first NUL, as a fixed-size buffer from the device may
-                    // be padded with zeros. A NUL at index 0 is not cut, so the raw string is
-                    // returned.
+                    // be padded with zeros; an all-zero buffer gives an empty release.
                     int index = release.IndexOf('\0');  
-                    return index > 0 ? release.Remove(index) : release;
+                    return index >= 0 ? release.Remove(index) : release;
                 }
                 set { release = value; }
             }

@@ -43,8 +43,8 @@ namespace HumidityTemperatureSensorApp
             {
                 if (buffer[indexReceived] == 0xFF && sizeReceived >= 0 && sizeReceived < 8178)
                 {
-                    CRC = BitConverter.ToUInt16(buffer, indexReceived + sizeReceived + 12);
-                    if ((indexReceived + sizeReceived + 14) <= bytes && CRC == GetCRC16(buffer, indexReceived, indexReceived + sizeReceived + 11))   // проверка CRC пакета без нагрузки
+                    CRC = BitConverter.ToUInt16(buffer, indexReceived + 12);
+                    if ((indexReceived + 14) <= bytes && CRC == GetCRC16(buffer, indexReceived, indexReceived + 11))   // проверка CRC пакета без нагрузки
                     {
                         var serialNumber = BitConverter.ToUInt64(buffer, indexReceived + 1);                        // Qn
                         commandCalc = buffer[indexReceived + 9];                                                    // W
@@ -52,9 +52,9 @@ namespace HumidityTemperatureSensorApp
                         var flag = true;
                         if (sizeReceived >= 0 && sizeReceived < 8178)
                         {
-                            CRC = BitConverter.ToUInt16(buffer, indexReceived + sizeReceived + 14);                 // проверка CRC пакета с нагрузкой
                             if ((indexReceived + sizeReceived + 16) <= bytes)
                             {
+                                CRC = BitConverter.ToUInt16(buffer, indexReceived + sizeReceived + 14);             // проверка CRC пакета с нагрузкой
                                 flag = CRC == GetCRC16(buffer, indexReceived, indexReceived + sizeReceived + 13);
                             }
                             else

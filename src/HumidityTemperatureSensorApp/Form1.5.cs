@@ -98,13 +98,14 @@ namespace HumidityTemperatureSensorApp
                     case 4:
                         length = 6;
                         // The clock is sent in UTC as six single bytes: the year as an offset from
-                        // 2000, then month, day, hour, minute and second.
-                        data[0] = (byte)(DateTime.UtcNow.Year - 2000);
-                        data[1] = (byte)DateTime.UtcNow.Month;
-                        data[2] = (byte)DateTime.UtcNow.Day;
-                        data[3] = (byte)DateTime.UtcNow.Hour;
-                        data[4] = (byte)DateTime.UtcNow.Minute;
-                        data[5] = (byte)DateTime.UtcNow.Second;
+                        // 2000, then month, day, hour, minute and second, all from one reading.
+                        var utcNow = DateTime.UtcNow;
+                        data[0] = (byte)(utcNow.Year - 2000);
+                        data[1] = (byte)utcNow.Month;
+                        data[2] = (byte)utcNow.Day;
+                        data[3] = (byte)utcNow.Hour;
+                        data[4] = (byte)utcNow.Minute;
+                        data[5] = (byte)utcNow.Second;
                         break;
                     case 5:
                         // Each coefficient is placed at index × element size. The 9 temperature
@@ -327,7 +328,7 @@ namespace HumidityTemperatureSensorApp
                     {
                         // Mono's SerialPort never raises DataReceived, so there the port is read here.
                         if (onMono) DataReceived(serialPort, null);
-                        ReadBuffer(buffer, bytesToRead[0], 0);
+                        lock (buffer) ReadBuffer(buffer, bytesToRead[0], 0);
                         // Only the time decides (the idle-port clause never changed the result, and its
                         // BytesToWrite throws once the device is gone, which skipped the link check below).
                         if (DateTime.Now.Subtract(packetTransmitTime[0]).TotalMilliseconds > txTimeOut)
@@ -406,7 +407,8 @@ namespace HumidityTemperatureSensorApp
 
         /// <summary>
         /// This runs on the serial port's event thread. It appends the incoming bytes to the shared
-        /// buffer at the current fill offset, which the send loop passes on to ReadBuffer.
+        /// buffer at the current fill offset, which the send loop passes on to ReadBuffer; both
+        /// hold the buffer's lock while they use it.
         /// </summary>
         private void DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
@@ -417,11 +419,14 @@ namespace HumidityTemperatureSensorApp
                 bytesRead = serialPort.BytesToRead;
                 if (bytesRead > 0)
                 {
-                    serialPort.Read(buffer, bytesToRead[0], bytesRead);
-                    // The fill offset is reset once it passes 4096. The check comes before the new
-                    // count is added, so the offset can briefly go above 4096.
-                    if (bytesToRead[0] > 4096) bytesToRead[0] = 0;
-                    bytesToRead[0] += bytesRead;
+                    lock (buffer)
+                    {
+                        // The fill offset is reset once it passes 4096, before the new bytes are
+                        // stored at it.
+                        if (bytesToRead[0] > 4096) bytesToRead[0] = 0;
+                        serialPort.Read(buffer, bytesToRead[0], bytesRead);
+                        bytesToRead[0] += bytesRead;
+                    }
                 }
             }
             catch (Exception) { }

@@ -368,8 +368,12 @@ namespace HumidityTemperatureSensorApp {
 		}
 		#endregion
 		private void Form1_FormClosing(object sender, FormClosingEventArgs e) {
-			// The USB channel is closed and all workers are cancelled before the exit prompt.
-			// Answering No keeps the form open with these already stopped.
+			// The USB channel is closed and all workers are cancelled only after the exit prompt
+			// is answered Yes; answering No keeps the form open with all of them running.
+			if (MessageBox.Show("Выйти из программы?", "Внимание", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No) {
+				e.Cancel = true;
+				return;
+			}
 			customUsbHid.Closing();
 			backgroundSendingArchive.CancelAsync();
 			backgroundReadingArchive.CancelAsync();
@@ -377,10 +381,6 @@ namespace HumidityTemperatureSensorApp {
 			backgroundCheckUpdate.CancelAsync();
 			backgroundDownload.CancelAsync();
 			cancelTokenSource.Cancel();
-			if (MessageBox.Show("Выйти из программы?", "Внимание", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No) {
-				e.Cancel = true;
-				return;
-			}
 			isTransmitting = false;
 		}
 
@@ -410,7 +410,7 @@ namespace HumidityTemperatureSensorApp {
 				for (int i = 0; i < humCoefficients.Length; i++) {
 					parametres.TryParseHumCoefficient(i, humCoefficients[i]);
 				}
-				string[] temps = { "-40", "-25", "-10", "-5", "-20", "35", "50", "65", "80" };
+				string[] temps = { "-40", "-25", "-10", "5", "20", "35", "50", "65", "80" };
 				for (int i = 0; i < temps.Length; i++) {
 					parametres.TryParseTemp(i, temps[i]);
 				}

@@ -291,8 +291,10 @@ namespace HumidityTemperatureSensorApp
                 }
                 else if (toolTip1.GetToolTip(listView1) != hint)
                 {
-                    // A new ToolTip is created for each hint change; any exception while
-                    // hit-testing is swallowed so mouse movement never fails.
+                    // A new ToolTip replaces the old one, which is disposed, for each hint
+                    // change; any exception while hit-testing is swallowed so mouse movement
+                    // never fails.
+                    toolTip1.Dispose();
                     toolTip1 = new ToolTip();
                     toolTip1.RemoveAll();
                     toolTip1.ShowAlways = true;
@@ -353,8 +355,8 @@ namespace HumidityTemperatureSensorApp
             HttpResponseMessage response;
             try
             {
-                HttpClient client = new HttpClient();
-                HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, Debugger.IsAttached ? "http://localhost:8443/" : settingFile.info.hostName);
+                using HttpClient client = new HttpClient();
+                using HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, Debugger.IsAttached ? "http://localhost:8443/" : settingFile.info.hostName);
                 // Only the filtered items are uploaded, not the whole archive.
                 request.Content = new ByteArrayContent(journalFile.ToArray(journalFile.itemsFiltered));
                 request.Content.Headers.ContentType = new MediaTypeHeaderValue("application/json");
@@ -378,8 +380,8 @@ namespace HumidityTemperatureSensorApp
             }
             try
             {
-                HttpClient client = new HttpClient();
-                HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, Debugger.IsAttached ? "http://localhost:8443/" : settingFile.info.coldChainHostName + "save-list");
+                using HttpClient client = new HttpClient();
+                using HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, Debugger.IsAttached ? "http://localhost:8443/" : settingFile.info.coldChainHostName + "save-list");
                 request.Content = new ByteArrayContent(ColdChainToArray());
                 request.Content.Headers.ContentType = new MediaTypeHeaderValue("application/json");
 
@@ -399,8 +401,8 @@ namespace HumidityTemperatureSensorApp
             }
             try
             {
-                HttpClient client = new HttpClient();
-                HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, Debugger.IsAttached ? "http://localhost:8443/" : settingFile.info.coldChainHostName + "report");
+                using HttpClient client = new HttpClient();
+                using HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, Debugger.IsAttached ? "http://localhost:8443/" : settingFile.info.coldChainHostName + "report");
 
                 var MFDataContent = new MultipartFormDataContent();
                 foreach (var ColdChain in coldChains)
@@ -436,11 +438,11 @@ namespace HumidityTemperatureSensorApp
         {
             fProgressBar.Visible = false;
 
-            if (e.Cancelled || e.Error != null) return;
+            if (e.Cancelled) return;
 
             // An empty code list means every request failed before getting a response, so the
-            // retry prompt is shown.
-            if (statusCode.Count > 0 && statusCode.All(value => value == 200))
+            // retry prompt is shown, as it is when the worker ended with an error.
+            if (e.Error == null && statusCode.Count > 0 && statusCode.All(value => value == 200))
             {
                 MessageBox.Show("Данные успешно отправлены на сервер", "Внимание", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
@@ -531,8 +533,7 @@ namespace HumidityTemperatureSensorApp
                 fSendToServer.labelColdChainCount.Text = $"{coldChains.Count}";
 
                 // Files are written and trip processing starts only on success with at least one
-                // record. Any failure while writing is swallowed, and processing then does not
-                // start.
+                // record. A failure while writing is logged, and processing then does not start.
                 if (journalFile.items.Count > 0)
                 {
                     // Create file
@@ -572,6 +573,7 @@ namespace HumidityTemperatureSensorApp
                     }
                     catch (Exception)
                     {
+                        Log_Add("Чтение архива", "Ошибка");
                     }
                 }
             }
@@ -654,6 +656,8 @@ namespace HumidityTemperatureSensorApp
             // PDF are built from them. The PDF file name is later used by the report upload.
             foreach (var ColdChain in coldChains)
             {
+                if (backgroundProcessingArchive.CancellationPending)
+                    break;
                 ColdChain.ReportFileName = $"{ColdChain.regNameShort} {DateTimeOffset.FromUnixTimeSeconds(ColdChain.startTime).LocalDateTime.ToString(ColdChain.FormatStartTime)}.pdf";
                 ColdChain.CalcTempInterval();
                 ColdChain.CalcHumInterval();
@@ -673,8 +677,8 @@ namespace HumidityTemperatureSensorApp
                 j++;
             }
 
-            // Cancellation is checked only after every trip has been processed, so a cancel
-            // request never stops the loop early.
+            // Cancellation is checked before each trip, so a cancel request stops the loop at
+            // the next trip.
             if (backgroundProcessingArchive.CancellationPending)
             {
                 e.Cancel = true;

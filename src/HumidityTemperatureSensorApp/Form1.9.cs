@@ -178,8 +178,8 @@ namespace HumidityTemperatureSensorApp
                 parametres.TryParseTemp(0, "-40");
                 parametres.TryParseTemp(1, "-25");
                 parametres.TryParseTemp(2, "-10");
-                parametres.TryParseTemp(3, "-5");
-                parametres.TryParseTemp(4, "-20");
+                parametres.TryParseTemp(3, "5");
+                parametres.TryParseTemp(4, "20");
                 parametres.TryParseTemp(5, "35");
                 parametres.TryParseTemp(6, "50");
                 parametres.TryParseTemp(7, "65");
@@ -247,8 +247,8 @@ namespace HumidityTemperatureSensorApp
                 parametres.TryParseTemp(0, "-40");
                 parametres.TryParseTemp(1, "-25");
                 parametres.TryParseTemp(2, "-10");
-                parametres.TryParseTemp(3, "-5");
-                parametres.TryParseTemp(4, "-20");
+                parametres.TryParseTemp(3, "5");
+                parametres.TryParseTemp(4, "20");
                 parametres.TryParseTemp(5, "35");
                 parametres.TryParseTemp(6, "50");
                 parametres.TryParseTemp(7, "65");
@@ -287,8 +287,8 @@ namespace HumidityTemperatureSensorApp
                 parametres.TryParseTemp(0, "-40");
                 parametres.TryParseTemp(1, "-25");
                 parametres.TryParseTemp(2, "-10");
-                parametres.TryParseTemp(3, "-5");
-                parametres.TryParseTemp(4, "-20");
+                parametres.TryParseTemp(3, "5");
+                parametres.TryParseTemp(4, "20");
                 parametres.TryParseTemp(5, "35");
                 parametres.TryParseTemp(6, "50");
                 parametres.TryParseTemp(7, "65");
@@ -636,6 +636,7 @@ namespace HumidityTemperatureSensorApp
             }
             catch (Exception)
             {
+                throw;
             }
             if (backgroundCheckUpdate.CancellationPending)
             {
@@ -719,6 +720,7 @@ namespace HumidityTemperatureSensorApp
                     }
                     catch (Exception)
                     {
+                        Log_Add("Проверка обновлений", "Ошибка");
                     }
                 }
                 else

@@ -618,10 +618,11 @@ namespace HumidityTemperatureSensorApp
             {
                 // The WQL LIKE filter only narrows the query; the Contains check below still
                 // guards each caption before it is parsed.
-                ManagementObjectSearcher ComPortDevices
+                using ManagementObjectSearcher ComPortDevices
                   = new ManagementObjectSearcher("SELECT * FROM Win32_PnPEntity WHERE Name LIKE '%(COM%'");
+                using ManagementObjectCollection comPortItems = ComPortDevices.Get();
 
-                foreach (ManagementObject item in ComPortDevices.Get())
+                foreach (ManagementObject item in comPortItems)
                 {
                     string deviceName = item["Caption"].ToString();
                     if (deviceName.Contains("(COM"))

@@ -163,8 +163,8 @@ namespace HumidityTemperatureSensorApp
             public ulong BytesReceived { get; set; }
             public ulong? TotalBytesToReceive { get; set; }
             public string FileName { get; set; }
-            public int Percentage =>
-                (int)Convert.ToInt32((float)this.BytesReceived * 100F / (float)TotalBytesToReceive);
+            public int Percentage => TotalBytesToReceive > 0 ?
+                (int)Convert.ToInt32((float)this.BytesReceived * 100F / (float)TotalBytesToReceive) : 0;
         }
 
         public class DocJson

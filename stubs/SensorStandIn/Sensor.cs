@@ -99,7 +99,7 @@ public class Sensor
         LevelBor = 9; ColdChainType = 0; IsLocked = 0; IgnoreLimits = 0; Mode = 0; Periphery = 0;
         IsCalibration = 3; StartType = 11; TimeZone = 3; Menu = 0;
         pendingUntil = null;
-        TemperaturePoints = new double[] { -40, -25, -10, -5, -20, 35, 50, 65, 80 };
+        TemperaturePoints = new double[] { -40, -25, -10, 5, 20, 35, 50, 65, 80 };
         TemperatureCoefficients = new double[] { -0.55, -0.3, -0.29, -0.24, -0.17, 0.17, 0.2, 0.25, 0.3 };
         HumidityPoints = new double[] { 10, 20, 30, 40, 50, 60, 70, 80, 90 };
         HumidityCoefficients = new double[] { 0.5, 0.4, 0.3, 0.2, 0.1, -0.1, -0.2, -0.3, -0.4 };

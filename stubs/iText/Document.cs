@@ -13,7 +13,7 @@ using PdfSharp.Drawing;
 namespace iText.Layout
 {
     /// <summary>Lays out elements top to bottom on pages of the PdfDocument.</summary>
-    public class Document : ElementPropertyContainer<Document>, IPager
+    public class Document : ElementPropertyContainer<Document>, IPager, IDisposable
     {
         private readonly PdfDocument pdf;
         private readonly PageSize pageSize;
@@ -122,6 +122,9 @@ namespace iText.Layout
             ctx.Dispose();
             pdf.Close();
         }
+
+        /// <summary>Closes the document, as Close does; a second close does nothing.</summary>
+        public void Dispose() => Close();
 
         // ------------------------------------------------------------ flow
 

@@ -225,12 +225,14 @@ namespace HumidityTemperatureSensorApp.Tests
             var trip = Trips().First(c => c.number == 7);
             Select(trip);
             string path = Path.Combine(Archive.Folder(), "trip.pdf");
+            int seen = Archive.Opened().Count;
             Archive.ChooseFile(app, app.Get<ToolStripMenuItem>("отчётХолодовойЦепиToolStripMenuItem"), path);
             Assert.True(File.Exists(path) && File.ReadAllBytes(path).SequenceEqual(File.ReadAllBytes(trip.ReportFileName)));
             Assert.Contains("Файл отчёта: Сохранён", app.Get<TextBox>("tLog").Text);
+            Assert.True(Archive.WaitOpened(seen, "xdg-open " + path), "the saved report was not opened");
 
             // File -> Open -> Report: shown, and its text read through the extractor without an error.
-            int seen = Archive.Opened().Count;
+            seen = Archive.Opened().Count;
             Archive.ChooseFile(app, app.Get<ToolStripMenuItem>("отчётToolStripMenuItem"), path);
             Assert.True(Archive.WaitOpened(seen, "xdg-open " + path));
         }

@@ -193,6 +193,13 @@ namespace HumidityTemperatureSensorApp.Tests
             Assert.False(app.Ui(() => app.Get<DateTime[]>("byteReceivedTime")[1] > start), "half a frame was taken");
             app.Call("ReadBuffer", buffer2, 3 + frame.Length, 1);
             Assert.True(app.Ui(() => app.Get<DateTime[]>("byteReceivedTime")[1] > start), "the whole frame was not taken");
+
+            // Two frames in one read, the first with a payload: the second is taken as well.
+            var second = SensorFrames.Response(0x0FEDCBA98765, 0x8F, new byte[0]);
+            var buffer3 = new byte[8192];
+            frame.CopyTo(buffer3, 0);
+            second.CopyTo(buffer3, frame.Length);
+            Assert.Equal(0x0FEDCBA98765UL, app.Ui(() => { app.Call("ReadBuffer", buffer3, frame.Length + second.Length, 1); return app.Get<ulong>("serialNumber"); }));
         }
     }
 

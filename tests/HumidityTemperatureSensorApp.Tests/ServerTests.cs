@@ -35,6 +35,9 @@ namespace HumidityTemperatureSensorApp.Tests
             string token = app.Get<string>("appToken");
             Assert.Equal(token, (string)JObject.Parse(Lines("auth.jsonl").Single())["body"]["data"]["token"]);
             Assert.Contains(Lines("requests.jsonl"), l => l.Contains("/api/files?type=app") && l.Contains("Bearer " + token));
+            // A download whose size the server does not give shows 0 %.
+            app.Call("onProgressChanged", null, new Update.HttpDownloadProgress { BytesReceived = 100, FileName = "app" });
+            Assert.Equal(0, app.Ui(() => app.Get<FormProgressBar>("fProgressBar").progressBar1.Value));
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System.Diagnostics;
 using System.Reflection;
+using System.Text.RegularExpressions;
 
 namespace HumidityTemperatureSensorApp.Tests
 {
@@ -60,6 +61,15 @@ namespace HumidityTemperatureSensorApp.Tests
             for (int i = 0; i < 5 && !app.WaitFor(readBack, 3); i++) app.Call("SendCommandToDevice", (byte)4);
             Assert.True(app.WaitFor(readBack, 3), $"not read back after {command}");
             Settle();
+        }
+
+        /// <summary>Whether the reference temperatures the sensor received after the mark are the defaults, which rise by 15 °С.</summary>
+        private static bool DefaultPointsWritten(long mark)
+        {
+            Match points = null;
+            if (!SpinWait.SpinUntil(() => (points = Regex.Match(Since(mark), @"command 0x06 \[([0-9A-F-]+)\]")).Success, 20000)) return false;
+            var bytes = points.Groups[1].Value.Split('-').Select(b => Convert.ToByte(b, 16)).ToArray();
+            return Enumerable.Range(0, 9).Select(i => BitConverter.ToDouble(bytes, i * 8)).SequenceEqual(new double[] { -40, -25, -10, 5, 20, 35, 50, 65, 80 });
         }
 
         private T Control<T>(string name) => app.Get<T>(name);
@@ -229,6 +239,7 @@ namespace HumidityTemperatureSensorApp.Tests
 
             app.Ui(() => { Edit("textBox_temp_0", "-0.5", write); Edit("textBox_temp_1", "-0.3", write); write.PerformClick(); });
             Expect(mark, "command 0x05", () => app.Get<double[]>("temperatureCofficient")[0] == -0.5 && !write.Enabled);
+            Assert.True(DefaultPointsWritten(mark), "the temperature write sent other reference points");
             Assert.Equal(-0.4, app.Get<double[]>("humidityCofficient")[8]);
             mark = Mark();
             var writeHum = Control<Button>("buttonWriteHumCalibration");
@@ -245,10 +256,12 @@ namespace HumidityTemperatureSensorApp.Tests
             long mark = Mark();
             app.Ui(() => Control<Button>("buttonResetHumCalibration").PerformClick());
             Expect(mark, "command 0x05", () => app.Get<double[]>("humidityCofficient").SequenceEqual(new double[] { 3, 2, 2, 2, 2, 2, 3, 4, 4 }));
+            Assert.True(DefaultPointsWritten(mark), "the humidity reset sent other reference points");
             mark = Mark();
             app.Ui(() => Control<Button>("buttonResetTempCalibration").PerformClick());
             // -0.55 as a little-endian double comes first.
             Expect(mark, "command 0x05 [9A-99-99-99-99-99-E1-BF-", () => app.Get<double[]>("temperatureCofficient").SequenceEqual(new[] { -0.55, -0.3, -0.29, -0.24, -0.17, 0.17, 0.2, 0.25, 0.3 }));
+            Assert.True(DefaultPointsWritten(mark), "the temperature reset sent other reference points");
             Pick("cbTemperatureCalibration", 0);
             Expect(mark, "command 0x0B [02]", () => app.Get<byte>("isCalibr") == 2 && Control<TextBox>("textBox_temp_0").Text == "-" && !Control<TextBox>("textBox_temp_0").Enabled);
             Pick("cbTemperatureCalibration", 1);

@@ -84,14 +84,22 @@ namespace HumidityTemperatureSensorApp.Tests
             Assert.False(app.Ui(() => Listed(now)), "port that went away is still listed");
         }
 
-        private static Journal Record(int t, byte type, uint status = 0) => new Journal { unixTime = t, type = type, status = status, temperature = 5, humidity = 50, maxTemperature = 8, minTemperature = 2, maxHumidity = 80, minHumidity = 20 };
+        private static Journal Record(int t, byte type, uint status = 0, float temperature = 5) => new Journal { unixTime = t, type = type, status = status, temperature = temperature, humidity = 50, maxTemperature = 8, minTemperature = 2, maxHumidity = 80, minHumidity = 20 };
 
-        [Fact]
-        public void TripOpenAtTheEndOrFollowedByAnotherTypeIsKept()
+        /// <summary>Puts the records in the archive, processes them as the program does after a read and returns the trips.</summary>
+        private List<Form1.ColdChain> Processed(List<Journal> log)
         {
             var journal = app.Member("journalFile");
             var items = (List<Journal>)journal.GetType().GetField("items").GetValue(journal);
             var chains = app.Get<List<Form1.ColdChain>>("coldChains");
+            app.Ui(() => { items.Clear(); items.AddRange(log); app.Call("Log_Processing_Start"); });
+            Assert.True(app.WaitFor(() => !app.Get<System.ComponentModel.BackgroundWorker>("backgroundProcessingArchive").IsBusy && chains.Count > 0, 60));
+            return chains;
+        }
+
+        [Fact]
+        public void TripOpenAtTheEndOrFollowedByAnotherTypeIsKept()
+        {
             int t = 1700000000;
             // A trip of type 5 after a pending start, followed at once by one of type 11 (no
             // pending start: dropped), then after a pending start one of type 7 still open when
@@ -101,9 +109,27 @@ namespace HumidityTemperatureSensorApp.Tests
             for (int i = 4; i <= 6; i++) log.Add(Record(t + i * 600, 11));
             log.Add(Record(t + 7 * 600, 0, 0x4000));
             for (int i = 8; i <= 10; i++) log.Add(Record(t + i * 600, 7));
-            app.Ui(() => { items.Clear(); items.AddRange(log); app.Call("Log_Processing_Start"); });
-            Assert.True(app.WaitFor(() => !app.Get<System.ComponentModel.BackgroundWorker>("backgroundProcessingArchive").IsBusy && chains.Count > 0, 60));
+            var chains = Processed(log);
             Assert.Equal(new byte[] { 5, 7 }, app.Ui(() => chains.Select(c => c.number).ToArray()));
+        }
+
+        [Fact]
+        public void Kind1KeepsTheLongestHotRunAndKind6IsInBandUpTo25()
+        {
+            int t = 1700000000;
+            // Kind 1, ten minutes apart, twice up to 50 °С and back; then kind 6 at 20 °С.
+            var log = new List<Journal> { Record(t, 0, 0x4000) };
+            float[] kind1 = { 5, 50, 5, 50, 5, 5 };
+            for (int i = 0; i < kind1.Length; i++) log.Add(Record(t + (i + 1) * 600, 1, 0, kind1[i]));
+            log.Add(Record(t + 7 * 600, 0, 0x4000));
+            for (int i = 8; i <= 10; i++) log.Add(Record(t + i * 600, 6, 0, 20));
+            var chains = Processed(log);
+            var one = app.Ui(() => chains.Single(c => c.number == 1));
+            var six = app.Ui(() => chains.Single(c => c.number == 6));
+            // +2..+8 °С summed over its three runs; >=45 °С the longest single run.
+            Assert.Equal(new[] { "00д 00ч 30м 00с", "00д 00ч 10м 00с" }, new[] { one.regTempInterval[0], one.regTempInterval[4] });
+            Assert.Equal(new[] { ">=8 °С и <=25 °С", "00д 00ч 20м 00с", "НОРМА" }, new[] { six.regTempLimit[0], six.regTempInterval[0], six.regResult });
+            Assert.Equal(new double[] { 8, 25 }, six.limits);
         }
 
         [Fact]

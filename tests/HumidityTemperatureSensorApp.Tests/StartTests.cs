@@ -16,6 +16,18 @@ namespace HumidityTemperatureSensorApp.Tests
             Assert.True(app.Ui(() => app.Get<StatusStrip>("statusStrip1").Items.Count > 0));
             Assert.Contains(app.Get<TextBox>("tLog").Lines, l => l.Contains("Запуск программы"));
         }
+
+        [Fact]
+        public void ClosingAnsweredNoKeepsTheProgramRunning()
+        {
+            var box = AppHost.AnswerMessageBox(DialogResult.No);
+            app.Ui(() => app.Form.Close());
+            Assert.Equal("Выйти из программы?", box.Result);
+            var hid = app.Get<CustomUsbHid>("customUsbHid");
+            var thread = (Thread)typeof(CustomUsbHid).GetField("thread", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(hid);
+            Assert.False(thread.Join(2500), "the USB HID channel was closed");
+            Assert.True(app.Ui(() => app.Form.Visible && !app.Get<CancellationTokenSource>("cancelTokenSource").IsCancellationRequested));
+        }
     }
 }
 
