@@ -349,7 +349,7 @@ namespace HumidityTemperatureSensorApp
         {
             // Each finished request adds one code, and success later means at least one code with
             // all equal to 200. An exception other than HttpRequestException ends the worker, and
-            // the completed handler then shows nothing.
+            // the completed handler then offers to repeat the upload.
             statusCode.Clear();
             int count = 0;
             HttpResponseMessage response;
