@@ -404,7 +404,7 @@ namespace HumidityTemperatureSensorApp
                 using HttpClient client = new HttpClient();
                 using HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, Debugger.IsAttached ? "http://localhost:8443/" : settingFile.info.coldChainHostName + "report");
 
-                var MFDataContent = new MultipartFormDataContent();
+                using var MFDataContent = new MultipartFormDataContent();
                 foreach (var ColdChain in coldChains)
                 {
                     // Every trip's report file is opened here, so a trip whose PDF is missing
