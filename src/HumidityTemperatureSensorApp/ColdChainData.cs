@@ -1,7 +1,7 @@
 namespace HumidityTemperatureSensorApp
 {
     /// <summary>
-    /// Одна холодовая цепь в запросе со списком цепей (ColdChainToArray, Form1.2.cs): плоская
+    /// Одна холодовая цепь в запросе со списком цепей (ColdChainToArray, Form1.Connection.cs): плоская
     /// копия итогов ColdChain. Сериализуется System.Text.Json, поэтому все члены — свойства.
     /// Времена — unix-секунды, длительности и периоды — секунды.
     /// </summary>

@@ -1,7 +1,7 @@
 namespace HumidityTemperatureSensorApp
 {
     /// <summary>
-    /// Тело запроса со списком холодовых цепей (ColdChainToArray, Form1.2.cs). Сериализуется
+    /// Тело запроса со списком холодовых цепей (ColdChainToArray, Form1.Connection.cs). Сериализуется
     /// System.Text.Json, который пишет только открытые свойства, поэтому все члены — свойства.
     /// </summary>
     public class ColdChainInfo

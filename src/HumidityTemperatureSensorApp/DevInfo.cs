@@ -2,7 +2,7 @@ namespace HumidityTemperatureSensorApp
 {
     /// <summary>
     /// Сведения об устройстве, с которого прочитан архив: снимок полей Form1 после чтения
-    /// (Form1.8.cs) или раздел devInfo резервной копии архива (JournalFile.ParseFromString).
+    /// (Form1.Archive.cs) или раздел devInfo резервной копии архива (JournalFile.ParseFromString).
     /// </summary>
     public class DevInfo
     {

@@ -968,12 +968,12 @@ public partial class Form1 : System.Windows.Forms.Form
         // statusSerialPort
         // 
         this.statusSerialPort.Name = "statusSerialPort";
-        InitializeComponentPart2();
-        InitializeComponentPart3();
-        InitializeComponentPart4();
-        InitializeComponentPart5();
-        InitializeComponentPart6();
-        InitializeComponentPart7();
+        InitializeComponentPages();
+        InitializeComponentColdChainResults();
+        InitializeComponentColdChainTrip();
+        InitializeComponentSettingsPages();
+        InitializeComponentOptionsAndInfo();
+        InitializeComponentInfoPanel();
     }
 
     #endregion

@@ -4,8 +4,8 @@ namespace HumidityTemperatureSensorApp
 {
     /// <summary>
     /// Одна запись архива датчика (ответ 0x8D, 16 байт; для модели 266 запись T/H и запись давления
-    /// сводятся в одну). Поля заполняет ReadBuffer (Form1.4.cs) или JournalFile.ParseFromString;
-    /// вычисляемые свойства служат списку архива (Form1.5.cs) и расчёту MKT (Form1.13.cs).
+    /// сводятся в одну). Поля заполняет ReadBuffer (Form1.Receive.cs) или JournalFile.ParseFromString;
+    /// вычисляемые свойства служат списку архива (Form1.Transmit.cs) и расчёту MKT (Form1.ColdChainChart.cs).
     /// Класс, а не структура: записи меняются на месте в списке и сравниваются по ссылке.
     /// </summary>
     public class Journal
@@ -47,7 +47,7 @@ namespace HumidityTemperatureSensorApp
         public float humidity;
         public float pressure;
 
-        // Те же константы, что в ColdChain.mktTemperature (Form1.13.cs), чтобы формула MKT точно
+        // Те же константы, что в ColdChain.mktTemperature (Form1.ColdChainChart.cs), чтобы формула MKT точно
         // обращала temperatureExp: ΔH/R = 83144 / 8.314 ≈ 10000.481 K и 273.15, оба как float.
         private const double ActivationEnergyByR = 10000.4814453125;
         private const double ZeroCelsius = 273.1499938964844;

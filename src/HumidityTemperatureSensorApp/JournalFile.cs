@@ -5,8 +5,8 @@ using OfficeOpenXml;
 namespace HumidityTemperatureSensorApp
 {
     /// <summary>
-    /// Архив датчика в памяти: записи, состояние чтения с устройства (ReadBuffer в Form1.4.cs и
-    /// backgroundReadingArchive в Form1.8.cs), резервная копия в JSON, отчёты Excel и отбор
+    /// Архив датчика в памяти: записи, состояние чтения с устройства (ReadBuffer в Form1.Receive.cs и
+    /// backgroundReadingArchive в Form1.Archive.cs), резервная копия в JSON, отчёты Excel и отбор
     /// записей для отправки на сервер.
     /// </summary>
     /// <remarks>

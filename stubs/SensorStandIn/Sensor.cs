@@ -12,8 +12,8 @@
 // 0x0D -> 0x8D archive (records from the requested index); any other code -> code|0x80 with an
 // empty payload (0x05 -> 0x85, after which the program sends 0x06).
 //
-// Payload layouts assumed for the write commands (TransmitPacket, Form1.5.cs, first-commit line
-// numbers; each single value is Marshal.SizeOf(field) bytes of BitConverter.GetBytes(field),
+// Payload layouts assumed for the write commands (TransmitPacket, Form1.Transmit.cs; line numbers of
+// its first-commit Form1.5.cs; each single value is Marshal.SizeOf(field) bytes of BitConverter.GetBytes(field),
 // little-endian). Integer values are read from however many bytes arrive, so a wider field on the
 // program side still works:
 //   0x04 clock          6 x u8: UTC year-2000, month, day, hour, minute, second   (Form1.5:102-112)
@@ -46,7 +46,7 @@
 // A cold chain: 0x10 n>0 starts a trip of type n at once (and remembers n); 0x11 T ends a running
 // trip and marks "delayed start" (status 0x4000) for T seconds, after which a trip of the
 // remembered type (11 until one is set) starts. The program keeps only trips that a delayed-start
-// record precedes (Form1.8.cs backgroundProcessingArchive).
+// record precedes (Form1.Archive.cs backgroundProcessingArchive).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -331,7 +331,7 @@ public class Sensor
         return (now, temp, hum, p, StatusTH(temp, hum, TemperatureMax, TemperatureMin, HumidityMax, HumidityMin, pending, ColdChainType > 0));
     }
 
-    /// <summary>0x80 payload, S = 46 (ReadBuffer, Form1.4.cs 0x80/0x84 branch).</summary>
+    /// <summary>0x80 payload, S = 46 (ReadBuffer, Form1.Receive.cs 0x80/0x84 branch).</summary>
     public byte[] Telemetry()
     {
         var s = Sample();

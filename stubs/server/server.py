@@ -40,7 +40,7 @@ from email import policy
 from email.parser import BytesParser
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 
-# The program keeps only list items with exactly this description (Form1.9.cs, backgroundCheckUpdate_RunWorkerCompleted).
+# The program keeps only list items with exactly this description (Form1.SettingsAndUpdates.cs, backgroundCheckUpdate_RunWorkerCompleted).
 DESCRIPTION = "Термогигрометр «Квант»"
 APP_NAME = "HumidityTemperatureSensorApp"
 # <app>-<version>-win-x64.setup.exe / .fullsetup.exe; the version is the dotted number between dashes.
@@ -219,7 +219,7 @@ class StandInInstaller {{
 
 def make_installer(version, which, program_version):
     if which == "auto":
-        # Form1.10.cs runs a .fullsetup file when any of the first three version parts differ.
+        # Form1.ColdChainPage.cs runs a .fullsetup file when any of the first three version parts differ.
         which = "fullsetup" if version.split(".")[:3] != program_version.split(".")[:3] else "setup"
     folder = os.path.join(DATA, "pub", "app")
     os.makedirs(folder, exist_ok=True)

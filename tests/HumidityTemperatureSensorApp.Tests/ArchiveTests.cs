@@ -46,7 +46,7 @@ namespace HumidityTemperatureSensorApp.Tests
             Assert.Equal(journal.items.OrderByDescending(u => u.unixTime).First().CodeHint, hint);
             Assert.Contains("Холодовая цепь: 11", hint);
 
-            // The backup and the three workbooks, named as Form1.8.cs names them (local time to the minute).
+            // The backup and the three workbooks, named as Form1.Archive.cs names them (local time to the minute).
             string json = Directory.GetFiles(".", $"266000000001 (123456789ABC) * ({count}).json").Max();
             Assert.Matches(@"^266000000001 \(123456789ABC\) \d{4}\.\d\d\.\d\d \d\d-\d\d \(\d+\)\.json$", Path.GetFileName(json));
             string name = json.Substring(0, json.Length - 5);

@@ -123,8 +123,8 @@ namespace HumidityTemperatureSensorApp
         {
             InitializeComponent();
 
-            InitializeComponent__Chart1();
-            InitializeComponent__Chart2();
+            InitializeChart1();
+            InitializeChart2();
 
             ListViewRefresh();
 

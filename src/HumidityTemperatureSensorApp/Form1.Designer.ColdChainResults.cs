@@ -5,7 +5,7 @@ partial class Form1
     /// <summary>
     /// Top-docked children stack in reverse of add order, so headers go last.
     /// </summary>
-    private void InitializeComponentPart3()
+    private void InitializeComponentColdChainResults()
     {
         // 
         // panelRegLimits

@@ -97,7 +97,7 @@ namespace HumidityTemperatureSensorApp
         }
 
 
-        private void InitializeComponent__Chart1()
+        private void InitializeChart1()
         {
             ChartArea chartArea = new ChartArea();
             Legend legend = new Legend();
@@ -201,7 +201,7 @@ namespace HumidityTemperatureSensorApp
         /// <summary>
         /// Same layout as chart1, with a single pressure series on the primary Y axis.
         /// </summary>
-        private void InitializeComponent__Chart2()
+        private void InitializeChart2()
         {
             ChartArea chartArea = new ChartArea();
             Legend legend = new Legend();

@@ -5,7 +5,7 @@ namespace HumidityTemperatureSensorApp
         /// <summary>
         /// Form starts at zero opacity, so it stays invisible until Opacity is raised.
         /// </summary>
-        private void InitializeComponentPart7()
+        private void InitializeComponentInfoPanel()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Form1));
 
