@@ -9,7 +9,7 @@ namespace HumidityTemperatureSensorApp
         readRegisters = 0x04,
         writeCoefficients = 0x05,
         /// <summary>
-        /// В коде значение не задано: взят код 0x0E, который последовательность команд 0x04..0x11 оставляет свободным.
+        /// Удаление архива датчика; команда отправляется без данных.
         /// </summary>
         archiveRemove = 0x0E,
     }
