@@ -54,9 +54,9 @@ namespace HumidityTemperatureSensorApp
             {
                 foreach (var point in series.Points)
                 {
-                    if (((System.Windows.Forms.DataVisualization.Charting.DataPointCustomProperties)(point)).MarkerStyle != MarkerStyle.None)
+                    if (point.MarkerStyle != MarkerStyle.None)
                     {
-                        ((System.Windows.Forms.DataVisualization.Charting.DataPointCustomProperties)(point)).MarkerStyle = MarkerStyle.None;
+                        point.MarkerStyle = MarkerStyle.None;
                     }
                 }
             }
@@ -91,8 +91,8 @@ namespace HumidityTemperatureSensorApp
                     $"Дата/время измерения: {x}"
                     ;
 
-                ((System.Windows.Forms.DataVisualization.Charting.DataPointCustomProperties)(results.Series.Points[selectedChart1Point])).Label = toolTipChart1Text;
-                ((System.Windows.Forms.DataVisualization.Charting.DataPointCustomProperties)(results.Series.Points[selectedChart1Point])).MarkerStyle = MarkerStyle.Circle;
+                results.Series.Points[selectedChart1Point].Label = toolTipChart1Text;
+                results.Series.Points[selectedChart1Point].MarkerStyle = MarkerStyle.Circle;
             }
 
             Chart1_ToolTipShow();
@@ -106,9 +106,9 @@ namespace HumidityTemperatureSensorApp
             {
                 foreach (var point in series.Points)
                 {
-                    if (((System.Windows.Forms.DataVisualization.Charting.DataPointCustomProperties)(point)).MarkerStyle != MarkerStyle.None)
+                    if (point.MarkerStyle != MarkerStyle.None)
                     {
-                        ((System.Windows.Forms.DataVisualization.Charting.DataPointCustomProperties)(point)).MarkerStyle = MarkerStyle.None;
+                        point.MarkerStyle = MarkerStyle.None;
                     }
                 }
             }
@@ -135,8 +135,8 @@ namespace HumidityTemperatureSensorApp
                     $"Давление: {psx}\n" +
                     $"Дата/время измерения: {x}";
 
-                ((System.Windows.Forms.DataVisualization.Charting.DataPointCustomProperties)(results.Series.Points[selectedChart2Point])).Label = toolTipChart2Text;
-                ((System.Windows.Forms.DataVisualization.Charting.DataPointCustomProperties)(results.Series.Points[selectedChart2Point])).MarkerStyle = MarkerStyle.Circle;
+                results.Series.Points[selectedChart2Point].Label = toolTipChart2Text;
+                results.Series.Points[selectedChart2Point].MarkerStyle = MarkerStyle.Circle;
             }
             
             Chart2_ToolTipShow();
