@@ -82,12 +82,12 @@ namespace HumidityTemperatureSensorApp
                 var h = chart1.Series[1].Points[selectedChart1Point].YValues[0];
                 var x = DateTime.FromOADate(results.Series.Points[selectedChart1Point].XValue);
                 // The format gives zero a plus sign, so 0 shows as "+0.00" and -3.5 as "-3.50".
-                var tsx = string.Format("{0} °С", t.ToString("+0.00;-0.00;+0.00", CultureInfo.InvariantCulture));
-                var hsx = string.Format("{0} %RH", h.ToString("0.00", CultureInfo.InvariantCulture));
+                var temperatureText = string.Format("{0} °С", t.ToString("+0.00;-0.00;+0.00", CultureInfo.InvariantCulture));
+                var humidityText = string.Format("{0} %RH", h.ToString("0.00", CultureInfo.InvariantCulture));
 
                 toolTipChart1Text =
-                    $"Температура: {tsx}\n" +
-                    $"Относительная влажность: {hsx}\n" +
+                    $"Температура: {temperatureText}\n" +
+                    $"Относительная влажность: {humidityText}\n" +
                     $"Дата/время измерения: {x}"
                     ;
 
@@ -129,10 +129,10 @@ namespace HumidityTemperatureSensorApp
                 // The pressure series is already stored in hPa (ReadBuffer scales it).
                 var p = chart2.Series[0].Points[selectedChart2Point].YValues[0];
                 var x = DateTime.FromOADate(results.Series.Points[selectedChart2Point].XValue);
-                var psx = string.Format("{0} hPa", p.ToString("0.00", CultureInfo.InvariantCulture));
+                var pressureText = string.Format("{0} hPa", p.ToString("0.00", CultureInfo.InvariantCulture));
 
                 toolTipChart2Text = 
-                    $"Давление: {psx}\n" +
+                    $"Давление: {pressureText}\n" +
                     $"Дата/время измерения: {x}";
 
                 results.Series.Points[selectedChart2Point].Label = toolTipChart2Text;
@@ -157,11 +157,11 @@ namespace HumidityTemperatureSensorApp
                 // range.
                 if (lvCache.Capacity < _length)
                 {
-                    int capacity = _length - lvCache.Capacity;
+                    int newSlots = _length - lvCache.Capacity;
                     lvCache.Capacity = _length;
 
                     List<ListViewItem> list = new List<ListViewItem>();
-                    for (int i = 0; i < capacity; i++)
+                    for (int i = 0; i < newSlots; i++)
                     {
                         ListViewItem item = new ListViewItem();
                         item.UseItemStyleForSubItems = false;
@@ -404,14 +404,14 @@ namespace HumidityTemperatureSensorApp
                 using HttpClient client = new HttpClient();
                 using HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, Debugger.IsAttached ? "http://localhost:8443/" : settingFile.info.coldChainHostName + "report");
 
-                using var MFDataContent = new MultipartFormDataContent();
-                foreach (var ColdChain in coldChains)
+                using var multipartContent = new MultipartFormDataContent();
+                foreach (var coldChain in coldChains)
                 {
                     // Every trip's report file is opened here, so a trip whose PDF is missing
                     // makes File.OpenRead throw an IO exception that ends the worker.
-                    MFDataContent.Add(new StreamContent(File.OpenRead(ColdChain.ReportFileName)), $"files[]", Path.GetFileName(ColdChain.ReportFileName));
+                    multipartContent.Add(new StreamContent(File.OpenRead(coldChain.ReportFileName)), $"files[]", Path.GetFileName(coldChain.ReportFileName));
                 }
-                request.Content = MFDataContent;
+                request.Content = multipartContent;
 
                 fProgressBar.Invoke((MethodInvoker)delegate
                 {
@@ -584,9 +584,9 @@ namespace HumidityTemperatureSensorApp
             // Trips are cut from the log in time order, so the items are sorted by unixTime
             // ascending first; an unsorted list would split one trip into several.
             var sortItemsTime = new List<Journal>(journalFile.items.OrderBy(u => u.unixTime).ToList());
-            // y holds the previous record's type; -1 is never a record type, so the first record
-            // always counts as a type change.
-            int y = -1;
+            // previousType holds the previous record's type. It starts at -1, which is never a
+            // record type, so the first record always counts as a type change.
+            int previousType = -1;
             int pendingTime = 0;
             ColdChain item = new ColdChain();
             coldChains.Clear();
@@ -603,48 +603,48 @@ namespace HumidityTemperatureSensorApp
 
             // 1) Разбить на холодовые цепи
 
-            foreach (var i in sortItemsTime)
+            foreach (var record in sortItemsTime)
             {
                 // Type 0 records lie between trips. A change to type 0 closes the current trip;
                 // a trip with no pending-start mark is dropped.
-                if (i.type == 0)
+                if (record.type == 0)
                 {
-                    if (y != i.type)
+                    if (previousType != record.type)
                     {
                         KeepColdChain();
                     }
                     // Bit 14 of status marks a pending start. Only the first such time before a
                     // trip is kept, because pendingTime is cleared only when the next trip opens.
-                    if ((pendingTime == 0) && (((i.status >> 14) & 1) == 1))
+                    if ((pendingTime == 0) && (((record.status >> 14) & 1) == 1))
                     {
-                        pendingTime = i.unixTime;
+                        pendingTime = record.unixTime;
                     }
                 }
                 else
                 {
                     // A change to a nonzero type opens a new trip. Its limits come from that first
                     // record only, and it takes over the pending time gathered so far.
-                    if (y != i.type)
+                    if (previousType != record.type)
                     {
                         // A trip followed at once by a trip of another type is closed here.
-                        if (y > 0)
+                        if (previousType > 0)
                             KeepColdChain();
                         item = new ColdChain();
-                        item.number = i.type;
-                        item.minTemperatureLimit = i.minTemperature;
-                        item.maxTemperatureLimit = i.maxTemperature;
-                        item.minHumidityLimit = i.minHumidity;
-                        item.maxHumidityLimit = i.maxHumidity;
+                        item.number = record.type;
+                        item.minTemperatureLimit = record.minTemperature;
+                        item.maxTemperatureLimit = record.maxTemperature;
+                        item.minHumidityLimit = record.minHumidity;
+                        item.maxHumidityLimit = record.maxHumidity;
                         item.pendingTime = pendingTime;
                         pendingTime = 0;
                     }
-                    item.items.Add(i);
+                    item.items.Add(record);
                 }
 
-                y = i.type;
+                previousType = record.type;
             }
             // A trip still open when the log ends is closed too.
-            if (y > 0)
+            if (previousType > 0)
                 KeepColdChain();
 
             // 2) Рассчитать режим работы и нарушения интервалов
@@ -654,16 +654,16 @@ namespace HumidityTemperatureSensorApp
             int j = 0;
             // For each trip, the interval and duration results are computed before the chart and
             // PDF are built from them. The PDF file name is later used by the report upload.
-            foreach (var ColdChain in coldChains)
+            foreach (var coldChain in coldChains)
             {
                 if (backgroundProcessingArchive.CancellationPending)
                     break;
-                ColdChain.ReportFileName = $"{ColdChain.regNameShort} {DateTimeOffset.FromUnixTimeSeconds(ColdChain.startTime).LocalDateTime.ToString(ColdChain.FormatStartTime)}.pdf";
-                ColdChain.CalcTempInterval();
-                ColdChain.CalcHumInterval();
-                ColdChain.CalcDuration();
-                ColdChain.ChartRefresh();
-                ColdChain.CreatePdfFile();
+                coldChain.ReportFileName = $"{coldChain.regNameShort} {DateTimeOffset.FromUnixTimeSeconds(coldChain.startTime).LocalDateTime.ToString(coldChain.FormatStartTime)}.pdf";
+                coldChain.CalcTempInterval();
+                coldChain.CalcHumInterval();
+                coldChain.CalcDuration();
+                coldChain.ChartRefresh();
+                coldChain.CreatePdfFile();
                 fProgressBar.Invoke((MethodInvoker)delegate
                 {
                     fProgressBar.labelText.Text = string.Format("Обработано холодовых цепей: {0} из {1}\r\nВремя: {2}", j, coldChains.Count, timer.Elapsed.ToString(@"hh\:mm\:ss"));
@@ -725,27 +725,27 @@ namespace HumidityTemperatureSensorApp
                 // lowest trip number in each group.
                 foreach (var item in new List<ColdChain>(coldChains.OrderBy(u => u.number).ToList()))
                 {
-                    var checkRegNameContaine = -1;
+                    var rootIndex = -1;
                     for (var i = 0; i < treeView1.Nodes.Count; i++)
                     {
                         if (treeView1.Nodes[i].Text == item.regName)
                         {
-                            checkRegNameContaine = i;
+                            rootIndex = i;
                             break;
                         }
                     }
 
-                    if (checkRegNameContaine == -1)
+                    if (rootIndex == -1)
                     {
                         treeView1.Nodes.Add(item.regName);
-                        checkRegNameContaine = treeView1.Nodes.Count - 1;
+                        rootIndex = treeView1.Nodes.Count - 1;
                     }
 
                     // Image index 2 is used for trip results 0 and 3, and index 1 for every other
                     // result.
                     TreeNode node = new TreeNode(item.regStartTime, (item.result == 0 || item.result == 3) ? 2 : 1, (item.result == 0 || item.result == 3) ? 2 : 1);
                     node.ToolTipText = "Продолжительность: " + item.regDuration;
-                    treeView1.Nodes[checkRegNameContaine].Nodes.Add(node);
+                    treeView1.Nodes[rootIndex].Nodes.Add(node);
                 }
                 treeView1.ExpandAll();
                 treeView1.EndUpdate();
