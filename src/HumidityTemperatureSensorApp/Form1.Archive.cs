@@ -563,8 +563,8 @@ namespace HumidityTemperatureSensorApp
                         var filename = $@"{Directory.GetCurrentDirectory()}\{name} {DateTime.Now.ToString("yyyy.MM.dd HH-mm")} ({journalFile.items.Count})";
 
                         journalFile.CreateFile(filename + ".json", FileAttributes.Normal);
-                        // The last argument picks the workbook contents; the suffixes suggest 0
-                        // holds both values, 1 temperature and 2 humidity.
+                        // The last argument picks the workbook contents: 0 holds both values,
+                        // 1 temperature only and 2 humidity only.
                         journalFile.CreateXLSXFile(filename + " [ t, ф ].xlsx", 0);
                         journalFile.CreateXLSXFile(filename + " [ t ].xlsx", 1);
                         journalFile.CreateXLSXFile(filename + " [ ф ].xlsx", 2);
