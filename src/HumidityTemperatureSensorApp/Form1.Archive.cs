@@ -254,8 +254,8 @@ namespace HumidityTemperatureSensorApp
             }
             Log_Add("Команда", "Сброс настроек датчика");
             SendCommandToDevice(255);
-            // After a reset the stored password is set to 43605, the value this code uses after a
-            // reset.
+            // After a reset the stored password goes back to 43605, the value Parametres.password
+            // starts with.
             parametres.password = 43605;
         }
 
