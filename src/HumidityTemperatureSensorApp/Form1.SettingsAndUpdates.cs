@@ -26,18 +26,18 @@ namespace HumidityTemperatureSensorApp
         {
             if (!journalFile.isReading && connection && isLocked == 0)
             {
-                byte temp = 0;
+                byte level = 0;
                 switch (cbBOR.SelectedIndex)
                 {
-                    case 0: temp = 8; break;
-                    case 1: temp = 9; break;
-                    case 2: temp = 10; break;
-                    case 3: temp = 11; break;
-                    case 4: temp = 12; break;
+                    case 0: level = 8; break;
+                    case 1: level = 9; break;
+                    case 2: level = 10; break;
+                    case 3: level = 11; break;
+                    case 4: level = 12; break;
                 }
-                if (temp != 0)
+                if (level != 0)
                 {
-                    parametres.levelBOR = temp;
+                    parametres.levelBOR = level;
                     SendCommandToDevice(CommandDataType.SetBOR);
                 }
             }
@@ -47,31 +47,31 @@ namespace HumidityTemperatureSensorApp
         {
             if (!journalFile.isReading && connection && isLocked == 0)
             {
-                ushort temp = 0;
+                ushort logPeriod = 0;
                 switch (cbArchivePeriod.SelectedIndex)
                 {
-                    case 0: temp = 30; break;
-                    case 1: temp = 60; break;
-                    case 2: temp = 120; break;
-                    case 3: temp = 300; break;
-                    case 4: temp = 600; break;
-                    case 5: temp = 900; break;
-                    case 6: temp = 1800; break;
-                    case 7: temp = 3600; break;
-                    case 8: temp = 7200; break;
-                    case 9: temp = 10800; break;
-                    case 10: temp = 14400; break;
-                    case 11: temp = 21600; break;
-                    case 12: temp = 28800; break;
-                    case 13: temp = 43200; break;
+                    case 0: logPeriod = 30; break;
+                    case 1: logPeriod = 60; break;
+                    case 2: logPeriod = 120; break;
+                    case 3: logPeriod = 300; break;
+                    case 4: logPeriod = 600; break;
+                    case 5: logPeriod = 900; break;
+                    case 6: logPeriod = 1800; break;
+                    case 7: logPeriod = 3600; break;
+                    case 8: logPeriod = 7200; break;
+                    case 9: logPeriod = 10800; break;
+                    case 10: logPeriod = 14400; break;
+                    case 11: logPeriod = 21600; break;
+                    case 12: logPeriod = 28800; break;
+                    case 13: logPeriod = 43200; break;
                 }
-                if (temp != 0)
+                if (logPeriod != 0)
                 {
                     if (Debugger.IsAttached)
                     {
-                        temp /= 60;
+                        logPeriod /= 60;
                     }
-                    parametres.logPeriod = temp;
+                    parametres.logPeriod = logPeriod;
                     SendCommandToDevice(CommandDataType.SetLogPeriod);
                 }
             }
@@ -81,19 +81,19 @@ namespace HumidityTemperatureSensorApp
         {
             if (!journalFile.isReading && connection && isLocked == 0)
             {
-                ushort temp = 0;
+                ushort sensorPeriod = 0;
                 switch (cbSensorPeriod.SelectedIndex)
                 {
-                    case 0: temp = 1; break;
-                    case 1: temp = 5; break;
-                    case 2: temp = 10; break;
-                    case 3: temp = 15; break;
-                    case 4: temp = 30; break;
-                    case 5: temp = 60; break;
+                    case 0: sensorPeriod = 1; break;
+                    case 1: sensorPeriod = 5; break;
+                    case 2: sensorPeriod = 10; break;
+                    case 3: sensorPeriod = 15; break;
+                    case 4: sensorPeriod = 30; break;
+                    case 5: sensorPeriod = 60; break;
                 }
-                if (temp != 0)
+                if (sensorPeriod != 0)
                 {
-                    parametres.period = temp;
+                    parametres.period = sensorPeriod;
                     SendCommandToDevice(CommandDataType.SetSensorPeriod);
                 }
             }
