@@ -662,10 +662,10 @@ namespace HumidityTemperatureSensorApp
                         using (var file = new System.IO.FileStream(updPathName + @"\app", System.IO.FileMode.Open))
                         {
                             var updAppJson = System.Text.Json.JsonSerializer.Deserialize<List<Update.AppQuery>>(file);
-                            List<Update.AppQuery> list1 = updAppJson.FindAll(u => u.description == "Термогигрометр «Квант»");
+                            List<Update.AppQuery> appEntries = updAppJson.FindAll(u => u.description == "Термогигрометр «Квант»");
                             updAppJsonInfo.fullsetup.Clear();
                             updAppJsonInfo.setup.Clear();
-                            foreach (var item in list1)
+                            foreach (var item in appEntries)
                             {
                                 updAppJsonInfo.version = item.version;
                                 updAppJsonInfo.name = item.description;
@@ -673,7 +673,7 @@ namespace HumidityTemperatureSensorApp
                                 {
                                     continue;
                                 }
-                                Update.AppJson.fileInfo ubx_fileInfo = new()
+                                Update.AppJson.fileInfo setupFile = new()
                                 {
                                     name = item.name,
                                     lastModified = item.lastModified,
@@ -681,11 +681,11 @@ namespace HumidityTemperatureSensorApp
                                 };
                                 if (item.name.Contains(".fullsetup"))
                                 {
-                                    updAppJsonInfo.fullsetup.Add(ubx_fileInfo);
+                                    updAppJsonInfo.fullsetup.Add(setupFile);
                                 }
                                 if (item.name.Contains(".setup"))
                                 {
-                                    updAppJsonInfo.setup.Add(ubx_fileInfo);
+                                    updAppJsonInfo.setup.Add(setupFile);
                                 }
                             }
                             if (updAppJsonInfo.version != softwareVersion)
@@ -751,13 +751,13 @@ namespace HumidityTemperatureSensorApp
         private void backgroundDownload_DoWork(object sender, DoWorkEventArgs e)
         {
             cancelTokenSource = new CancellationTokenSource();
-            var version1 = softwareVersion.Split('.');
-            var version2 = updAppJsonInfo.version.Split('.');
-            foreach (var item in version2[0] != version1[0] || version2[1] != version1[1] || version2[2] != version1[2] ? updAppJsonInfo.fullsetup : updAppJsonInfo.setup)
+            var installedVersion = softwareVersion.Split('.');
+            var availableVersion = updAppJsonInfo.version.Split('.');
+            foreach (var item in availableVersion[0] != installedVersion[0] || availableVersion[1] != installedVersion[1] || availableVersion[2] != installedVersion[2] ? updAppJsonInfo.fullsetup : updAppJsonInfo.setup)
             {
                 if (item.name.Contains(Environment.Is64BitOperatingSystem ? "win-x64" : "win-x86"))
                 {
-                    if (version2.Length == 4)
+                    if (availableVersion.Length == 4)
                     {
                         Task.Run(async () =>
                         {
