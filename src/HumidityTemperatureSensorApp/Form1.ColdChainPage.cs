@@ -136,24 +136,24 @@ namespace HumidityTemperatureSensorApp
             Label[] limits = { labelRegLimit1, labelRegLimit2, labelRegLimit3, labelRegLimit4, labelRegLimit5, labelRegLimit6, labelRegLimit7, labelRegLimit8, labelRegLimit9 };
             Label[] tempIntervals = { labelRegTempInterval1, labelRegTempInterval2, labelRegTempInterval3, labelRegTempInterval4, labelRegTempInterval5, labelRegTempInterval6, labelRegTempInterval7, labelRegTempInterval8, labelRegTempInterval9 };
             Label[] tempIntervalPercents = { labelRegTempIntervalPercent1, labelRegTempIntervalPercent2, labelRegTempIntervalPercent3, labelRegTempIntervalPercent4, labelRegTempIntervalPercent5, labelRegTempIntervalPercent6, labelRegTempIntervalPercent7, labelRegTempIntervalPercent8, labelRegTempIntervalPercent9 };
-            Label[] tempLimitStatusess = { labelRegTempIntervalStatus1, labelRegTempIntervalStatus2, labelRegTempIntervalStatus3, labelRegTempIntervalStatus4, labelRegTempIntervalStatus5, labelRegTempIntervalStatus6, labelRegTempIntervalStatus7, labelRegTempIntervalStatus8, labelRegTempIntervalStatus9 };
-            Label[] tempLimitResults = { labelRegTempIntervalResult1, labelRegTempIntervalResult2, labelRegTempIntervalResult3, labelRegTempIntervalResult4, labelRegTempIntervalResult5, labelRegTempIntervalResult6, labelRegTempIntervalResult7, labelRegTempIntervalResult8, labelRegTempIntervalResult9 };
+            Label[] tempIntervalStatuses = { labelRegTempIntervalStatus1, labelRegTempIntervalStatus2, labelRegTempIntervalStatus3, labelRegTempIntervalStatus4, labelRegTempIntervalStatus5, labelRegTempIntervalStatus6, labelRegTempIntervalStatus7, labelRegTempIntervalStatus8, labelRegTempIntervalStatus9 };
+            Label[] tempIntervalResults = { labelRegTempIntervalResult1, labelRegTempIntervalResult2, labelRegTempIntervalResult3, labelRegTempIntervalResult4, labelRegTempIntervalResult5, labelRegTempIntervalResult6, labelRegTempIntervalResult7, labelRegTempIntervalResult8, labelRegTempIntervalResult9 };
 
             for (int i = 0; i < coldChains[num].regLimitCount; i++)
             {
                 limits[i].Text = coldChains[num].regTempLimit[i];
                 tempIntervals[i].Text = coldChains[num].regTempInterval[i];
                 tempIntervalPercents[i].Text = coldChains[num].regTempIntervalPercent[i];
-                tempLimitStatusess[i].Text = coldChains[num].regTempIntervalStatus[i];
-                tempLimitResults[i].Text = coldChains[num].regTempIntervalResult[i];
-                tempLimitResults[i].ForeColor = coldChains[num].tempIntervalResult[i] == 1 ? Color.Green : Color.Red;
+                tempIntervalStatuses[i].Text = coldChains[num].regTempIntervalStatus[i];
+                tempIntervalResults[i].Text = coldChains[num].regTempIntervalResult[i];
+                tempIntervalResults[i].ForeColor = coldChains[num].tempIntervalResult[i] == 1 ? Color.Green : Color.Red;
             }
 
             limits[coldChains[num].regLimitCount].Text = "Нет данных";
             tempIntervals[coldChains[num].regLimitCount].Text = coldChains[num].regDurationNoData;
             tempIntervalPercents[coldChains[num].regLimitCount].Text = coldChains[num].regDurationNoDataPercent;
-            tempLimitStatusess[coldChains[num].regLimitCount].Text = "";
-            tempLimitResults[coldChains[num].regLimitCount].Text = "";
+            tempIntervalStatuses[coldChains[num].regLimitCount].Text = "";
+            tempIntervalResults[coldChains[num].regLimitCount].Text = "";
 
             labelRegTime2.Text = coldChains[num].regDuration;
             labelRegTotal2.Text = coldChains[num].regCount;
