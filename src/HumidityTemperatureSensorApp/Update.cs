@@ -27,8 +27,7 @@ namespace HumidityTemperatureSensorApp
         private string getPublicIP()
         {
             var url = "https://api.ipify.org?format=json";
-            string publicIP = new System.IO.StreamReader(System.Net.WebRequest.Create(url).GetResponse().GetResponseStream()).ReadToEnd().Trim().Split(':')[1].Substring(1).Split('<')[0];
-            return publicIP;
+            return new System.IO.StreamReader(System.Net.WebRequest.Create(url).GetResponse().GetResponseStream()).ReadToEnd().Trim().Split(':')[1].Substring(1).Split('<')[0];
         }
 
         public async Task HttpPostLogin(string hostname, string bearer)
@@ -120,8 +119,7 @@ namespace HumidityTemperatureSensorApp
                         return;
                     
 
-                    var contentHeaders = response.Content.Headers;
-                    var contentLength = contentHeaders.ContentLength;
+                    var contentLength = response.Content.Headers.ContentLength;
 
                     using (var responseStream = await response.Content.ReadAsStreamAsync())
                     {
@@ -164,7 +162,7 @@ namespace HumidityTemperatureSensorApp
             public ulong? TotalBytesToReceive { get; set; }
             public string FileName { get; set; }
             public int Percentage => TotalBytesToReceive > 0 ?
-                (int)Convert.ToInt32((float)this.BytesReceived * 100F / (float)TotalBytesToReceive) : 0;
+                Convert.ToInt32((float)this.BytesReceived * 100F / (float)TotalBytesToReceive) : 0;
         }
 
         public class DocJson
