@@ -34,8 +34,8 @@ namespace HumidityTemperatureSensorApp
         {
             string url = hostname + "api/auth";
 
-            string HostName = System.Net.Dns.GetHostName();
-            System.Net.IPHostEntry IP_Entry = System.Net.Dns.GetHostEntry(HostName);
+            string localHostName = System.Net.Dns.GetHostName();
+            System.Net.IPHostEntry IP_Entry = System.Net.Dns.GetHostEntry(localHostName);
             string IPAddr = IP_Entry.AddressList.Last().ToString();
 
             try
@@ -60,7 +60,7 @@ namespace HumidityTemperatureSensorApp
                 data = new
                 {
                     token = bearer,
-                    device_name = HostName + " sensor-app x" + (Environment.Is64BitOperatingSystem ? 64 : 86),
+                    device_name = localHostName + " sensor-app x" + (Environment.Is64BitOperatingSystem ? 64 : 86),
                     device_type = 4,
                     device_ip = IPAddr
                 }
