@@ -192,9 +192,9 @@ namespace HumidityTemperatureSensorApp
                     return;
                 }
             }
-            catch (Exception f)
+            catch (Exception ex)
             {
-                Log_Add("Authorization", f.Message ?? "");
+                Log_Add("Authorization", ex.Message ?? "");
                 // The rethrow puts the exception into e.Error, which the completed handler treats
                 // as no access.
                 throw;
@@ -239,21 +239,21 @@ namespace HumidityTemperatureSensorApp
         }
         /// <summary>
         /// Menu bits are inverted: a checked box clears its bits, which means "shown", and an
-        /// unchecked box sets them. The mask starts from parametresIn.menu, the last value read
+        /// unchecked box sets them. The menu value starts from parametresIn.menu, the last value read
         /// from the device, not from parametres.menu. Each call therefore replaces, rather than
-        /// accumulates, earlier edits that were not read back. Value may cover several bits, for
+        /// accumulates, earlier edits that were not read back. mask may cover several bits, for
         /// example 0x0F0000 for bits 16 to 19.
         /// </summary>
-        private void SetParametresMenu(bool Checked, UInt64 Value)
+        private void SetParametresMenu(bool isChecked, UInt64 mask)
         {
             UInt64 param = parametresIn.menu;
-            if (Checked == true)
+            if (isChecked == true)
             {
-                param &= ~Value;
+                param &= ~mask;
             }
             else
             {
-                param |= Value;
+                param |= mask;
             }
             parametres.menu = param;
         }
@@ -607,8 +607,7 @@ namespace HumidityTemperatureSensorApp
             if (connection == true)
             {
                 // No selection (-1) becomes 255 after the byte cast.
-                byte mode = (byte)cbModes.SelectedIndex;
-                parametres.mode = mode;
+                parametres.mode = (byte)cbModes.SelectedIndex;
                 SendCommandToDevice(0x15);
             }
         }
@@ -655,19 +654,19 @@ namespace HumidityTemperatureSensorApp
         {
             if (journalFile.isReading == false)
             {
-                OpenFileDialog saveFileDialog = new();
+                OpenFileDialog openFileDialog = new();
                 {
-                    saveFileDialog.Filter = "Excel files (*.xlsx)|*.xlsx";
-                    saveFileDialog.InitialDirectory = Directory.GetCurrentDirectory();
-                    saveFileDialog.FileName = string.Empty;
-                    saveFileDialog.Title = "Открыть файл";
+                    openFileDialog.Filter = "Excel files (*.xlsx)|*.xlsx";
+                    openFileDialog.InitialDirectory = Directory.GetCurrentDirectory();
+                    openFileDialog.FileName = string.Empty;
+                    openFileDialog.Title = "Открыть файл";
 
-                    if (saveFileDialog.ShowDialog() == DialogResult.OK)
+                    if (openFileDialog.ShowDialog() == DialogResult.OK)
                     {
                         // The quotes keep a path with spaces as a single argument. With
                         // UseShellExecute the shell resolves "excel" instead of a full path being
                         // needed.
-                        string filePath = "\"" + saveFileDialog.FileName + "\"";
+                        string filePath = "\"" + openFileDialog.FileName + "\"";
 
                         Process.Start(new ProcessStartInfo
                         {
@@ -694,8 +693,7 @@ namespace HumidityTemperatureSensorApp
                         // present. Only the factory number prefix is optional.
                         string serial = factoryNumber > 0 ? $"{journalFile.devInfo.factoryNumber} ({journalFile.devInfo.serial:X12})" : $"({journalFile.devInfo.serial:X12})";
 
-                        string path = $"{Directory.GetCurrentDirectory()}\\{serial} {DateTime.Now.ToString("yyyy.MM.dd HH-mm")} {$"({journalFile.items.Count})"}";
-                        saveFileDialog.FileName = path + ".xlsx";
+                        saveFileDialog.FileName = $"{Directory.GetCurrentDirectory()}\\{serial} {DateTime.Now.ToString("yyyy.MM.dd HH-mm")} {$"({journalFile.items.Count})"}" + ".xlsx";
                         saveFileDialog.Title = "Сохранить файл";
                         if (saveFileDialog.ShowDialog() == DialogResult.OK)
                         {
@@ -782,12 +780,12 @@ namespace HumidityTemperatureSensorApp
                 parametres.TryParseHum(7, "80");
                 parametres.TryParseHum(8, "90");
 
-                // Nothing is sent unless the coefficients parse. When they do, 0x05 is sent before
-                // 0x03.
+                // Nothing is sent unless the coefficients parse. When they do, the calibration is
+                // written and then read back.
                 if (parametres.ParseTempCoefficients())
                 {
-                    SendCommandToDevice(0x05);
-                    SendCommandToDevice(0x03);
+                    SendCommandToDevice(CommandDataType.SetCalibration);
+                    SendCommandToDevice(CommandDataType.GetCalibration);
                     Log_Add("Команда", $"Запись калибровки датчика по температуре по умолчанию");
                 }
             }
