@@ -155,7 +155,7 @@ namespace HumidityTemperatureSensorApp
 			    table.SetWidth(UnitValue.CreatePercentValue(100));
                 // Ceiling keeps the last partial group: 23 records over 5 groups gives 5 lines per
                 // group, not 4. A count of 0 gives 0 lines, so only the header rows appear.
-                int rowns = (int)Math.Ceiling((double)count / columns);
+                int rows = (int)Math.Ceiling((double)count / columns);
 
                 for (int i = 0; i < columns; ++i)
                 {
@@ -175,44 +175,44 @@ namespace HumidityTemperatureSensorApp
                     var c1 = new Cell(1, 1).SetBorder(Border.NO_BORDER).SetTextAlignment(TextAlignment.CENTER).SetBorderTop(new SolidBorder(1)).SetBorderBottom(new SolidBorder(1));
                     var c2 = new Cell(1, 1).SetBorder(Border.NO_BORDER).SetTextAlignment(TextAlignment.CENTER).SetBorderRight(new SolidBorder(1)).SetBorderTop(new SolidBorder(1)).SetBorderBottom(new SolidBorder(1));
 
-                    for (int ii = 0; ii < rowns; ++ii)
+                    for (int ii = 0; ii < rows; ++ii)
 				    {
-					    var dt = "";
-					    var hi = "";
-					    var tt = "";
-					    // Readings fill the table column by column: index = row + group * rowns.
-					    // With count 23 and 5 groups, rowns = 5, so group 2, row 3 shows record
+					    var date = "";
+					    var time = "";
+					    var temperature = "";
+					    // Readings fill the table column by column: index = row + group * rows.
+					    // With count 23 and 5 groups, rows = 5, so group 2, row 3 shows record
 					    // 13. Positions past items.Count stay blank so every group keeps the same
 					    // number of lines.
-					    Int32 uu = ii + (i * rowns);
+					    Int32 index = ii + (i * rows);
 					    bool alarmLow = false;
 					    bool alarmHigh = false;
 					    bool inspLabel = false;
 
-					    if (uu < items.Count)
+					    if (index < items.Count)
 					    {
 						    // BaseUtcOffset is the zone's standard offset with no daylight-saving
 						    // shift. Note 1 below prints the same offset, so the footnote matches
 						    // the times in the table.
-						    dt = DateTimeOffset.FromUnixTimeSeconds(items[uu].unixTime).ToOffset(TimeZoneInfo.Local.BaseUtcOffset).ToString("dd-MM-yyyy");
-						    hi = DateTimeOffset.FromUnixTimeSeconds(items[uu].unixTime).ToOffset(TimeZoneInfo.Local.BaseUtcOffset).ToString("HH:mm:ss");
+						    date = DateTimeOffset.FromUnixTimeSeconds(items[index].unixTime).ToOffset(TimeZoneInfo.Local.BaseUtcOffset).ToString("dd-MM-yyyy");
+						    time = DateTimeOffset.FromUnixTimeSeconds(items[index].unixTime).ToOffset(TimeZoneInfo.Local.BaseUtcOffset).ToString("HH:mm:ss");
 						    // The third section makes zero print as "+0.00". The invariant culture
 						    // keeps a dot as the decimal separator whatever the system locale.
-						    tt = items[uu].temperature.ToString("+0.00;-0.00;+0.00", CultureInfo.InvariantCulture);
+						    temperature = items[index].temperature.ToString("+0.00;-0.00;+0.00", CultureInfo.InvariantCulture);
 						    // Limits are taken from each record, not from the chain. A reading
 						    // equal to a limit is not an alarm.
-						    alarmLow = (items[uu].temperature < items[uu].minTemperature);
-						    alarmHigh = (items[uu].temperature > items[uu].maxTemperature);
+						    alarmLow = (items[index].temperature < items[index].minTemperature);
+						    alarmHigh = (items[index].temperature > items[index].maxTemperature);
 						    // Bit 15 of status marks an inspection label. pCell gets it as its
 						    // second argument, which the footnote describes as underlining.
-						    inspLabel = (items[uu].status & (1 << 15)) == (1 << 15);
+						    inspLabel = (items[index].status & (1 << 15)) == (1 << 15);
 					    }
 
 					    // Blank positions still add empty paragraphs so the three stacked cells
 					    // stay the same height.
-					    c0.Add(pCell(dt, false));
-					    c1.Add(pCell(hi, false));
-					    var cell = pCell(tt, inspLabel);
+					    c0.Add(pCell(date, false));
+					    c1.Add(pCell(time, false));
+					    var cell = pCell(temperature, inspLabel);
 					    if (alarmLow || alarmHigh)
 						    cell.SetFontColor(new DeviceRgb(174, 0, 0)).SetBackgroundColor(new DeviceRgb(220, 220, 220));
 
