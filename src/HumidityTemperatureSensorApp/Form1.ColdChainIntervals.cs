@@ -129,7 +129,7 @@ namespace HumidityTemperatureSensorApp
             }
             /// <summary>
             /// Number of rows used in the temperature tables; must match the filled entries of
-            /// regTempLimit and the b values in regTempInterval.
+            /// regTempLimit and the lastRow values in regTempInterval.
             /// </summary>
             public int regLimitCount
             {
@@ -249,26 +249,26 @@ namespace HumidityTemperatureSensorApp
                 {
                     string[] list = new string[9];
 
-                    int a = 0, b = 0;
+                    int firstRow = 0, lastRow = 0;
 
                     switch (number)
                     {
-                        case 1: b = 7; break;
-                        case 2: b = 2; break;
-                        case 3: b = 2; break;
-                        case 4: b = 2; break;
-                        case 5: b = 2; break;
-                        case 6: b = 2; break;
-                        case 7: b = 2; break;
-                        case 8: b = 2; break;
-                        case 9: b = 2; break;
-                        case 10: b = 1; break;
-                        case 11: b = 2; break;
+                        case 1: lastRow = 7; break;
+                        case 2: lastRow = 2; break;
+                        case 3: lastRow = 2; break;
+                        case 4: lastRow = 2; break;
+                        case 5: lastRow = 2; break;
+                        case 6: lastRow = 2; break;
+                        case 7: lastRow = 2; break;
+                        case 8: lastRow = 2; break;
+                        case 9: lastRow = 2; break;
+                        case 10: lastRow = 1; break;
+                        case 11: lastRow = 2; break;
                     }
 
-                    // b is the last row index: 8 rows for regime 1, 2 for regime 10, 3 for the
+                    // lastRow is the last row index: 8 rows for regime 1, 2 for regime 10, 3 for the
                     // rest. Row i shows tempIntervals[i + 1] because band numbers start at 1.
-                    for (int i = a; i <= b; i++)
+                    for (int i = firstRow; i <= lastRow; i++)
                     {
                         // TimeSpan.Days is not capped, so runs longer than 99 days print with more
                         // than two digits.
@@ -285,31 +285,31 @@ namespace HumidityTemperatureSensorApp
                 {
                     string[] list = new string[9];
 
-                    int a = 0, b = 0;
+                    int firstRow = 0, lastRow = 0;
 
                     switch (number)
                     {
-                        case 1: b = 7; break;
-                        case 2: b = 2; break;
-                        case 3: b = 2; break;
-                        case 4: b = 2; break;
-                        case 5: b = 2; break;
-                        case 6: b = 2; break;
-                        case 7: b = 2; break;
-                        case 8: b = 2; break;
-                        case 9: b = 2; break;
-                        case 10: b = 1; break;
-                        case 11: b = 2; break;
+                        case 1: lastRow = 7; break;
+                        case 2: lastRow = 2; break;
+                        case 3: lastRow = 2; break;
+                        case 4: lastRow = 2; break;
+                        case 5: lastRow = 2; break;
+                        case 6: lastRow = 2; break;
+                        case 7: lastRow = 2; break;
+                        case 8: lastRow = 2; break;
+                        case 9: lastRow = 2; break;
+                        case 10: lastRow = 1; break;
+                        case 11: lastRow = 2; break;
                     }
 
-                    for (int i = a; i <= b; i++)
+                    for (int i = firstRow; i <= lastRow; i++)
                     {
                         // duration of 0 makes this a float division giving Infinity or NaN instead
                         // of throwing; NaN fails the > 0 test and yields an empty string, while
                         // Infinity is printed.
-                        var time = (float)tempIntervals[i + 1] * 100 / duration;
+                        var percent = (float)tempIntervals[i + 1] * 100 / duration;
                         // Zero-time bands show an empty cell rather than "0.00%".
-                        list[i] = time > 0 ? $"{time:0.00}%" : string.Empty;
+                        list[i] = percent > 0 ? $"{percent:0.00}%" : string.Empty;
                     }
                     return list;
                 }
@@ -370,7 +370,7 @@ namespace HumidityTemperatureSensorApp
             {
                 get
                 {
-                    var list = new string[]
+                    return new string[]
                     {
                         "<=10 %", 
                         ">10 % и <=20 %", 
@@ -386,7 +386,6 @@ namespace HumidityTemperatureSensorApp
                         ">80 % и <=90 %",
                         ">90 %"
                     };
-                    return list;
                 }
             }
             public string[] regHumInterval
@@ -410,8 +409,8 @@ namespace HumidityTemperatureSensorApp
                     string[] list = new string[14];
                     for (int i = 0; i < 13; i++)
                     {
-                        var time = (float)humIntervals[i + 1] * 100 / duration;
-                        list[i] = time > 0 ? $"{time:0.00}%" : string.Empty;
+                        var percent = (float)humIntervals[i + 1] * 100 / duration;
+                        list[i] = percent > 0 ? $"{percent:0.00}%" : string.Empty;
                     }
                     return list;
                 }
@@ -430,8 +429,8 @@ namespace HumidityTemperatureSensorApp
             {
                 get
                 {
-                    var time = (float)durationNoData * 100 / duration;
-                    return time > 0 ? $"{time:0.00}%" : string.Empty;
+                    var percent = (float)durationNoData * 100 / duration;
+                    return percent > 0 ? $"{percent:0.00}%" : string.Empty;
                 }
             }
 
@@ -736,11 +735,11 @@ namespace HumidityTemperatureSensorApp
             public Color BackColor;
             public Color ForeColor;
 
-            public CustomListViewHeader(string _name, bool _visible, int _width)
+            public CustomListViewHeader(string name, bool visible, int width)
             {
-                Name = _name;
-                Visible = _visible;
-                Width = _width;
+                Name = name;
+                Visible = visible;
+                Width = width;
             }
         }
 
