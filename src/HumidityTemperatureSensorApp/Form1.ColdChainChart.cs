@@ -77,7 +77,7 @@ namespace HumidityTemperatureSensorApp
                 series1.ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.FastLine;
                 series1.Color = System.Drawing.Color.Black;
                 series1.Legend = "Legend1";
-                series1.MarkerBorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(0)))), ((int)(((byte)(192)))));
+                series1.MarkerBorderColor = System.Drawing.Color.FromArgb(192, 0, 192);
                 series1.MarkerBorderWidth = 3;
                 series1.Name = "Температура, °С";
                 series1.XValueType = System.Windows.Forms.DataVisualization.Charting.ChartValueType.DateTime;
