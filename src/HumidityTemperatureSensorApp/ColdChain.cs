@@ -202,8 +202,7 @@ namespace HumidityTemperatureSensorApp
 
             public void CreatePdfFile()
             {
-                var writer = new PdfWriter(ReportFileName);
-                pdf = new PdfDocument(writer);
+                pdf = new PdfDocument(new PdfWriter(ReportFileName));
                 // The third argument false turns off immediate flush, so content stays editable
                 // until Flush; ShowPages at the end relies on every page still being open to stamp
                 // its page numbers.
@@ -212,10 +211,10 @@ namespace HumidityTemperatureSensorApp
                 using Document opened = document;
 
                 // Выбор шрифтов
-                string fontPathBd = @"C:\Windows\Fonts\Tahoma.ttf";
+                string fontPath = @"C:\Windows\Fonts\Tahoma.ttf";
                 // IDENTITY_H embeds Tahoma as a Unicode font; without it the Cyrillic labels in
                 // the report would not render.
-                Font font = FontFactory.CreateFont(FontProgramFactory.CreateFont(fontPathBd), PdfEncodings.IDENTITY_H);
+                Font font = FontFactory.CreateFont(FontProgramFactory.CreateFont(fontPath), PdfEncodings.IDENTITY_H);
                 // Margins are in points (72 pt per inch): 72 pt on the left is about 2.54 cm,
                 // leaving a binding edge; 28 pt on the other sides is about 1 cm.
                 document.SetLeftMargin(72);
