@@ -53,7 +53,7 @@ namespace HumidityTemperatureSensorApp
 
             // Initialize the threads
             isProcessing = true;
-            thread = new Thread(new System.Threading.ThreadStart(Proccess));
+            thread = new Thread(new System.Threading.ThreadStart(Process));
             thread.Start();
         }
         public void Closing()
@@ -78,9 +78,9 @@ namespace HumidityTemperatureSensorApp
             {
                 // Reading clears the flag, so each send or receive is reported to only the first
                 // caller that checks.
-                var b = _isUpdate;
+                var updated = _isUpdate;
                 _isUpdate = false;
-                return b;
+                return updated;
             }
         }
         public bool Connected
@@ -105,8 +105,7 @@ namespace HumidityTemperatureSensorApp
                 // received gives 640 and 576 bytes, or 10.00%. Shows 0.00% until something is
                 // sent.
                 double packetLossInDouble = totalTransmitBytes > 0 ? 100.0 - (double)totalReceivedBytes / totalTransmitBytes * 100.0 : 0;
-                string packetLossString = packetLossInDouble.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + "%";
-                return packetLossString;
+                return packetLossInDouble.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + "%";
             }
         }
         public string dataIn
@@ -195,7 +194,7 @@ namespace HumidityTemperatureSensorApp
             }
         }
 
-        private void Proccess()
+        private void Process()
         {
             while (isProcessing)
             {
