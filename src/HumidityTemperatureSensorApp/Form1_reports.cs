@@ -169,13 +169,13 @@ namespace HumidityTemperatureSensorApp
                 // Each group is three tall cells, and every reading is one paragraph stacked
                 // inside them. The date, time and temperature of one record line up only while
                 // each paragraph keeps the same height.
-                for (int i = 0; i < columns; ++i)
+                for (int group = 0; group < columns; ++group)
                 {
-                    var c0 = new Cell(1, 1).SetBorder(Border.NO_BORDER).SetBorderLeft(new SolidBorder(1)).SetBorderTop(new SolidBorder(1)).SetBorderBottom(new SolidBorder(1));
-                    var c1 = new Cell(1, 1).SetBorder(Border.NO_BORDER).SetTextAlignment(TextAlignment.CENTER).SetBorderTop(new SolidBorder(1)).SetBorderBottom(new SolidBorder(1));
-                    var c2 = new Cell(1, 1).SetBorder(Border.NO_BORDER).SetTextAlignment(TextAlignment.CENTER).SetBorderRight(new SolidBorder(1)).SetBorderTop(new SolidBorder(1)).SetBorderBottom(new SolidBorder(1));
+                    var dateCell = new Cell(1, 1).SetBorder(Border.NO_BORDER).SetBorderLeft(new SolidBorder(1)).SetBorderTop(new SolidBorder(1)).SetBorderBottom(new SolidBorder(1));
+                    var timeCell = new Cell(1, 1).SetBorder(Border.NO_BORDER).SetTextAlignment(TextAlignment.CENTER).SetBorderTop(new SolidBorder(1)).SetBorderBottom(new SolidBorder(1));
+                    var temperatureCell = new Cell(1, 1).SetBorder(Border.NO_BORDER).SetTextAlignment(TextAlignment.CENTER).SetBorderRight(new SolidBorder(1)).SetBorderTop(new SolidBorder(1)).SetBorderBottom(new SolidBorder(1));
 
-                    for (int ii = 0; ii < rows; ++ii)
+                    for (int row = 0; row < rows; ++row)
 				    {
 					    var date = "";
 					    var time = "";
@@ -184,7 +184,7 @@ namespace HumidityTemperatureSensorApp
 					    // With count 23 and 5 groups, rows = 5, so group 2, row 3 shows record
 					    // 13. Positions past items.Count stay blank so every group keeps the same
 					    // number of lines.
-					    Int32 index = ii + (i * rows);
+					    Int32 index = row + (group * rows);
 					    bool alarmLow = false;
 					    bool alarmHigh = false;
 					    bool inspLabel = false;
@@ -210,17 +210,17 @@ namespace HumidityTemperatureSensorApp
 
 					    // Blank positions still add empty paragraphs so the three stacked cells
 					    // stay the same height.
-					    c0.Add(pCell(date, false));
-					    c1.Add(pCell(time, false));
-					    var cell = pCell(temperature, inspLabel);
+					    dateCell.Add(pCell(date, false));
+					    timeCell.Add(pCell(time, false));
+					    var temperatureParagraph = pCell(temperature, inspLabel);
 					    if (alarmLow || alarmHigh)
-						    cell.SetFontColor(new DeviceRgb(174, 0, 0)).SetBackgroundColor(new DeviceRgb(220, 220, 220));
+						    temperatureParagraph.SetFontColor(new DeviceRgb(174, 0, 0)).SetBackgroundColor(new DeviceRgb(220, 220, 220));
 
-					    c2.Add(cell);
+					    temperatureCell.Add(temperatureParagraph);
 				    }
-				    table.AddCell(c0);
-				    table.AddCell(c1);
-				    table.AddCell(c2);
+				    table.AddCell(dateCell);
+				    table.AddCell(timeCell);
+				    table.AddCell(temperatureCell);
 			    }
 
 			    document.Add(table);
