@@ -29,12 +29,12 @@ namespace HumidityTemperatureSensorApp
         private void ReadBuffer(byte[] buffer, int bytes, int interfaceType)      // 0 - SerialPort, 1 - UsbHid
         {                                                                         // Чтение принятых данных из буфера
             int indexReceived = 0;
-            byte commandCalc = 0;
+            byte commandReceived = 0;
             ushort sizeReceived = 0;
-            ushort CRC;
-            ushort addressOffsetLoggerCalc = 0;
-            ushort sizeCalc = 0;
-            ushort totalLoggerCalc = 0;
+            ushort crc;
+            ushort itemOffset = 0;
+            ushort itemCount = 0;
+            ushort itemTotal = 0;
             const byte prelude = 0xFF;
             indexReceived = Array.IndexOf(buffer, prelude);
             if (indexReceived == -1)
@@ -43,30 +43,30 @@ namespace HumidityTemperatureSensorApp
             {
                 if (buffer[indexReceived] == 0xFF && sizeReceived >= 0 && sizeReceived < 8178)
                 {
-                    CRC = BitConverter.ToUInt16(buffer, indexReceived + 12);
-                    if ((indexReceived + 14) <= bytes && CRC == GetCRC16(buffer, indexReceived, indexReceived + 11))   // проверка CRC пакета без нагрузки
+                    crc = BitConverter.ToUInt16(buffer, indexReceived + 12);
+                    if ((indexReceived + 14) <= bytes && crc == GetCRC16(buffer, indexReceived, indexReceived + 11))   // проверка CRC пакета без нагрузки
                     {
                         var serialNumber = BitConverter.ToUInt64(buffer, indexReceived + 1);                        // Qn
-                        commandCalc = buffer[indexReceived + 9];                                                    // W
+                        commandReceived = buffer[indexReceived + 9];                                                // W
                         sizeReceived = BitConverter.ToUInt16(buffer, indexReceived + 10);                           // Size(data)
-                        var flag = true;
+                        var packetAccepted = true;
                         if (sizeReceived >= 0 && sizeReceived < 8178)
                         {
                             if ((indexReceived + sizeReceived + 16) <= bytes)
                             {
-                                CRC = BitConverter.ToUInt16(buffer, indexReceived + sizeReceived + 14);             // проверка CRC пакета с нагрузкой
-                                flag = CRC == GetCRC16(buffer, indexReceived, indexReceived + sizeReceived + 13);
+                                crc = BitConverter.ToUInt16(buffer, indexReceived + sizeReceived + 14);             // проверка CRC пакета с нагрузкой
+                                packetAccepted = crc == GetCRC16(buffer, indexReceived, indexReceived + sizeReceived + 13);
                             }
                             else
-                                flag = false;
+                                packetAccepted = false;
                         }
-                        if (flag)
+                        if (packetAccepted)
                         {
-                            if (commandCalc != 0x00)
+                            if (commandReceived != 0x00)
                             {
                                 this.serialNumber = serialNumber;
                             }
-                            switch (commandCalc)
+                            switch (commandReceived)
                             {
                                 case 0x80:
                                 case 0x84:
@@ -82,7 +82,7 @@ namespace HumidityTemperatureSensorApp
                                     {
                                         humidity = BitConverter.ToSingle(buffer, indexReceived + 20);               // Последний результат измерений влажности
                                     }
-                                    if (commandCalc == 0x84)
+                                    if (commandReceived == 0x84)
                                     {
                                         if (sizeReceived >= 11)
                                         {
@@ -409,34 +409,34 @@ namespace HumidityTemperatureSensorApp
                                 case 0x8D:
                                     if (sizeReceived > 0)
                                     {
-                                        addressOffsetLoggerCalc = BitConverter.ToUInt16(buffer, indexReceived + 14);
-                                        sizeCalc = BitConverter.ToUInt16(buffer, indexReceived + 16);
-                                        totalLoggerCalc = BitConverter.ToUInt16(buffer, indexReceived + 18);
+                                        itemOffset = BitConverter.ToUInt16(buffer, indexReceived + 14);
+                                        itemCount = BitConverter.ToUInt16(buffer, indexReceived + 16);
+                                        itemTotal = BitConverter.ToUInt16(buffer, indexReceived + 18);
                                         var itemsInPacket = sizeReceived >= 6 ? (sizeReceived - 6) / 16 : 0;
-                                        if (sizeCalc > itemsInPacket)
-                                            sizeCalc = (ushort)itemsInPacket;
-                                        journalFile.total = totalLoggerCalc;
-                                        for (int item = 0; item < sizeCalc; item++)
+                                        if (itemCount > itemsInPacket)
+                                            itemCount = (ushort)itemsInPacket;
+                                        journalFile.total = itemTotal;
+                                        for (int item = 0; item < itemCount; item++)
                                         {
-                                            journalFile.pos = addressOffsetLoggerCalc + 0x0001 + item;
-                                            var journalTemp = new Journal();
+                                            journalFile.pos = itemOffset + 0x0001 + item;
+                                            var journalItem = new Journal();
                                             if (typeModel != 0x010A)
                                             {
-                                                journalTemp.unixTime = BitConverter.ToInt32(buffer, indexReceived + 20 + item * 16);                    // Время
-                                                journalTemp.rawTemperature = BitConverter.ToInt16(buffer, indexReceived + 24 + item * 16);              // Сырое значение температуры
-                                                journalTemp.rawHumidity = BitConverter.ToInt16(buffer, indexReceived + 26 + item * 16);                 // Сырое значение влажности (Относительная влажность в процентах, конвертированная в двухбайт. Учитывать 2 десятичных знака).
-                                                journalTemp.status = BitConverter.ToUInt16(buffer, indexReceived + 28 + item * 16);
-                                                journalTemp.code = (byte)(buffer[indexReceived + 30 + item * 16] & 0x0F);
-                                                journalTemp.percent = (byte)(((buffer[indexReceived + 30 + item * 16] >> 4) & 0x0F) * 10);
-                                                journalTemp.type = (byte)(buffer[indexReceived + 31 + item * 16] & 0x0F);
-                                                journalTemp.number = (byte)((buffer[indexReceived + 31 + item * 16] >> 4) & 0x0F);
-                                                journalTemp.maxTemperature = (sbyte)buffer[indexReceived + 32 + item * 16];                             // Верхняя граница
-                                                journalTemp.minTemperature = (sbyte)buffer[indexReceived + 33 + item * 16];                             // Нижняя граница
-                                                journalTemp.maxHumidity = (sbyte)buffer[indexReceived + 34 + item * 16];                                // Верхняя граница
-                                                journalTemp.minHumidity = (sbyte)buffer[indexReceived + 35 + item * 16];                                // Нижняя граница
-                                                journalTemp.temperature = journalTemp.rawTemperature / 100.0f;                                          // Температура с датчика   
-                                                journalTemp.humidity = journalTemp.rawHumidity / 100.0f;                                                // Влажность с датчика
-                                                journalFile.items.Add(journalTemp);
+                                                journalItem.unixTime = BitConverter.ToInt32(buffer, indexReceived + 20 + item * 16);                    // Время
+                                                journalItem.rawTemperature = BitConverter.ToInt16(buffer, indexReceived + 24 + item * 16);              // Сырое значение температуры
+                                                journalItem.rawHumidity = BitConverter.ToInt16(buffer, indexReceived + 26 + item * 16);                 // Сырое значение влажности (Относительная влажность в процентах, конвертированная в двухбайт. Учитывать 2 десятичных знака).
+                                                journalItem.status = BitConverter.ToUInt16(buffer, indexReceived + 28 + item * 16);
+                                                journalItem.code = (byte)(buffer[indexReceived + 30 + item * 16] & 0x0F);
+                                                journalItem.percent = (byte)(((buffer[indexReceived + 30 + item * 16] >> 4) & 0x0F) * 10);
+                                                journalItem.type = (byte)(buffer[indexReceived + 31 + item * 16] & 0x0F);
+                                                journalItem.number = (byte)((buffer[indexReceived + 31 + item * 16] >> 4) & 0x0F);
+                                                journalItem.maxTemperature = (sbyte)buffer[indexReceived + 32 + item * 16];                             // Верхняя граница
+                                                journalItem.minTemperature = (sbyte)buffer[indexReceived + 33 + item * 16];                             // Нижняя граница
+                                                journalItem.maxHumidity = (sbyte)buffer[indexReceived + 34 + item * 16];                                // Верхняя граница
+                                                journalItem.minHumidity = (sbyte)buffer[indexReceived + 35 + item * 16];                                // Нижняя граница
+                                                journalItem.temperature = journalItem.rawTemperature / 100.0f;                                          // Температура с датчика   
+                                                journalItem.humidity = journalItem.rawHumidity / 100.0f;                                                // Влажность с датчика
+                                                journalFile.items.Add(journalItem);
                                             }
                                             else
                                             {
@@ -445,11 +445,11 @@ namespace HumidityTemperatureSensorApp
                                                 journalFile.journalTemporary.percent = (byte)(((buffer[indexReceived + 30 + item * 16] >> 4) & 0x0F) * 10);
                                                 journalFile.journalTemporary.type = (byte)(buffer[indexReceived + 31 + item * 16] & 0x0F);
                                                 journalFile.journalTemporary.number = (byte)((buffer[indexReceived + 31 + item * 16] >> 4) & 0x0F);
-                                                var index1 = -1;
+                                                var matchIndex = -1;
                                                 if (journalFile.journalTemporary.unixTime != -1)
                                                 {
                                                     journalFile.channel++;
-                                                    var check = false;
+                                                    var isTemperatureHumidity = false;
                                                     if ((buffer[indexReceived + 31 + item * 16] & 0x80) > 0)
                                                     {
                                                         journalFile.journalTemporary.unixTimePressure = BitConverter.ToInt32(buffer, indexReceived + 20 + item * 16);
@@ -460,19 +460,19 @@ namespace HumidityTemperatureSensorApp
                                                         journalFile.journalTemporary.pressure = journalFile.journalTemporary.rawPressure / 10.0f;
                                                         journalFile.journalTemporary.maxPressure *= 10;
                                                         journalFile.journalTemporary.minPressure *= 10;
-                                                        index1 = journalFile.items.FindIndex(u => u.unixTime == journalFile.journalTemporary.unixTime && u.pressure == 0.0f);
-                                                        if (index1 >= 0)
+                                                        matchIndex = journalFile.items.FindIndex(u => u.unixTime == journalFile.journalTemporary.unixTime && u.pressure == 0.0f);
+                                                        if (matchIndex >= 0)
                                                         {
-                                                            journalFile.items[index1].status |= (uint)journalFile.journalTemporary.statusPressure << 16;
-                                                            journalFile.items[index1].pressure = journalFile.journalTemporary.pressure;
-                                                            journalFile.items[index1].maxPressure = journalFile.journalTemporary.maxPressure;
-                                                            journalFile.items[index1].minPressure = journalFile.journalTemporary.minPressure;
+                                                            journalFile.items[matchIndex].status |= (uint)journalFile.journalTemporary.statusPressure << 16;
+                                                            journalFile.items[matchIndex].pressure = journalFile.journalTemporary.pressure;
+                                                            journalFile.items[matchIndex].maxPressure = journalFile.journalTemporary.maxPressure;
+                                                            journalFile.items[matchIndex].minPressure = journalFile.journalTemporary.minPressure;
                                                             journalFile.journalTemporary = new Journal();
                                                         }
                                                     }
                                                     else
                                                     {
-                                                        check = true;
+                                                        isTemperatureHumidity = true;
                                                         journalFile.journalTemporary.unixTimeTemperatureHumidity = BitConverter.ToInt32(buffer, indexReceived + 20 + item * 16);
                                                         journalFile.journalTemporary.statusTH = BitConverter.ToUInt16(buffer, indexReceived + 28 + item * 16);
                                                         journalFile.journalTemporary.rawTemperature = BitConverter.ToInt16(buffer, indexReceived + 24 + item * 16);
@@ -485,7 +485,7 @@ namespace HumidityTemperatureSensorApp
                                                         journalFile.journalTemporary.humidity = journalFile.journalTemporary.rawHumidity / 100.0f;
                                                     }
 
-                                                    if (check)
+                                                    if (isTemperatureHumidity)
                                                     {
                                                         journalFile.journalTemporary.status = (uint)(journalFile.journalTemporary.statusTH | ((uint)journalFile.journalTemporary.statusPressure << 16));
                                                         journalFile.journalTemporary.unixTime = journalFile.journalTemporary.unixTimeTemperatureHumidity;
@@ -497,7 +497,7 @@ namespace HumidityTemperatureSensorApp
                                         if (journalFile.pos > journalFile.total)
                                             journalFile.pos = journalFile.total;
                                         readJournalData = true;
-                                        parametres.flashAddrress += sizeCalc;
+                                        parametres.flashAddrress += itemCount;
                                     }
                                     else
                                     {
@@ -524,7 +524,7 @@ namespace HumidityTemperatureSensorApp
 
                             serialPortNameSelectedIndex = -1;
                             serialPortBaudRateSelectedIndex = -1;
-                            command = commandCalc;
+                            command = commandReceived;
                             connectionSource = interfaceType;
                         }
                     }
