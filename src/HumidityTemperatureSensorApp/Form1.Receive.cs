@@ -41,7 +41,7 @@ namespace HumidityTemperatureSensorApp
                 return;
             do
             {
-                if (buffer[indexReceived] == 0xFF && sizeReceived >= 0 && sizeReceived < 8178)
+                if (buffer[indexReceived] == prelude && sizeReceived >= 0 && sizeReceived < 8178)
                 {
                     crc = BitConverter.ToUInt16(buffer, indexReceived + 12);
                     if ((indexReceived + 14) <= bytes && crc == GetCRC16(buffer, indexReceived, indexReceived + 11))   // проверка CRC пакета без нагрузки
@@ -153,7 +153,7 @@ namespace HumidityTemperatureSensorApp
                                         else
                                             factoryNumber = 0;
 
-                                        SendCommandToDevice(interfaceType == 0 ? (byte)0x03 : (byte)0x30);
+                                        SendCommandToDevice(interfaceType == 0 ? CommandDataType.GetCalibration : (byte)0x30);
                                     }
                                     else
                                     {
@@ -509,8 +509,8 @@ namespace HumidityTemperatureSensorApp
                                 case 0x00:
                                     break;
                                 default:
-                                    SendCommandToDevice(0x00);
-                                    SendCommandToDevice(0x04);
+                                    SendCommandToDevice(CommunicationLanguage.HTSensor.NONE);
+                                    SendCommandToDevice(CommandDataType.GetDeviceStatus);
                                     break;
                             }
                             if (sizeReceived >= 0 && sizeReceived < 8176)
