@@ -232,7 +232,7 @@ namespace HumidityTemperatureSensorApp
                                     readTelemetry = true;
                                     if (journalFile.isReading)
                                         SendCommandToDevice(0x0D);
-                                    status = (uint)(statusTH | ((uint)statusPressure << 16));
+                                    status = statusTH | (statusPressure << 16);
                                     break;
                                 case 0xB0:
                                     if (sizeReceived >= 1)
@@ -487,7 +487,7 @@ namespace HumidityTemperatureSensorApp
 
                                                     if (isTemperatureHumidity)
                                                     {
-                                                        journalFile.journalTemporary.status = (uint)(journalFile.journalTemporary.statusTH | ((uint)journalFile.journalTemporary.statusPressure << 16));
+                                                        journalFile.journalTemporary.status = journalFile.journalTemporary.statusTH | ((uint)journalFile.journalTemporary.statusPressure << 16);
                                                         journalFile.journalTemporary.unixTime = journalFile.journalTemporary.unixTimeTemperatureHumidity;
                                                         journalFile.AddItem();
                                                     }
