@@ -595,22 +595,22 @@ namespace HumidityTemperatureSensorApp
         }
         public string GenerateToken(int length, bool uppercase = true, bool lowercase = true, bool numbers = true)
         {
-            var token = new StringBuilder();
+            var alphabet = new StringBuilder();
 
             // Добавляем нужные символы
             if (uppercase)
-                token.Append("ABCDEFGHIJKLMNOPQRSTUVWXYZ");
+                alphabet.Append("ABCDEFGHIJKLMNOPQRSTUVWXYZ");
             if (lowercase)
-                token.Append("abcdefghijklmnopqrstuvwxyz");
+                alphabet.Append("abcdefghijklmnopqrstuvwxyz");
             if (numbers)
-                token.Append("0123456789");
+                alphabet.Append("0123456789");
 
             // Если все символы запрещены ранее, от них нет смысла
-            if (token.Length == 0)
+            if (alphabet.Length == 0)
                 throw new ArgumentException("At least one character set must be selected.");
 
             // Генерация токена
-            var sb = new StringBuilder();
+            var token = new StringBuilder();
             // Each character takes one random byte taken modulo the pool size (26, 52 or 62
             // symbols). A length of 0 or less returns an empty string.
             using (var rnd = new RNGCryptoServiceProvider())
@@ -619,12 +619,11 @@ namespace HumidityTemperatureSensorApp
                 for (int i = 0; i < length; i++)
                 {
                     rnd.GetBytes(data);
-                    var ndx = (uint)(data[0] % token.Length);
-                    sb.Append(token[(int)ndx]);
+                    token.Append(alphabet[data[0] % alphabet.Length]);
                 }
             }
 
-            return sb.ToString();
+            return token.ToString();
         }
     }
 }
