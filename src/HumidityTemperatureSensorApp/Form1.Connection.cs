@@ -537,9 +537,7 @@ namespace HumidityTemperatureSensorApp
             if (Debugger.IsAttached) // Если отладка идет нет необходим повышения привилегий приложения
                 return true;
 
-            var identity = WindowsIdentity.GetCurrent();
-            var principal = new WindowsPrincipal(identity);
-            return principal.IsInRole(WindowsBuiltInRole.Administrator);
+            return new WindowsPrincipal(WindowsIdentity.GetCurrent()).IsInRole(WindowsBuiltInRole.Administrator);
         }
 
         /// <summary>
