@@ -303,16 +303,16 @@ namespace HumidityTemperatureSensorApp
         /// <summary>
         /// Counts stored port names that are still connected. It returns true when that count
         /// differs from the current count or from the stored count. If a new port appears next
-        /// to 2 known ones, c is 2 against 3; if one of 2 known ones goes away, c is 1 against 2.
+        /// to 2 known ones, connectedCount is 2 against 3; one of 2 going away gives 1 against 2.
         /// </summary>
         private bool IsNewPortName()
         {
-            int c = 0;
-            foreach (var u in serialPortNames)
+            int connectedCount = 0;
+            foreach (var portInfo in serialPortNames)
             {
-                c += portNames.Contains(u.portName) ? 1 : 0;
+                connectedCount += portNames.Contains(portInfo.portName) ? 1 : 0;
             }
-            return c != portNames.Count() || c != serialPortNames.Count;
+            return connectedCount != portNames.Count() || connectedCount != serialPortNames.Count;
         }
         private void CreateSerialPortList()
         {
@@ -322,25 +322,25 @@ namespace HumidityTemperatureSensorApp
             if (IsNewPortName())
             {
                 serialPortNames.Clear();
-                foreach (var u in portNames)
+                foreach (var portName in portNames)
                 {
                     SerialPortInfo info = new SerialPortInfo();
-                    info.portName = u;
+                    info.portName = portName;
                     // "COM12" parses to 12, so the menu sorts COM2 before COM12. Names without a
                     // number keep 0 and sort first.
-                    int.TryParse(u.Replace("COM", string.Empty), out info.value);
+                    int.TryParse(portName.Replace("COM", string.Empty), out info.value);
                     serialPortNames.Add(info);
                 }
 
-                ((ToolStripDropDownItem)портToolStripMenuItem).DropDownItems.Clear();
-                foreach (var u in serialPortNames.OrderBy(u => u.value).ToList())
+                портToolStripMenuItem.DropDownItems.Clear();
+                foreach (var portInfo in serialPortNames.OrderBy(u => u.value).ToList())
                 {
-                    ToolStripMenuItem item = new ToolStripMenuItem(u.portName);
+                    ToolStripMenuItem item = new ToolStripMenuItem(portInfo.portName);
                     // The check mark follows the port currently assigned to serialPort, not the
                     // index fields.
-                    item.Checked = serialPort.PortName == u.portName;
+                    item.Checked = serialPort.PortName == portInfo.portName;
                     item.Click += serialPortItem_Click;
-                    ((ToolStripDropDownItem)портToolStripMenuItem).DropDownItems.Add(item);
+                    портToolStripMenuItem.DropDownItems.Add(item);
                 }
             }
         }
