@@ -401,11 +401,11 @@ namespace HumidityTemperatureSensorApp
             }
         }
 
-        private void Log_Add(string _type, string _data)
+        private void Log_Add(string caption, string text)
         {
             // The "O" format gives a round-trip ISO 8601 timestamp. The text box is a control, so
             // this must run on the UI thread.
-            tLog.AppendText($"[{DateTime.Now:O}] {_type}: {_data}{Environment.NewLine}");
+            tLog.AppendText($"[{DateTime.Now:O}] {caption}: {text}{Environment.NewLine}");
             // Keeps the newest entry in view.
             tLog.ScrollToCaret();
         }
@@ -560,33 +560,33 @@ namespace HumidityTemperatureSensorApp
             data.hwVersion = journalFile.devInfo.hwVersion;
             data.data = new List<ColdChainData>();
             
-            foreach (var u in coldChains)
+            foreach (var coldChain in coldChains)
             {
-                ColdChainData cold = new ColdChainData();
+                ColdChainData coldChainData = new ColdChainData();
 
-                cold.number = u.number;
-                cold.name = u.regName;
-                cold.result = u.result;
-                cold.periodReadSensor = u.devInfo.periodReadSensor;
+                coldChainData.number = coldChain.number;
+                coldChainData.name = coldChain.regName;
+                coldChainData.result = coldChain.result;
+                coldChainData.periodReadSensor = coldChain.devInfo.periodReadSensor;
                 // Rounds to whole minutes with Math.Round's default to-even rule. 89 s gives 60,
                 // 90 s gives 120 (1.5 rounds to 2), and 150 s also gives 120 (2.5 rounds to 2).
-                cold.periodLogging = (int)Math.Round(u.periodLogging / 60.0) * 60;
-                cold.pendingTimeOut = (int)Math.Round(u.pendingTimeOut / 60.0) * 60;
+                coldChainData.periodLogging = (int)Math.Round(coldChain.periodLogging / 60.0) * 60;
+                coldChainData.pendingTimeOut = (int)Math.Round(coldChain.pendingTimeOut / 60.0) * 60;
                 // BaseUtcOffset is the standard offset of the local zone without daylight saving,
                 // and every entry gets the same value.
-                cold.timeZone = (int)TimeZoneInfo.Local.BaseUtcOffset.TotalSeconds;
-                cold.startTime = u.startTime;
-                cold.endTime = u.endTime;
-                cold.duration = u.duration;
-                cold.count = u.count;
-                cold.countInspLabels = u.countInspLabels;
-                cold.maxTemperature = u.maxTemperature;
-                cold.minTemperature = u.minTemperature;
-                cold.avgTemperature = u.avgTemperature;
-                cold.mktTemperature = u.mktTemperature;
-                cold.tempConditions = u.regTempConditions;
+                coldChainData.timeZone = (int)TimeZoneInfo.Local.BaseUtcOffset.TotalSeconds;
+                coldChainData.startTime = coldChain.startTime;
+                coldChainData.endTime = coldChain.endTime;
+                coldChainData.duration = coldChain.duration;
+                coldChainData.count = coldChain.count;
+                coldChainData.countInspLabels = coldChain.countInspLabels;
+                coldChainData.maxTemperature = coldChain.maxTemperature;
+                coldChainData.minTemperature = coldChain.minTemperature;
+                coldChainData.avgTemperature = coldChain.avgTemperature;
+                coldChainData.mktTemperature = coldChain.mktTemperature;
+                coldChainData.tempConditions = coldChain.regTempConditions;
 
-                data.data.Add(cold);
+                data.data.Add(coldChainData);
             }
 
             return Encoding.UTF8.GetBytes(System.Text.Json.JsonSerializer.Serialize(data, new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping, WriteIndented = true }));
