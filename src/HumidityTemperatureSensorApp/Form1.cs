@@ -618,9 +618,9 @@ namespace HumidityTemperatureSensorApp
             {
                 // The WQL LIKE filter only narrows the query; the Contains check below still
                 // guards each caption before it is parsed.
-                using ManagementObjectSearcher ComPortDevices
+                using ManagementObjectSearcher comPortSearcher
                   = new ManagementObjectSearcher("SELECT * FROM Win32_PnPEntity WHERE Name LIKE '%(COM%'");
-                using ManagementObjectCollection comPortItems = ComPortDevices.Get();
+                using ManagementObjectCollection comPortItems = comPortSearcher.Get();
 
                 foreach (ManagementObject item in comPortItems)
                 {
@@ -634,8 +634,7 @@ namespace HumidityTemperatureSensorApp
                         int startIndex = deviceName.IndexOf("(COM") + 1;
                         int endIndex = deviceName.IndexOf(")", startIndex);
 
-                        string comPortNumber = deviceName.Substring(startIndex, endIndex - startIndex);
-                        devices.Add(comPortNumber);
+                        devices.Add(deviceName.Substring(startIndex, endIndex - startIndex));
                     }
                 }
             }
