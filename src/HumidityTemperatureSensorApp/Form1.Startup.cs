@@ -371,10 +371,10 @@ namespace HumidityTemperatureSensorApp
             {
                 // Baud rate items are built from strings, so each one must parse as an int; the
                 // check mark reflects the port's current BaudRate, not serialPortBaudRateIndex.
-                var ts = new ToolStripMenuItem(serialPortBaudRate);
-                ts.Checked = serialPort.BaudRate == int.Parse(serialPortBaudRate);
-                ts.Click += baudRateItem_Click;
-                скоростьToolStripMenuItem.DropDownItems.Add(ts);
+                var menuItem = new ToolStripMenuItem(serialPortBaudRate);
+                menuItem.Checked = serialPort.BaudRate == int.Parse(serialPortBaudRate);
+                menuItem.Click += baudRateItem_Click;
+                скоростьToolStripMenuItem.DropDownItems.Add(menuItem);
             }
             // The DataReceived handler is attached once, here, so reopening the port with a
             // different name or baud rate does not attach a second handler.
@@ -382,10 +382,10 @@ namespace HumidityTemperatureSensorApp
 
             foreach (string hostName in settingFile.info.hostNameList)
             {
-                var ts = new ToolStripMenuItem(hostName);
-                ts.Checked = settingFile.info.hostName == hostName;
-                ts.Click += subHostNameItem_Click;
-                серверToolStripMenuItem.DropDownItems.Add(ts);
+                var menuItem = new ToolStripMenuItem(hostName);
+                menuItem.Checked = settingFile.info.hostName == hostName;
+                menuItem.Click += subHostNameItem_Click;
+                серверToolStripMenuItem.DropDownItems.Add(menuItem);
             }
 
             // The transmit thread reads commandList, so the list is cleared before the thread
