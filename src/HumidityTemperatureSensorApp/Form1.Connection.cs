@@ -285,9 +285,9 @@ namespace HumidityTemperatureSensorApp
         {
             int crc = 0xFFFF;
 
-            for (int u = beg; u <= end; u++)
+            for (int i = beg; i <= end; i++)
             {
-                crc ^= array[u];
+                crc ^= array[i];
                 for (byte k = 0; k < 8; k++)
                 {
                     // The low bit is tested before the shift. When it is set, the shifted value is
