@@ -285,9 +285,9 @@ namespace HumidityTemperatureSensorApp
         {
             int crc = 0xFFFF;
 
-            for (int u = beg; u <= end; u++)
+            for (int i = beg; i <= end; i++)
             {
-                crc ^= array[u];
+                crc ^= array[i];
                 for (byte k = 0; k < 8; k++)
                 {
                     // The low bit is tested before the shift. When it is set, the shifted value is
@@ -303,16 +303,16 @@ namespace HumidityTemperatureSensorApp
         /// <summary>
         /// Counts stored port names that are still connected. It returns true when that count
         /// differs from the current count or from the stored count. If a new port appears next
-        /// to 2 known ones, c is 2 against 3; if one of 2 known ones goes away, c is 1 against 2.
+        /// to 2 known ones, connectedCount is 2 against 3; one of 2 going away gives 1 against 2.
         /// </summary>
         private bool IsNewPortName()
         {
-            int c = 0;
-            foreach (var u in serialPortNames)
+            int connectedCount = 0;
+            foreach (var portInfo in serialPortNames)
             {
-                c += portNames.Contains(u.portName) ? 1 : 0;
+                connectedCount += portNames.Contains(portInfo.portName) ? 1 : 0;
             }
-            return c != portNames.Count() || c != serialPortNames.Count;
+            return connectedCount != portNames.Count() || connectedCount != serialPortNames.Count;
         }
         private void CreateSerialPortList()
         {
@@ -322,25 +322,25 @@ namespace HumidityTemperatureSensorApp
             if (IsNewPortName())
             {
                 serialPortNames.Clear();
-                foreach (var u in portNames)
+                foreach (var portName in portNames)
                 {
                     SerialPortInfo info = new SerialPortInfo();
-                    info.portName = u;
+                    info.portName = portName;
                     // "COM12" parses to 12, so the menu sorts COM2 before COM12. Names without a
                     // number keep 0 and sort first.
-                    int.TryParse(u.Replace("COM", string.Empty), out info.value);
+                    int.TryParse(portName.Replace("COM", string.Empty), out info.value);
                     serialPortNames.Add(info);
                 }
 
-                ((ToolStripDropDownItem)портToolStripMenuItem).DropDownItems.Clear();
-                foreach (var u in serialPortNames.OrderBy(u => u.value).ToList())
+                портToolStripMenuItem.DropDownItems.Clear();
+                foreach (var portInfo in serialPortNames.OrderBy(u => u.value).ToList())
                 {
-                    ToolStripMenuItem item = new ToolStripMenuItem(u.portName);
+                    ToolStripMenuItem item = new ToolStripMenuItem(portInfo.portName);
                     // The check mark follows the port currently assigned to serialPort, not the
                     // index fields.
-                    item.Checked = serialPort.PortName == u.portName;
+                    item.Checked = serialPort.PortName == portInfo.portName;
                     item.Click += serialPortItem_Click;
-                    ((ToolStripDropDownItem)портToolStripMenuItem).DropDownItems.Add(item);
+                    портToolStripMenuItem.DropDownItems.Add(item);
                 }
             }
         }
@@ -401,11 +401,11 @@ namespace HumidityTemperatureSensorApp
             }
         }
 
-        private void Log_Add(string _type, string _data)
+        private void Log_Add(string caption, string text)
         {
             // The "O" format gives a round-trip ISO 8601 timestamp. The text box is a control, so
             // this must run on the UI thread.
-            tLog.AppendText($"[{DateTime.Now:O}] {_type}: {_data}{Environment.NewLine}");
+            tLog.AppendText($"[{DateTime.Now:O}] {caption}: {text}{Environment.NewLine}");
             // Keeps the newest entry in view.
             tLog.ScrollToCaret();
         }
@@ -537,9 +537,7 @@ namespace HumidityTemperatureSensorApp
             if (Debugger.IsAttached) // Если отладка идет нет необходим повышения привилегий приложения
                 return true;
 
-            var identity = WindowsIdentity.GetCurrent();
-            var principal = new WindowsPrincipal(identity);
-            return principal.IsInRole(WindowsBuiltInRole.Administrator);
+            return new WindowsPrincipal(WindowsIdentity.GetCurrent()).IsInRole(WindowsBuiltInRole.Administrator);
         }
 
         /// <summary>
@@ -562,55 +560,55 @@ namespace HumidityTemperatureSensorApp
             data.hwVersion = journalFile.devInfo.hwVersion;
             data.data = new List<ColdChainData>();
             
-            foreach (var u in coldChains)
+            foreach (var coldChain in coldChains)
             {
-                ColdChainData cold = new ColdChainData();
+                ColdChainData coldChainData = new ColdChainData();
 
-                cold.number = u.number;
-                cold.name = u.regName;
-                cold.result = u.result;
-                cold.periodReadSensor = u.devInfo.periodReadSensor;
+                coldChainData.number = coldChain.number;
+                coldChainData.name = coldChain.regName;
+                coldChainData.result = coldChain.result;
+                coldChainData.periodReadSensor = coldChain.devInfo.periodReadSensor;
                 // Rounds to whole minutes with Math.Round's default to-even rule. 89 s gives 60,
                 // 90 s gives 120 (1.5 rounds to 2), and 150 s also gives 120 (2.5 rounds to 2).
-                cold.periodLogging = (int)Math.Round(u.periodLogging / 60.0) * 60;
-                cold.pendingTimeOut = (int)Math.Round(u.pendingTimeOut / 60.0) * 60;
+                coldChainData.periodLogging = (int)Math.Round(coldChain.periodLogging / 60.0) * 60;
+                coldChainData.pendingTimeOut = (int)Math.Round(coldChain.pendingTimeOut / 60.0) * 60;
                 // BaseUtcOffset is the standard offset of the local zone without daylight saving,
                 // and every entry gets the same value.
-                cold.timeZone = (int)TimeZoneInfo.Local.BaseUtcOffset.TotalSeconds;
-                cold.startTime = u.startTime;
-                cold.endTime = u.endTime;
-                cold.duration = u.duration;
-                cold.count = u.count;
-                cold.countInspLabels = u.countInspLabels;
-                cold.maxTemperature = u.maxTemperature;
-                cold.minTemperature = u.minTemperature;
-                cold.avgTemperature = u.avgTemperature;
-                cold.mktTemperature = u.mktTemperature;
-                cold.tempConditions = u.regTempConditions;
+                coldChainData.timeZone = (int)TimeZoneInfo.Local.BaseUtcOffset.TotalSeconds;
+                coldChainData.startTime = coldChain.startTime;
+                coldChainData.endTime = coldChain.endTime;
+                coldChainData.duration = coldChain.duration;
+                coldChainData.count = coldChain.count;
+                coldChainData.countInspLabels = coldChain.countInspLabels;
+                coldChainData.maxTemperature = coldChain.maxTemperature;
+                coldChainData.minTemperature = coldChain.minTemperature;
+                coldChainData.avgTemperature = coldChain.avgTemperature;
+                coldChainData.mktTemperature = coldChain.mktTemperature;
+                coldChainData.tempConditions = coldChain.regTempConditions;
 
-                data.data.Add(cold);
+                data.data.Add(coldChainData);
             }
 
             return Encoding.UTF8.GetBytes(System.Text.Json.JsonSerializer.Serialize(data, new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping, WriteIndented = true }));
         }
         public string GenerateToken(int length, bool uppercase = true, bool lowercase = true, bool numbers = true)
         {
-            var token = new StringBuilder();
+            var alphabet = new StringBuilder();
 
             // Добавляем нужные символы
             if (uppercase)
-                token.Append("ABCDEFGHIJKLMNOPQRSTUVWXYZ");
+                alphabet.Append("ABCDEFGHIJKLMNOPQRSTUVWXYZ");
             if (lowercase)
-                token.Append("abcdefghijklmnopqrstuvwxyz");
+                alphabet.Append("abcdefghijklmnopqrstuvwxyz");
             if (numbers)
-                token.Append("0123456789");
+                alphabet.Append("0123456789");
 
             // Если все символы запрещены ранее, от них нет смысла
-            if (token.Length == 0)
+            if (alphabet.Length == 0)
                 throw new ArgumentException("At least one character set must be selected.");
 
             // Генерация токена
-            var sb = new StringBuilder();
+            var token = new StringBuilder();
             // Each character takes one random byte taken modulo the pool size (26, 52 or 62
             // symbols). A length of 0 or less returns an empty string.
             using (var rnd = new RNGCryptoServiceProvider())
@@ -619,12 +617,11 @@ namespace HumidityTemperatureSensorApp
                 for (int i = 0; i < length; i++)
                 {
                     rnd.GetBytes(data);
-                    var ndx = (uint)(data[0] % token.Length);
-                    sb.Append(token[(int)ndx]);
+                    token.Append(alphabet[data[0] % alphabet.Length]);
                 }
             }
 
-            return sb.ToString();
+            return token.ToString();
         }
     }
 }
