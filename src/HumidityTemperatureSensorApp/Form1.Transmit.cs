@@ -39,7 +39,7 @@ namespace HumidityTemperatureSensorApp
             ushort packetLength = 0;
             ushort crc16;
             int length = 0;
-            byte command = 0;
+            byte command = CommunicationLanguage.HTSensor.NONE;
             toTransmit[interfaceType] = false;
 
             packet[0] = 255;
@@ -47,7 +47,7 @@ namespace HumidityTemperatureSensorApp
             if (lastConnectionSource != connectionSource)
             {
                 lastConnectionSource = connectionSource;
-                SendCommandToDevice(4);
+                SendCommandToDevice(CommandDataType.GetDeviceStatus);
             }
 
             txTimeOut = 50;
@@ -58,7 +58,7 @@ namespace HumidityTemperatureSensorApp
             {
                 attempt = 0;
                 commandList.Clear();
-                SendCommandToDevice(4);
+                SendCommandToDevice(CommandDataType.GetDeviceStatus);
             }
             else
             {
@@ -68,7 +68,7 @@ namespace HumidityTemperatureSensorApp
                 if (swVersion.Major == 0 && attempt < 10)
                 {
                     attempt += 1;
-                    command = 4;
+                    command = CommandDataType.GetDeviceStatus;
                 }
                 // Обновление статуса
                 if (swVersion.Major > 0)
@@ -78,7 +78,7 @@ namespace HumidityTemperatureSensorApp
                     if ((toTransmit[0] || toTransmit[1]) && ((status & 0x807) > 0))
 
                     {
-                        SendCommandToDevice(4);
+                        SendCommandToDevice(CommandDataType.GetDeviceStatus);
                     }
                 }
                 // Задания полученные с экрана
@@ -89,13 +89,13 @@ namespace HumidityTemperatureSensorApp
                 }
             }
 
-            if (command != 0)
+            if (command != CommunicationLanguage.HTSensor.NONE)
             {
                 packet[1] = 2;
                 packet[2] = command;
                 switch (command)
                 {
-                    case 4:
+                    case CommandDataType.GetDeviceStatus:
                         length = 6;
                         // The clock is sent in UTC as six single bytes: the year as an offset from
                         // 2000, then month, day, hour, minute and second, all from one reading.
@@ -107,7 +107,7 @@ namespace HumidityTemperatureSensorApp
                         data[4] = (byte)utcNow.Minute;
                         data[5] = (byte)utcNow.Second;
                         break;
-                    case 5:
+                    case CommandDataType.SetCalibration:
                         // Each coefficient is placed at index × element size. The 9 temperature
                         // coefficients come first, then the 9 humidity coefficients, all in the
                         // byte order BitConverter gives on this machine.
@@ -163,22 +163,22 @@ namespace HumidityTemperatureSensorApp
 
                         length *= (parametres.temperatures.Length + parametres.humidities.Length);
                         break;
-                    case 7:
+                    case CommandDataType.SetTemperatureMax:
                         // For the single-value commands, data is replaced by the value's own
                         // bytes. length is the marshalled size of that value, and packet bytes 5..
                         // receive it.
                         length = Marshal.SizeOf(parametres.temperatureMax);
                         data = BitConverter.GetBytes(parametres.temperatureMax);
                         break;
-                    case 8:
+                    case CommandDataType.SetTemperatureMin:
                         length = Marshal.SizeOf(parametres.temperatureMin);
                         data = BitConverter.GetBytes(parametres.temperatureMin);
                         break;
-                    case 9:
+                    case CommandDataType.SetHumidityMax:
                         length = Marshal.SizeOf(parametres.humidityMax);
                         data = BitConverter.GetBytes(parametres.humidityMax);
                         break;
-                    case 10:
+                    case CommandDataType.SetHumidityMin:
                         length = Marshal.SizeOf(parametres.humidityMin);
                         data = BitConverter.GetBytes(parametres.humidityMin);
                         break;
@@ -186,7 +186,7 @@ namespace HumidityTemperatureSensorApp
                         length = Marshal.SizeOf(parametres.isCalibration);
                         data = BitConverter.GetBytes(parametres.isCalibration);
                         break;
-                    case 12:
+                    case CommandDataType.SetSensorPeriod:
                         length = Marshal.SizeOf(parametres.period);
                         data = BitConverter.GetBytes(parametres.period);
                         break;
@@ -195,15 +195,15 @@ namespace HumidityTemperatureSensorApp
                         length = Marshal.SizeOf(parametres.flashAddrress);
                         data = BitConverter.GetBytes(parametres.flashAddrress);
                         break;
-                    case 15:
+                    case CommandDataType.SetLogPeriod:
                         length = Marshal.SizeOf(parametres.logPeriod);
                         data = BitConverter.GetBytes(parametres.logPeriod);
                         break;
-                    case 16:
+                    case Device.DevMemReg.PMR_ENABLE_691_NUMBER:
                         length = Marshal.SizeOf(parametres.isColdChain);
                         data = BitConverter.GetBytes(parametres.isColdChain);
                         break;
-                    case 17:
+                    case Device.DevMemReg.PMR_SUB_ADR_695_NUMBER:
                         length = Marshal.SizeOf(parametres.pendingTimeOut);
                         data = BitConverter.GetBytes(parametres.pendingTimeOut);
                         break;
@@ -223,11 +223,11 @@ namespace HumidityTemperatureSensorApp
                         length = Marshal.SizeOf(parametres.timeZone);
                         data = BitConverter.GetBytes(parametres.timeZone);
                         break;
-                    case 23:
+                    case CommandDataType.SetPressureMax:
                         length = Marshal.SizeOf(parametres.pressureMax);
                         data = BitConverter.GetBytes(parametres.pressureMax);
                         break;
-                    case 24:
+                    case CommandDataType.SetPressureMin:
                         length = Marshal.SizeOf(parametres.pressureMin);
                         data = BitConverter.GetBytes(parametres.pressureMin);
                         break;
@@ -247,7 +247,7 @@ namespace HumidityTemperatureSensorApp
                         length = Marshal.SizeOf(parametres.baudrate);
                         data = BitConverter.GetBytes(parametres.baudrate);
                         break;
-                    case 251: //Запись BOR
+                    case CommandDataType.SetBOR: //Запись BOR
                         length = Marshal.SizeOf(parametres.levelBOR);
                         data = BitConverter.GetBytes(parametres.levelBOR);
                         break;
@@ -272,7 +272,7 @@ namespace HumidityTemperatureSensorApp
                 // the journal is being read, polls are kept at a 50 ms spacing.
                 if (journalFile.isReading) txTimeOut = 50;
                 packet[1] = 1;
-                packet[2] = 0;
+                packet[2] = CommunicationLanguage.HTSensor.NONE;
                 packet[3] = 0;
                 packet[4] = 0;
                 packetLength = 4;
