@@ -329,8 +329,8 @@ namespace HumidityTemperatureSensorApp
                         // Mono's SerialPort never raises DataReceived, so there the port is read here.
                         if (onMono) DataReceived(serialPort, null);
                         lock (buffer) ReadBuffer(buffer, bytesToRead[0], 0);
-                        // Only the time decides (the idle-port clause never changed the result, and its
-                        // BytesToWrite throws once the device is gone, which skipped the link check below).
+                        // The next packet is due once txTimeOut ms have passed since the last one
+                        // was sent on this port.
                         if (DateTime.Now.Subtract(packetTransmitTime[0]).TotalMilliseconds > txTimeOut)
                         {
                             if (!connectionSerialPort)
