@@ -465,8 +465,8 @@ namespace HumidityTemperatureSensorApp
                 headers.Add(new CustomListViewHeader("", false, 0));
 
                 lvItList.Clear();
-                List<Journal> temp = new List<Journal>(journalFile.items.OrderByDescending(u => u.unixTime));
-                foreach (Journal item in temp)
+                List<Journal> sortedItems = new List<Journal>(journalFile.items.OrderByDescending(u => u.unixTime));
+                foreach (Journal item in sortedItems)
                 {
                     ListViewItem listViewItem = new ListViewItem();
                     listViewItem.UseItemStyleForSubItems = false;
@@ -540,8 +540,8 @@ namespace HumidityTemperatureSensorApp
                 headers.Add(new CustomListViewHeader("АКБ", true, 60));
 
                 lvItList.Clear();
-                List<Journal> temp = new List<Journal>(journalFile.items.OrderByDescending(u => u.unixTime));
-                foreach (Journal item in temp)
+                List<Journal> sortedItems = new List<Journal>(journalFile.items.OrderByDescending(u => u.unixTime));
+                foreach (Journal item in sortedItems)
                 {
                     ListViewItem listViewItem = new ListViewItem();
                     listViewItem.UseItemStyleForSubItems = false;
