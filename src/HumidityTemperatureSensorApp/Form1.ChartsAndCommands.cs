@@ -37,7 +37,7 @@ namespace HumidityTemperatureSensorApp {
 							// times can differ by an hour from DateTimeOffset.Now during DST.
 							dtoChart1 = DateTimeOffset.FromUnixTimeSeconds(unixTimeGmt).ToOffset(TimeZoneInfo.Local.BaseUtcOffset);
 						}
-						else if ((status & 0x00001000) == 0x00000000) {
+						else if ((status & (uint)CommunicationLanguage.STATUS.NOT_SYNCHRO) == 0x00000000) {
 							dtoChart1 = DateTimeOffset.Now;
 						}
 
@@ -130,7 +130,7 @@ namespace HumidityTemperatureSensorApp {
 						if (unixTimeGmt > 0) {
 							dtoChart2 = DateTimeOffset.FromUnixTimeSeconds(unixTimeGmt).ToOffset(TimeZoneInfo.Local.BaseUtcOffset);
 						}
-						else if ((status & 0x00001000) == 0x00000000) {
+						else if ((status & (uint)CommunicationLanguage.STATUS.NOT_SYNCHRO) == 0x00000000) {
 							dtoChart2 = DateTimeOffset.Now;
 						}
 
