@@ -227,15 +227,15 @@ namespace HumidityTemperatureSensorApp {
 			if (!journalFile.isReading) {
 				journalFile.FilterDataByPeriod(fSendToServer.cbFSendAll.Checked, fSendToServer.cbSendOver.Checked, fSendToServer.cbSendError.Checked, fSendToServer.dateTimePickerFrom.Value, fSendToServer.dateTimePickerTo.Value);
 				if (journalFile.itemsFiltered.Count > 0) {
-					bool b = true;
+					bool confirmed = true;
 					if (coldChains.Count > 0) {
 						// Confirmation is asked whenever either the "all" or the "over" filter is
 						// off, but only if cold-chain records exist.
 						if ((!fSendToServer.cbFSendAll.Checked) || (!fSendToServer.cbSendOver.Checked)) {
-							b = MessageBox.Show($"В архиве есть записи с Холодовой цепью.{(char)0x0A}Вы уверены, что хотите отправить на сервер отчет о Холодовой цепи?", "Внимание", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes;
+							confirmed = MessageBox.Show($"В архиве есть записи с Холодовой цепью.{(char)0x0A}Вы уверены, что хотите отправить на сервер отчет о Холодовой цепи?", "Внимание", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes;
 						}
 					}
-					if (b) {
+					if (confirmed) {
 						fProgressBar.Text = "Отправка архива";
 						fProgressBar.labelCaption.Text = "Отправка архива";
 						fProgressBar.labelText.Text = "Подготовка...";
@@ -305,8 +305,7 @@ namespace HumidityTemperatureSensorApp {
 			// CreateDirectory does nothing if the folder exists. Assigning Attributes replaces all
 			// existing flags with Hidden only.
 			Directory.CreateDirectory(updPathName);
-			DirectoryInfo dinfo2 = new DirectoryInfo(updPathName);
-			dinfo2.Attributes = FileAttributes.Hidden;
+			new DirectoryInfo(updPathName).Attributes = FileAttributes.Hidden;
 			timer.Reset();
 			timer.Start();
 			// Authorization and the update check start as separate workers, so neither waits for
