@@ -328,29 +328,29 @@ namespace HumidityTemperatureSensorApp {
 		}
 		#region Последовательный порт
 		private void serialPortItem_Click(object sender, EventArgs e) {
-			ToolStripMenuItem sp = (ToolStripMenuItem)sender;
-			foreach (ToolStripMenuItem dd in портToolStripMenuItem.DropDownItems) dd.Checked = false;
-			sp.Checked = true;
+			ToolStripMenuItem portItem = (ToolStripMenuItem)sender;
+			foreach (ToolStripMenuItem item in портToolStripMenuItem.DropDownItems) item.Checked = false;
+			portItem.Checked = true;
 			// FindIndex returns -1 when nothing matches. The chosen port is paired with the
 			// currently open baud rate, not with a menu selection.
-			serialPortNameSelectedIndex = serialPortNames.FindIndex(u => u.portName == sp.Text);
+			serialPortNameSelectedIndex = serialPortNames.FindIndex(u => u.portName == portItem.Text);
 			serialPortBaudRateSelectedIndex = serialPortBaudRates.FindIndex(u => u == serialPort.BaudRate.ToString());
 		}
 		private void baudRateItem_Click(object sender, EventArgs e) {
-			ToolStripMenuItem br = (ToolStripMenuItem)sender;
-			foreach (ToolStripMenuItem dd in скоростьToolStripMenuItem.DropDownItems) dd.Checked = false;
-			br.Checked = true;
+			ToolStripMenuItem baudRateItem = (ToolStripMenuItem)sender;
+			foreach (ToolStripMenuItem item in скоростьToolStripMenuItem.DropDownItems) item.Checked = false;
+			baudRateItem.Checked = true;
 			serialPortNameSelectedIndex = serialPortNames.FindIndex(u => u.portName == serialPort.PortName);
-			serialPortBaudRateSelectedIndex = serialPortBaudRates.FindIndex(u => u == br.Text);
+			serialPortBaudRateSelectedIndex = serialPortBaudRates.FindIndex(u => u == baudRateItem.Text);
 		}
 		#endregion
 		private void subHostNameItem_Click(object sender, EventArgs e) {
-			ToolStripMenuItem m = (ToolStripMenuItem)sender;
-			foreach (ToolStripMenuItem dd in серверToolStripMenuItem.DropDownItems) dd.Checked = false;
-			m.Checked = true;
+			ToolStripMenuItem serverItem = (ToolStripMenuItem)sender;
+			foreach (ToolStripMenuItem item in серверToolStripMenuItem.DropDownItems) item.Checked = false;
+			serverItem.Checked = true;
 			// The server index is the item's position in the dropdown, so reordering the menu
 			// changes which stored server is active.
-			settingFile.info.active = серверToolStripMenuItem.DropDownItems.IndexOf(m);
+			settingFile.info.active = серверToolStripMenuItem.DropDownItems.IndexOf(serverItem);
 			settingFile.Save();
 		}
 		#region Пункты меню
