@@ -158,7 +158,7 @@ namespace HumidityTemperatureSensorApp
 				if (parametresIn.isPendingStart != isPendingStart)
 				{
 					parametresIn.isPendingStart = isPendingStart;
-					SendCommandToDevice(4);
+					SendCommandToDevice(CommandDataType.GetDeviceStatus);
 				}
 
 				// The menu checkboxes are rebuilt only when the mask changes. The assignment after
@@ -337,7 +337,7 @@ namespace HumidityTemperatureSensorApp
 					{
 						readRegisters = false;
 						serialNumberPrevious = serialNumber;
-						SendCommandToDevice(4);
+						SendCommandToDevice(CommandDataType.GetDeviceStatus);
 
 						if (Debugger.IsAttached)
 						{
@@ -350,7 +350,7 @@ namespace HumidityTemperatureSensorApp
 				if (status != lastStatus)
 				{
 					lastStatus = status;
-					SendCommandToDevice(4);
+					SendCommandToDevice(CommandDataType.GetDeviceStatus);
 
 					if (Debugger.IsAttached)
 					{
