@@ -153,7 +153,7 @@ namespace HumidityTemperatureSensorApp
 				label_coldChain.Visible = typeColdChain > 0 || (status & 0x00004000) == 0x00004000;
 
 				// Delayed start is derived from status bit 0x4000. When it changes, command 4 is
-				// sent again, presumably to re-read the device settings.
+				// queued again for a fresh register read.
 				isPendingStart = (byte)((status & 0x00004000) == 0x00004000 ? 1 : 0);
 				if (parametresIn.isPendingStart != isPendingStart)
 				{
