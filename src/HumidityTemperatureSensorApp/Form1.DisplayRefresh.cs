@@ -664,7 +664,7 @@ namespace HumidityTemperatureSensorApp
 					labelVersion.Text = sensorVersion;
 					labelVersion.ForeColor = Color.FromArgb(19, 91, 181);
 
-					int pic = 0;
+					int pictureIndex = 0;
 					// Model name from the hardware version: majors below 3 and below 6 get fixed
 					// names; from 6 up the minor number selects the name and the picture index. A
 					// known typeModel overrides this further down.
@@ -692,11 +692,11 @@ namespace HumidityTemperatureSensorApp
 								break;
 							case 3:
 								labelModel.Text = "644М3";
-								pic = 1;
+								pictureIndex = 1;
 								break;
 							case 4:
 								labelModel.Text = "644М3 PRIDERIA";
-								pic = 2;
+								pictureIndex = 2;
 								break;
 							default:
 								labelModel.Text = "644М2";
@@ -704,7 +704,7 @@ namespace HumidityTemperatureSensorApp
 						}
 					}
 
-					pictureBox1.Image = typeModel == 266 ? imageList4.Images[0] : imageList3.Images[pic];
+					pictureBox1.Image = typeModel == 266 ? imageList4.Images[0] : imageList3.Images[pictureIndex];
 				}
 				else
 				{
