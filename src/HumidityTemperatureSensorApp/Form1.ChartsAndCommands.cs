@@ -37,7 +37,7 @@ namespace HumidityTemperatureSensorApp {
 							// times can differ by an hour from DateTimeOffset.Now during DST.
 							dtoChart1 = DateTimeOffset.FromUnixTimeSeconds(unixTimeGmt).ToOffset(TimeZoneInfo.Local.BaseUtcOffset);
 						}
-						else if ((status & 0x00001000) == 0x00000000) {
+						else if ((status & (uint)CommunicationLanguage.STATUS.NOT_SYNCHRO) == 0x00000000) {
 							dtoChart1 = DateTimeOffset.Now;
 						}
 
@@ -130,7 +130,7 @@ namespace HumidityTemperatureSensorApp {
 						if (unixTimeGmt > 0) {
 							dtoChart2 = DateTimeOffset.FromUnixTimeSeconds(unixTimeGmt).ToOffset(TimeZoneInfo.Local.BaseUtcOffset);
 						}
-						else if ((status & 0x00001000) == 0x00000000) {
+						else if ((status & (uint)CommunicationLanguage.STATUS.NOT_SYNCHRO) == 0x00000000) {
 							dtoChart2 = DateTimeOffset.Now;
 						}
 
@@ -227,15 +227,15 @@ namespace HumidityTemperatureSensorApp {
 			if (!journalFile.isReading) {
 				journalFile.FilterDataByPeriod(fSendToServer.cbFSendAll.Checked, fSendToServer.cbSendOver.Checked, fSendToServer.cbSendError.Checked, fSendToServer.dateTimePickerFrom.Value, fSendToServer.dateTimePickerTo.Value);
 				if (journalFile.itemsFiltered.Count > 0) {
-					bool b = true;
+					bool confirmed = true;
 					if (coldChains.Count > 0) {
 						// Confirmation is asked whenever either the "all" or the "over" filter is
 						// off, but only if cold-chain records exist.
 						if ((!fSendToServer.cbFSendAll.Checked) || (!fSendToServer.cbSendOver.Checked)) {
-							b = MessageBox.Show($"В архиве есть записи с Холодовой цепью.{(char)0x0A}Вы уверены, что хотите отправить на сервер отчет о Холодовой цепи?", "Внимание", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes;
+							confirmed = MessageBox.Show($"В архиве есть записи с Холодовой цепью.{(char)0x0A}Вы уверены, что хотите отправить на сервер отчет о Холодовой цепи?", "Внимание", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes;
 						}
 					}
-					if (b) {
+					if (confirmed) {
 						fProgressBar.Text = "Отправка архива";
 						fProgressBar.labelCaption.Text = "Отправка архива";
 						fProgressBar.labelText.Text = "Подготовка...";
@@ -305,8 +305,7 @@ namespace HumidityTemperatureSensorApp {
 			// CreateDirectory does nothing if the folder exists. Assigning Attributes replaces all
 			// existing flags with Hidden only.
 			Directory.CreateDirectory(updPathName);
-			DirectoryInfo dinfo2 = new DirectoryInfo(updPathName);
-			dinfo2.Attributes = FileAttributes.Hidden;
+			new DirectoryInfo(updPathName).Attributes = FileAttributes.Hidden;
 			timer.Reset();
 			timer.Start();
 			// Authorization and the update check start as separate workers, so neither waits for
@@ -329,29 +328,29 @@ namespace HumidityTemperatureSensorApp {
 		}
 		#region Последовательный порт
 		private void serialPortItem_Click(object sender, EventArgs e) {
-			ToolStripMenuItem sp = (ToolStripMenuItem)sender;
-			foreach (ToolStripMenuItem dd in портToolStripMenuItem.DropDownItems) dd.Checked = false;
-			sp.Checked = true;
+			ToolStripMenuItem portItem = (ToolStripMenuItem)sender;
+			foreach (ToolStripMenuItem item in портToolStripMenuItem.DropDownItems) item.Checked = false;
+			portItem.Checked = true;
 			// FindIndex returns -1 when nothing matches. The chosen port is paired with the
 			// currently open baud rate, not with a menu selection.
-			serialPortNameSelectedIndex = serialPortNames.FindIndex(u => u.portName == sp.Text);
+			serialPortNameSelectedIndex = serialPortNames.FindIndex(u => u.portName == portItem.Text);
 			serialPortBaudRateSelectedIndex = serialPortBaudRates.FindIndex(u => u == serialPort.BaudRate.ToString());
 		}
 		private void baudRateItem_Click(object sender, EventArgs e) {
-			ToolStripMenuItem br = (ToolStripMenuItem)sender;
-			foreach (ToolStripMenuItem dd in скоростьToolStripMenuItem.DropDownItems) dd.Checked = false;
-			br.Checked = true;
+			ToolStripMenuItem baudRateItem = (ToolStripMenuItem)sender;
+			foreach (ToolStripMenuItem item in скоростьToolStripMenuItem.DropDownItems) item.Checked = false;
+			baudRateItem.Checked = true;
 			serialPortNameSelectedIndex = serialPortNames.FindIndex(u => u.portName == serialPort.PortName);
-			serialPortBaudRateSelectedIndex = serialPortBaudRates.FindIndex(u => u == br.Text);
+			serialPortBaudRateSelectedIndex = serialPortBaudRates.FindIndex(u => u == baudRateItem.Text);
 		}
 		#endregion
 		private void subHostNameItem_Click(object sender, EventArgs e) {
-			ToolStripMenuItem m = (ToolStripMenuItem)sender;
-			foreach (ToolStripMenuItem dd in серверToolStripMenuItem.DropDownItems) dd.Checked = false;
-			m.Checked = true;
+			ToolStripMenuItem serverItem = (ToolStripMenuItem)sender;
+			foreach (ToolStripMenuItem item in серверToolStripMenuItem.DropDownItems) item.Checked = false;
+			serverItem.Checked = true;
 			// The server index is the item's position in the dropdown, so reordering the menu
 			// changes which stored server is active.
-			settingFile.info.active = серверToolStripMenuItem.DropDownItems.IndexOf(m);
+			settingFile.info.active = серверToolStripMenuItem.DropDownItems.IndexOf(serverItem);
 			settingFile.Save();
 		}
 		#region Пункты меню
