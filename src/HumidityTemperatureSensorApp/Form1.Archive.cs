@@ -146,19 +146,19 @@ namespace HumidityTemperatureSensorApp
         {
             // The cache is rebuilt only when the requested range falls outside the cached window.
             // Note that lvCache is dereferenced below even when null.
-            if (lvCache == null || e.StartIndex < _startIndex || e.EndIndex >= _startIndex + lvCache.Count)
+            if (lvCache == null || e.StartIndex < cacheStartIndex || e.EndIndex >= cacheStartIndex + lvCache.Count)
             {
-                _startIndex = e.StartIndex;
-                _endIndex = e.EndIndex;
-                _length = _endIndex - _startIndex + 1;
+                cacheStartIndex = e.StartIndex;
+                cacheEndIndex = e.EndIndex;
+                cacheLength = cacheEndIndex - cacheStartIndex + 1;
 
                 // The cache only grows. New slots are filled with blank items holding
                 // _listViewSubItems extra subitems, so later index access does not go out of
                 // range.
-                if (lvCache.Capacity < _length)
+                if (lvCache.Capacity < cacheLength)
                 {
-                    int newSlots = _length - lvCache.Capacity;
-                    lvCache.Capacity = _length;
+                    int newSlots = cacheLength - lvCache.Capacity;
+                    lvCache.Capacity = cacheLength;
 
                     List<ListViewItem> list = new List<ListViewItem>();
                     for (int i = 0; i < newSlots; i++)
@@ -178,9 +178,9 @@ namespace HumidityTemperatureSensorApp
             for (int i = 0; i < lvCache.Count; i++)
             {
                 // Slots beyond the end of lvItList keep their old contents.
-                if (_startIndex + i < lvItList.Count)
+                if (cacheStartIndex + i < lvItList.Count)
                 {
-                    lvCache[i] = lvItList[_startIndex + i];
+                    lvCache[i] = lvItList[cacheStartIndex + i];
                 }
             }
         }
@@ -191,9 +191,9 @@ namespace HumidityTemperatureSensorApp
         /// </summary>
         private void listView1_RetrieveVirtualItem(object sender, RetrieveVirtualItemEventArgs e)
         {
-            if (lvCache != null && e.ItemIndex >= _startIndex && e.ItemIndex <= _startIndex + lvCache.Count - 1)
+            if (lvCache != null && e.ItemIndex >= cacheStartIndex && e.ItemIndex <= cacheStartIndex + lvCache.Count - 1)
             {
-                e.Item = lvCache[e.ItemIndex - _startIndex];
+                e.Item = lvCache[e.ItemIndex - cacheStartIndex];
             }
             else
             {

@@ -88,9 +88,9 @@ namespace HumidityTemperatureSensorApp
         public double[] humidityCofficient = new double[9];
         public double[] humidities = new double[9];
 
-        private int _startIndex = -1;
-        private int _endIndex = -1;
-        private int _length = -1;
+        private int cacheStartIndex = -1;
+        private int cacheEndIndex = -1;
+        private int cacheLength = -1;
 
         private int _listViewSubItems = 15;
         private DateTimeOffset dtoChart1 = DateTimeOffset.Now;
