@@ -12,37 +12,34 @@
 // 0x0D -> 0x8D archive (records from the requested index); any other code -> code|0x80 with an
 // empty payload (0x05 -> 0x85, after which the program sends 0x06).
 //
-// Payload layouts assumed for the write commands (TransmitPacket, Form1.Transmit.cs; line numbers of
-// its first-commit Form1.5.cs; each single value is Marshal.SizeOf(field) bytes of BitConverter.GetBytes(field),
-// little-endian). Integer values are read from however many bytes arrive, so a wider field on the
-// program side still works:
-//   0x04 clock          6 x u8: UTC year-2000, month, day, hour, minute, second   (Form1.5:102-112)
+// Payload layouts of the write commands (TransmitPacket, Form1.Transmit.cs; each single value is
+// Marshal.SizeOf(field) bytes of BitConverter.GetBytes(field), little-endian). Integer values are
+// read from however many bytes arrive, so a wider field on the program side still works:
+//   0x04 clock          6 x u8: UTC year-2000, month, day, hour, minute, second
 //   0x05 coefficients   9 temperature then 9 humidity coefficients, f64 each = 144 bytes
-//                       (72 bytes = 18 x f32 is accepted too)                      (Form1.5:113-143)
-//   0x06 points         9 temperature then 9 humidity calibration points, same     (Form1.5:144-168)
-//   0x07/0x08           temperatureMax / temperatureMin, s8 degC                   (Form1.5:169-179)
-//   0x09/0x0A           humidityMax / humidityMin, s8 %RH                          (Form1.5:180-187)
-//   0x0B                isCalibration, u8: bit0 temperature, bit1 humidity         (Form1.5:188-191)
-//   0x0C                period (sensor period), u16 s                              (Form1.5:192-195)
-//   0x0D archive read   flashAddrress, u16 index of the first record wanted        (Form1.5:196-200)
-//   0x0E archive delete no payload. The code is an assumption: Command.archiveRemove
-//                       has no value in the first commit; Command.cs gives it 0x0E, the
-//                       free code next to 0x0D
-//   0x0F                logPeriod (archive period), u16 s                          (Form1.5:201-204)
-//   0x10                isColdChain, u8 0..11: cold-chain type, 0 = off           (Form1.5:205-208)
-//   0x11                pendingTimeOut, u16: delayed start, in seconds here        (Form1.5:209-212)
-//   0x12 inspection     no payload: logs a record now with status bit 0x8000       (no case: L=0)
-//   0x13                menu, u64 mask                                             (Form1.5:213-216)
-//   0x14                periodSDLogging, u16 min                                   (Form1.5:217-220)
-//   0x15                mode, u8 0..2                                              (Form1.5:221-224)
-//   0x16                timeZone, s8 hours                                         (Form1.5:225-228)
-//   0x17/0x18           pressureMax / pressureMin, s8 in 10 hPa                    (Form1.5:229-236)
-//   0x19                periphery, u8: bit0 BLE, bit1 SD, bit2/bit3 indications    (Form1.5:237-240)
-//   0x20                isLocked, u8 0/1                                           (Form1.5:241-244)
-//   0x21                ignoreLimits, u8: bit0 T, bit1 H, bit2 P (1 = no control)  (Form1.5:245-248)
-//   0xF0                baudrate, any width: acknowledged only (a pty has no rate)  (Form1.5:249-252)
-//   0xFB                levelBOR, u8 8..12                                         (Form1.5:253-256)
-//   0xFF reset          password, u16 (0xAA55 from the program; any value resets)  (Form1.5:257-260)
+//                       (72 bytes = 18 x f32 is accepted too)
+//   0x06 points         9 temperature then 9 humidity calibration points, same
+//   0x07/0x08           temperatureMax / temperatureMin, s8 degC
+//   0x09/0x0A           humidityMax / humidityMin, s8 %RH
+//   0x0B                isCalibration, u8: bit0 temperature, bit1 humidity
+//   0x0C                period (sensor period), u16 s
+//   0x0D archive read   flashAddrress, u16 index of the first record wanted
+//   0x0E archive delete no payload (Command.archiveRemove)
+//   0x0F                logPeriod (archive period), u16 s
+//   0x10                isColdChain, u8 0..11: cold-chain type, 0 = off
+//   0x11                pendingTimeOut, u16: delayed start, in seconds here
+//   0x12 inspection     no payload: logs a record now with status bit 0x8000
+//   0x13                menu, u64 mask
+//   0x14                periodSDLogging, u16 min
+//   0x15                mode, u8 0..2
+//   0x16                timeZone, s8 hours
+//   0x17/0x18           pressureMax / pressureMin, s8 in 10 hPa
+//   0x19                periphery, u8: bit0 BLE, bit1 SD, bit2/bit3 indications
+//   0x20                isLocked, u8 0/1
+//   0x21                ignoreLimits, u8: bit0 T, bit1 H, bit2 P (1 = no control)
+//   0xF0                baudrate, any width: acknowledged only (a pty has no rate)
+//   0xFB                levelBOR, u8 8..12
+//   0xFF reset          password, u16 (0xAA55 from the program; any value resets)
 // A cold chain: 0x10 n>0 starts a trip of type n at once (and remembers n); 0x11 T ends a running
 // trip and marks "delayed start" (status 0x4000) for T seconds, after which a trip of the
 // remembered type (11 until one is set) starts. The program keeps only trips that a delayed-start

@@ -7,7 +7,7 @@ using UsbLibrary;
 
 namespace HumidityTemperatureSensorApp.Tests
 {
-    /// <summary>The serial link to the sensor stand-in (issue 4), through Form1 as the program joins it.</summary>
+    /// <summary>The serial link to the sensor stand-in through Form1 as the program joins it.</summary>
     [Collection("App")]
     public class SerialTests
     {
@@ -203,7 +203,7 @@ namespace HumidityTemperatureSensorApp.Tests
         }
     }
 
-    /// <summary>The USB HID link (issue 9): no device here, so reports are handed to UsbHidPort's data event.</summary>
+    /// <summary>The USB HID link: no device here, so reports are handed to UsbHidPort's data event.</summary>
     [Collection("App")]
     public class HidTests
     {

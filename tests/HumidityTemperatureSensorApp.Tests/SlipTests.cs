@@ -4,7 +4,7 @@ using System.Windows.Forms.DataVisualization.Charting;
 
 namespace HumidityTemperatureSensorApp.Tests
 {
-    /// <summary>The slips of the first commit that gave wrong results, each through its job.</summary>
+    /// <summary>Slips that once gave wrong results, each through its job.</summary>
     [Collection("App")]
     public class SlipTests
     {
