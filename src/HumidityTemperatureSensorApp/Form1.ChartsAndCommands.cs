@@ -68,14 +68,14 @@ namespace HumidityTemperatureSensorApp {
 				}
 
 				try {
-					DataPointCollection points1 = chart1.Series[0].Points;
+					DataPointCollection temperaturePoints = chart1.Series[0].Points;
 					// The limits start at 100 and -100, so these minimum and maximum values always
 					// override them for temperature. For humidity, the starting values 100 and 0
 					// only apply if data lies outside that range.
-					double minTemp1 = points1.Min(x => x.YValues[0]);
-					double maxTemp1 = points1.Max(x => x.YValues[0]);
-					if (minTemp1 < minTemp) minTemp = minTemp1;
-					if (maxTemp1 > maxTemp) maxTemp = maxTemp1;
+					double pointsMinTemp = temperaturePoints.Min(x => x.YValues[0]);
+					double pointsMaxTemp = temperaturePoints.Max(x => x.YValues[0]);
+					if (pointsMinTemp < minTemp) minTemp = pointsMinTemp;
+					if (pointsMaxTemp > maxTemp) maxTemp = pointsMaxTemp;
 					// The bounds get 10% of padding away from zero on each side. For example,
 					// readings from 20 to 25 °C give an axis from 18 to 27.5, and -5 to 10 gives
 					// -5.5 to 11.
@@ -91,11 +91,11 @@ namespace HumidityTemperatureSensorApp {
 				catch (Exception) { }
 
 				try {
-					DataPointCollection points2 = chart1.Series[1].Points;
-					double minHum2 = points2.Min(x => x.YValues[0]);
-					double maxHum2 = points2.Max(x => x.YValues[0]);
-					if (minHum2 < minHum) minHum = minHum2;
-					if (maxHum2 > maxHum) maxHum = maxHum2;
+					DataPointCollection humidityPoints = chart1.Series[1].Points;
+					double pointsMinHum = humidityPoints.Min(x => x.YValues[0]);
+					double pointsMaxHum = humidityPoints.Max(x => x.YValues[0]);
+					if (pointsMinHum < minHum) minHum = pointsMinHum;
+					if (pointsMaxHum > maxHum) maxHum = pointsMaxHum;
 					double axisMaximumHum = maxHum > 0 ? maxHum * 1.1 : maxHum * 0.9;
 					double axisMinimumHum = minHum > 0 ? minHum * 0.9 : minHum * 1.1;
 					if (axisMaximumHum > axisMinimumHum) {
@@ -152,10 +152,10 @@ namespace HumidityTemperatureSensorApp {
 
 				try {
 					DataPointCollection points = chart2.Series[0].Points;
-					double min1 = points.Min(x => x.YValues[0]);
-					double max1 = points.Max(x => x.YValues[0]);
-					if (min1 < min) min = min1;
-					if (max1 > max) max = max1;
+					double pointsMin = points.Min(x => x.YValues[0]);
+					double pointsMax = points.Max(x => x.YValues[0]);
+					if (pointsMin < min) min = pointsMin;
+					if (pointsMax > max) max = pointsMax;
 					double axisMaximum = max > 0 ? max * 1.1 : max * 0.9;
 					double axisMinimum = min > 0 ? min * 0.9 : min * 1.1;
 					if (axisMaximum > axisMinimum) {
