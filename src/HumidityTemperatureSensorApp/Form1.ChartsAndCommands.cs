@@ -265,7 +265,7 @@ namespace HumidityTemperatureSensorApp {
 					treeView1.EndUpdate();
 					panel14.Visible = false;
 					// отправка комманды на удаление архива
-					SendCommandToDevice((int)Command.archiveRemove);
+					SendCommandToDevice((byte)Command.archiveRemove);
 					Log_Add("Архив", "Удален");
 				}
 			}
@@ -274,7 +274,7 @@ namespace HumidityTemperatureSensorApp {
 			if (connection) {
 				Log_Add("Команда", "Чтение регистров");
 				// отправка комманды на чтение регистров
-				SendCommandToDevice((int)Command.readRegisters);
+				SendCommandToDevice((byte)Command.readRegisters);
 				tabControl1.SelectedIndex = tabControl1.TabPages.IndexOfKey("tabPageReg");
 			}
 		}
@@ -282,7 +282,7 @@ namespace HumidityTemperatureSensorApp {
 			if (connection) {
 				Log_Add("Команда", "Чтение коэффициентов");
 				// отправка комманды на чтение коэффициентов
-				SendCommandToDevice((int)Command.readCoefficients);
+				SendCommandToDevice((byte)Command.readCoefficients);
 				tabControl1.SelectedIndex = tabControl1.TabPages.IndexOfKey("tabPageCalibration");
 			}
 		}
@@ -291,7 +291,7 @@ namespace HumidityTemperatureSensorApp {
 				Log_Add("Команда", "Синхронизация времени");
 				// Time sync sends the same readRegisters command as ReadRegisters but does not
 				// switch tabs.
-				SendCommandToDevice((int)Command.readRegisters);
+				SendCommandToDevice((byte)Command.readRegisters);
 			}
 		}
 		void CheckUpdate() {
@@ -421,8 +421,8 @@ namespace HumidityTemperatureSensorApp {
 				// the write brings the device's stored values back into the form.
 				if (parametres.ParseHumCoefficients()) {
 					// запись и повторное чтение коэффициентов
-					SendCommandToDevice((int)Command.writeCoefficients);
-					SendCommandToDevice((int)Command.readCoefficients);
+					SendCommandToDevice((byte)Command.writeCoefficients);
+					SendCommandToDevice((byte)Command.readCoefficients);
 					Log_Add("Команда", "Запись калибровки датчика по влажности по умолчанию");
 				}
 			}
