@@ -612,7 +612,7 @@ namespace HumidityTemperatureSensorApp
         /// </summary>
         public static string[] GetConnectedCOMPorts()
         {
-            List<string> devices = new List<string>();
+            List<string> comPortNames = new List<string>();
 
             try
             {
@@ -634,7 +634,7 @@ namespace HumidityTemperatureSensorApp
                         int startIndex = deviceName.IndexOf("(COM") + 1;
                         int endIndex = deviceName.IndexOf(")", startIndex);
 
-                        devices.Add(deviceName.Substring(startIndex, endIndex - startIndex));
+                        comPortNames.Add(deviceName.Substring(startIndex, endIndex - startIndex));
                     }
                 }
             }
@@ -643,13 +643,13 @@ namespace HumidityTemperatureSensorApp
                 // Any WMI failure, including a missing Caption or an unexpected caption shape,
                 // discards the partial list and falls back to the port names the serial API
                 // reports.
-                devices = SerialPort.GetPortNames().ToList();
+                comPortNames = SerialPort.GetPortNames().ToList();
             }
 
             // Duplicates are removed because the WMI list and the fallback can both report the
             // same port more than once. Sorting is ordinal by string, so "COM10" comes before
             // "COM2".
-            return devices.Distinct().OrderBy(n => n).ToArray();
+            return comPortNames.Distinct().OrderBy(n => n).ToArray();
         }
 
         /// <summary>
