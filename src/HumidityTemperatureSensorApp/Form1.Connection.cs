@@ -553,12 +553,12 @@ namespace HumidityTemperatureSensorApp
 
         byte[] ColdChainToArray()
         {
-            var data = new ColdChainInfo();
+            var coldChainInfo = new ColdChainInfo();
 
-            data.serial = journalFile.devInfo.serial;
-            data.swVersion = journalFile.devInfo.swVersion;
-            data.hwVersion = journalFile.devInfo.hwVersion;
-            data.data = new List<ColdChainData>();
+            coldChainInfo.serial = journalFile.devInfo.serial;
+            coldChainInfo.swVersion = journalFile.devInfo.swVersion;
+            coldChainInfo.hwVersion = journalFile.devInfo.hwVersion;
+            coldChainInfo.data = new List<ColdChainData>();
             
             foreach (var coldChain in coldChains)
             {
@@ -586,10 +586,10 @@ namespace HumidityTemperatureSensorApp
                 coldChainData.mktTemperature = coldChain.mktTemperature;
                 coldChainData.tempConditions = coldChain.regTempConditions;
 
-                data.data.Add(coldChainData);
+                coldChainInfo.data.Add(coldChainData);
             }
 
-            return Encoding.UTF8.GetBytes(System.Text.Json.JsonSerializer.Serialize(data, new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping, WriteIndented = true }));
+            return Encoding.UTF8.GetBytes(System.Text.Json.JsonSerializer.Serialize(coldChainInfo, new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping, WriteIndented = true }));
         }
         public string GenerateToken(int length, bool uppercase = true, bool lowercase = true, bool numbers = true)
         {
@@ -613,11 +613,11 @@ namespace HumidityTemperatureSensorApp
             // symbols). A length of 0 or less returns an empty string.
             using (var rnd = new RNGCryptoServiceProvider())
             {
-                byte[] data = new byte[1];
+                byte[] randomByte = new byte[1];
                 for (int i = 0; i < length; i++)
                 {
-                    rnd.GetBytes(data);
-                    token.Append(alphabet[data[0] % alphabet.Length]);
+                    rnd.GetBytes(randomByte);
+                    token.Append(alphabet[randomByte[0] % alphabet.Length]);
                 }
             }
 
