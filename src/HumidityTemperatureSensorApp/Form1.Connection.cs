@@ -305,7 +305,7 @@ namespace HumidityTemperatureSensorApp
         /// differs from the current count or from the stored count. If a new port appears next
         /// to 2 known ones, connectedCount is 2 against 3; one of 2 going away gives 1 against 2.
         /// </summary>
-        private bool IsNewPortName()
+        private bool IsPortListChanged()
         {
             int connectedCount = 0;
             foreach (var portInfo in serialPortNames)
@@ -319,7 +319,7 @@ namespace HumidityTemperatureSensorApp
             if (portNames == null)
                 return;
 
-            if (IsNewPortName())
+            if (IsPortListChanged())
             {
                 serialPortNames.Clear();
                 foreach (var portName in portNames)
