@@ -142,7 +142,7 @@ namespace HumidityTemperatureSensorApp
             DoubleBuffer.Set = this.listView1;
             DoubleBuffer.Set = this.chart1;
             DoubleBuffer.Set = this.treeView1;
-            fProgressBar.onCancel += new FormProgressBar.MethodContainer(Log_Reading_Cancel);
+            fProgressBar.onCancel += new FormProgressBar.MethodContainer(CancelBackgroundWork);
 
             // This registers the code-page encodings that .NET 6 does not provide by default, so
             // that legacy single-byte encodings can be requested by code page later.
