@@ -16,7 +16,7 @@ namespace HumidityTemperatureSensorApp
         public enum STATUS : uint
         {
             /// <summary>
-            /// Время датчика не синхронизировано (тот же бит 0x1000 проверяется в Form1.ChartsAndCommands.cs).
+            /// Время датчика не синхронизировано.
             /// </summary>
             NOT_SYNCHRO = 0x00001000,
         }

@@ -384,7 +384,7 @@ namespace HumidityTemperatureSensorApp {
 		}
 
 		bool CheckFactoryNumber(ulong _factoryNumber) {
-			// Only the serial numbers listed here are accepted; every other value returns false.
+			// Only the factory numbers listed here are accepted; every other value returns false.
 			switch (_factoryNumber) {
 				case 266000000125:
 				case 266000000225:

@@ -505,8 +505,8 @@ namespace HumidityTemperatureSensorApp
         {
             try
             {
-                // On .NET 6, Process.Start with a URL and the default UseShellExecute false
-                // throws, so the fallback below does the actual opening.
+                // Process.Start hands the URL to the shell. If that throws, the fallback below
+                // opens it with the platform's own launcher.
                 Process.Start(url);
             }
             catch

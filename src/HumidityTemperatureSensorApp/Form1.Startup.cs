@@ -144,8 +144,8 @@ namespace HumidityTemperatureSensorApp
             DoubleBuffer.Set = this.treeView1;
             fProgressBar.onCancel += new FormProgressBar.MethodContainer(CancelBackgroundWork);
 
-            // This registers the code-page encodings that .NET 6 does not provide by default, so
-            // that legacy single-byte encodings can be requested by code page later.
+            // This registers the code-page encodings provider, so that legacy single-byte
+            // encodings can be requested by code page later.
             Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
 
             // In a release run, debug-only menus, the cold-chain selector and some indication

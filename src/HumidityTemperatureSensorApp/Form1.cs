@@ -647,8 +647,8 @@ namespace HumidityTemperatureSensorApp
             }
 
             // Duplicates are removed because the WMI list and the fallback can both report the
-            // same port more than once. Sorting is ordinal by string, so "COM10" comes before
-            // "COM2".
+            // same port more than once. Sorting is by string, not by port number, so "COM10"
+            // comes before "COM2".
             return comPortNames.Distinct().OrderBy(n => n).ToArray();
         }
 
