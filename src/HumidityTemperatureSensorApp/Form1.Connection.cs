@@ -475,7 +475,7 @@ namespace HumidityTemperatureSensorApp
         /// CancelAsync only sets CancellationPending, so each worker stops only where it checks the
         /// flag. It throws when cancellation support is off, which is why each call is guarded.
         /// </summary>
-        private void CancelBackgroundWork()
+        private void Log_Reading_Cancel()
         {
             if (backgroundSendingArchive.WorkerSupportsCancellation)
             {

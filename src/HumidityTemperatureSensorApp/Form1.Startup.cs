@@ -142,7 +142,7 @@ namespace HumidityTemperatureSensorApp
             DoubleBuffer.Set = this.listView1;
             DoubleBuffer.Set = this.chart1;
             DoubleBuffer.Set = this.treeView1;
-            fProgressBar.onCancel += new FormProgressBar.MethodContainer(CancelBackgroundWork);
+            fProgressBar.onCancel += new FormProgressBar.MethodContainer(Log_Reading_Cancel);
 
             // This registers the code-page encodings provider, so that legacy single-byte
             // encodings can be requested by code page later.
