@@ -70,29 +70,29 @@ namespace HumidityTemperatureSensorApp
             }
             tooltipChart1.RemoveAll();
             prevPositionChart1 = mousePos;
-            var results = chart1.HitTest(mousePos.X, mousePos.Y, ChartElementType.DataPoint);
+            var hitResult = chart1.HitTest(mousePos.X, mousePos.Y, ChartElementType.DataPoint);
 
-            if (results.ChartElementType == ChartElementType.DataPoint && results.Object is DataPoint)
+            if (hitResult.ChartElementType == ChartElementType.DataPoint && hitResult.Object is DataPoint)
             {
-                selectedChart1Point = results.PointIndex;
+                selectedChart1Point = hitResult.PointIndex;
 
                 // The series are read by the same index as the hit point, so series 0
                 // (temperature) and 1 (humidity) must have the same point count and order.
-                var t = chart1.Series[0].Points[selectedChart1Point].YValues[0];
-                var h = chart1.Series[1].Points[selectedChart1Point].YValues[0];
-                var x = DateTime.FromOADate(results.Series.Points[selectedChart1Point].XValue);
+                var pointTemperature = chart1.Series[0].Points[selectedChart1Point].YValues[0];
+                var pointHumidity = chart1.Series[1].Points[selectedChart1Point].YValues[0];
+                var pointTime = DateTime.FromOADate(hitResult.Series.Points[selectedChart1Point].XValue);
                 // The format gives zero a plus sign, so 0 shows as "+0.00" and -3.5 as "-3.50".
-                var temperatureText = string.Format("{0} °С", t.ToString("+0.00;-0.00;+0.00", CultureInfo.InvariantCulture));
-                var humidityText = string.Format("{0} %RH", h.ToString("0.00", CultureInfo.InvariantCulture));
+                var temperatureText = string.Format("{0} °С", pointTemperature.ToString("+0.00;-0.00;+0.00", CultureInfo.InvariantCulture));
+                var humidityText = string.Format("{0} %RH", pointHumidity.ToString("0.00", CultureInfo.InvariantCulture));
 
                 toolTipChart1Text =
                     $"Температура: {temperatureText}\n" +
                     $"Относительная влажность: {humidityText}\n" +
-                    $"Дата/время измерения: {x}"
+                    $"Дата/время измерения: {pointTime}"
                     ;
 
-                results.Series.Points[selectedChart1Point].Label = toolTipChart1Text;
-                results.Series.Points[selectedChart1Point].MarkerStyle = MarkerStyle.Circle;
+                hitResult.Series.Points[selectedChart1Point].Label = toolTipChart1Text;
+                hitResult.Series.Points[selectedChart1Point].MarkerStyle = MarkerStyle.Circle;
             }
 
             Chart1_ToolTipShow();
@@ -120,23 +120,23 @@ namespace HumidityTemperatureSensorApp
             }
             tooltipChart2.RemoveAll();
             prevPositionChart2 = mousePos;
-            var results = chart2.HitTest(mousePos.X, mousePos.Y, ChartElementType.DataPoint);
+            var hitResult = chart2.HitTest(mousePos.X, mousePos.Y, ChartElementType.DataPoint);
 
-            if (results.ChartElementType == ChartElementType.DataPoint && results.Object is DataPoint)
+            if (hitResult.ChartElementType == ChartElementType.DataPoint && hitResult.Object is DataPoint)
             {
-                selectedChart2Point = results.PointIndex;
+                selectedChart2Point = hitResult.PointIndex;
                 
                 // The pressure series is already stored in hPa (ReadBuffer scales it).
-                var p = chart2.Series[0].Points[selectedChart2Point].YValues[0];
-                var x = DateTime.FromOADate(results.Series.Points[selectedChart2Point].XValue);
-                var pressureText = string.Format("{0} hPa", p.ToString("0.00", CultureInfo.InvariantCulture));
+                var pointPressure = chart2.Series[0].Points[selectedChart2Point].YValues[0];
+                var pointTime = DateTime.FromOADate(hitResult.Series.Points[selectedChart2Point].XValue);
+                var pressureText = string.Format("{0} hPa", pointPressure.ToString("0.00", CultureInfo.InvariantCulture));
 
                 toolTipChart2Text = 
                     $"Давление: {pressureText}\n" +
-                    $"Дата/время измерения: {x}";
+                    $"Дата/время измерения: {pointTime}";
 
-                results.Series.Points[selectedChart2Point].Label = toolTipChart2Text;
-                results.Series.Points[selectedChart2Point].MarkerStyle = MarkerStyle.Circle;
+                hitResult.Series.Points[selectedChart2Point].Label = toolTipChart2Text;
+                hitResult.Series.Points[selectedChart2Point].MarkerStyle = MarkerStyle.Circle;
             }
             
             Chart2_ToolTipShow();
