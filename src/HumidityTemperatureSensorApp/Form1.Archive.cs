@@ -160,7 +160,7 @@ namespace HumidityTemperatureSensorApp
                     int newSlots = cacheLength - lvCache.Capacity;
                     lvCache.Capacity = cacheLength;
 
-                    List<ListViewItem> list = new List<ListViewItem>();
+                    List<ListViewItem> blankItems = new List<ListViewItem>();
                     for (int i = 0; i < newSlots; i++)
                     {
                         ListViewItem item = new ListViewItem();
@@ -170,9 +170,9 @@ namespace HumidityTemperatureSensorApp
                         {
                             item.SubItems.Add(string.Empty);
                         }
-                        list.Add(item);
+                        blankItems.Add(item);
                     }
-                    lvCache.AddRange(list);
+                    lvCache.AddRange(blankItems);
                 }
             }
             for (int i = 0; i < lvCache.Count; i++)
@@ -583,27 +583,27 @@ namespace HumidityTemperatureSensorApp
         {
             // Trips are cut from the log in time order, so the items are sorted by unixTime
             // ascending first; an unsorted list would split one trip into several.
-            var sortItemsTime = new List<Journal>(journalFile.items.OrderBy(u => u.unixTime).ToList());
+            var itemsByTime = new List<Journal>(journalFile.items.OrderBy(u => u.unixTime).ToList());
             // previousType holds the previous record's type. It starts at -1, which is never a
             // record type, so the first record always counts as a type change.
             int previousType = -1;
             int pendingTime = 0;
-            ColdChain item = new ColdChain();
+            ColdChain trip = new ColdChain();
             coldChains.Clear();
             // A trip is kept only if it has records and a nonzero pending time.
             void KeepColdChain()
             {
-                if (item.count > 0 && item.pendingTime > 0)
+                if (trip.count > 0 && trip.pendingTime > 0)
                 {
-                    item.createdTime = journalFile.createdTime;
-                    item.devInfo = journalFile.devInfo;
-                    coldChains.Add(item);
+                    trip.createdTime = journalFile.createdTime;
+                    trip.devInfo = journalFile.devInfo;
+                    coldChains.Add(trip);
                 }
             }
 
             // 1) Разбить на холодовые цепи
 
-            foreach (var record in sortItemsTime)
+            foreach (var record in itemsByTime)
             {
                 // Type 0 records lie between trips. A change to type 0 closes the current trip;
                 // a trip with no pending-start mark is dropped.
@@ -629,16 +629,16 @@ namespace HumidityTemperatureSensorApp
                         // A trip followed at once by a trip of another type is closed here.
                         if (previousType > 0)
                             KeepColdChain();
-                        item = new ColdChain();
-                        item.number = record.type;
-                        item.minTemperatureLimit = record.minTemperature;
-                        item.maxTemperatureLimit = record.maxTemperature;
-                        item.minHumidityLimit = record.minHumidity;
-                        item.maxHumidityLimit = record.maxHumidity;
-                        item.pendingTime = pendingTime;
+                        trip = new ColdChain();
+                        trip.number = record.type;
+                        trip.minTemperatureLimit = record.minTemperature;
+                        trip.maxTemperatureLimit = record.maxTemperature;
+                        trip.minHumidityLimit = record.minHumidity;
+                        trip.maxHumidityLimit = record.maxHumidity;
+                        trip.pendingTime = pendingTime;
                         pendingTime = 0;
                     }
-                    item.items.Add(record);
+                    trip.items.Add(record);
                 }
 
                 previousType = record.type;
@@ -651,7 +651,7 @@ namespace HumidityTemperatureSensorApp
             //    charts
             //    pdfFile
 
-            int j = 0;
+            int processedCount = 0;
             // For each trip, the interval and duration results are computed before the chart and
             // PDF are built from them. The PDF file name is later used by the report upload.
             foreach (var coldChain in coldChains)
@@ -666,15 +666,15 @@ namespace HumidityTemperatureSensorApp
                 coldChain.CreatePdfFile();
                 fProgressBar.Invoke((MethodInvoker)delegate
                 {
-                    fProgressBar.labelText.Text = string.Format("Обработано холодовых цепей: {0} из {1}\r\nВремя: {2}", j, coldChains.Count, timer.Elapsed.ToString(@"hh\:mm\:ss"));
+                    fProgressBar.labelText.Text = string.Format("Обработано холодовых цепей: {0} из {1}\r\nВремя: {2}", processedCount, coldChains.Count, timer.Elapsed.ToString(@"hh\:mm\:ss"));
                     fProgressBar.progressBar1.Maximum = coldChains.Count;
                     if (fProgressBar.progressBar1.Maximum > 0)
                     {
-                        backgroundProcessingArchive.ReportProgress(j);
+                        backgroundProcessingArchive.ReportProgress(processedCount);
                     }
                 });
 
-                j++;
+                processedCount++;
             }
 
             // Cancellation is checked before each trip, so a cancel request stops the loop at
