@@ -448,8 +448,7 @@ namespace HumidityTemperatureSensorApp
             }
             else
             {
-                DialogResult result = MessageBox.Show("При отправке данных на сервер произошла ошибка.\r\nПовторить отправку данных?", "Внимание", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
-                if (result == DialogResult.Yes)
+                if (MessageBox.Show("При отправке данных на сервер произошла ошибка.\r\nПовторить отправку данных?", "Внимание", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                 {
                     // Answering Yes starts the whole upload again, including the archive and trip
                     // list already accepted.
@@ -549,7 +548,7 @@ namespace HumidityTemperatureSensorApp
                         // Operating mode is stored only for model 266.
                         if (typeModel == 266)
                         {
-                            journalFile.devInfo.mode = (int)operatingMode;
+                            journalFile.devInfo.mode = operatingMode;
                         }
 
                         ListViewRefresh();
