@@ -413,19 +413,19 @@ namespace HumidityTemperatureSensorApp
         private void DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
             SerialPort serialPort = (SerialPort)sender;
-            int bytesRead;
+            int bytesAvailable;
             try
             {
-                bytesRead = serialPort.BytesToRead;
-                if (bytesRead > 0)
+                bytesAvailable = serialPort.BytesToRead;
+                if (bytesAvailable > 0)
                 {
                     lock (buffer)
                     {
                         // The fill offset is reset once it passes 4096, before the new bytes are
                         // stored at it.
                         if (bytesToRead[0] > 4096) bytesToRead[0] = 0;
-                        serialPort.Read(buffer, bytesToRead[0], bytesRead);
-                        bytesToRead[0] += bytesRead;
+                        serialPort.Read(buffer, bytesToRead[0], bytesAvailable);
+                        bytesToRead[0] += bytesAvailable;
                     }
                 }
             }
