@@ -104,33 +104,33 @@ namespace HumidityTemperatureSensorApp
                 // Both totals grow by BUFSIZE per packet, so this is a packet ratio; 10 sent and 9
                 // received gives 640 and 576 bytes, or 10.00%. Shows 0.00% until something is
                 // sent.
-                double packetLossInDouble = totalTransmitBytes > 0 ? 100.0 - (double)totalReceivedBytes / totalTransmitBytes * 100.0 : 0;
-                return packetLossInDouble.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + "%";
+                double packetLossPercent = totalTransmitBytes > 0 ? 100.0 - (double)totalReceivedBytes / totalTransmitBytes * 100.0 : 0;
+                return packetLossPercent.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + "%";
             }
         }
         public string dataIn
         {
             get
             {
-                string s = string.Empty;
+                string hex = string.Empty;
                 foreach (byte b in dataToReceive)
                 {
-                    s += string.Format("{0:X2} ", b);
+                    hex += string.Format("{0:X2} ", b);
                 }
-                return string.Format("{0}\r\n{1}", totalReceivedBytes, s);
+                return string.Format("{0}\r\n{1}", totalReceivedBytes, hex);
             }
         }
         public string dataOut
         {
             get
             {
-                string s = string.Empty;
+                string hex = string.Empty;
                 // Dumps all 65 bytes, including the leading zero, under the running byte total.
                 foreach (byte b in dataToTransmit)
                 {
-                    s += string.Format("{0:X2} ", b);
+                    hex += string.Format("{0:X2} ", b);
                 }
-                return string.Format("{0}\r\n{1}", totalTransmitBytes, s);
+                return string.Format("{0}\r\n{1}", totalTransmitBytes, hex);
             }
         }
 
