@@ -60,9 +60,9 @@ namespace HumidityTemperatureSensorApp
         {
             isProcessing = false;
         }
-        public void Init(IntPtr Handle)
+        public void Init(IntPtr handle)
         {
-            _handle = Handle;
+            _handle = handle;
             // Register the handle to the hid library.
             usb.RegisterHandle(_handle);
         }
