@@ -70,29 +70,29 @@ namespace HumidityTemperatureSensorApp
             }
             tooltipChart1.RemoveAll();
             prevPositionChart1 = mousePos;
-            var results = chart1.HitTest(mousePos.X, mousePos.Y, ChartElementType.DataPoint);
+            var hitResult = chart1.HitTest(mousePos.X, mousePos.Y, ChartElementType.DataPoint);
 
-            if (results.ChartElementType == ChartElementType.DataPoint && results.Object is DataPoint)
+            if (hitResult.ChartElementType == ChartElementType.DataPoint && hitResult.Object is DataPoint)
             {
-                selectedChart1Point = results.PointIndex;
+                selectedChart1Point = hitResult.PointIndex;
 
                 // The series are read by the same index as the hit point, so series 0
                 // (temperature) and 1 (humidity) must have the same point count and order.
-                var t = chart1.Series[0].Points[selectedChart1Point].YValues[0];
-                var h = chart1.Series[1].Points[selectedChart1Point].YValues[0];
-                var x = DateTime.FromOADate(results.Series.Points[selectedChart1Point].XValue);
+                var pointTemperature = chart1.Series[0].Points[selectedChart1Point].YValues[0];
+                var pointHumidity = chart1.Series[1].Points[selectedChart1Point].YValues[0];
+                var pointTime = DateTime.FromOADate(hitResult.Series.Points[selectedChart1Point].XValue);
                 // The format gives zero a plus sign, so 0 shows as "+0.00" and -3.5 as "-3.50".
-                var temperatureText = string.Format("{0} °С", t.ToString("+0.00;-0.00;+0.00", CultureInfo.InvariantCulture));
-                var humidityText = string.Format("{0} %RH", h.ToString("0.00", CultureInfo.InvariantCulture));
+                var temperatureText = string.Format("{0} °С", pointTemperature.ToString("+0.00;-0.00;+0.00", CultureInfo.InvariantCulture));
+                var humidityText = string.Format("{0} %RH", pointHumidity.ToString("0.00", CultureInfo.InvariantCulture));
 
                 toolTipChart1Text =
                     $"Температура: {temperatureText}\n" +
                     $"Относительная влажность: {humidityText}\n" +
-                    $"Дата/время измерения: {x}"
+                    $"Дата/время измерения: {pointTime}"
                     ;
 
-                results.Series.Points[selectedChart1Point].Label = toolTipChart1Text;
-                results.Series.Points[selectedChart1Point].MarkerStyle = MarkerStyle.Circle;
+                hitResult.Series.Points[selectedChart1Point].Label = toolTipChart1Text;
+                hitResult.Series.Points[selectedChart1Point].MarkerStyle = MarkerStyle.Circle;
             }
 
             Chart1_ToolTipShow();
@@ -120,23 +120,23 @@ namespace HumidityTemperatureSensorApp
             }
             tooltipChart2.RemoveAll();
             prevPositionChart2 = mousePos;
-            var results = chart2.HitTest(mousePos.X, mousePos.Y, ChartElementType.DataPoint);
+            var hitResult = chart2.HitTest(mousePos.X, mousePos.Y, ChartElementType.DataPoint);
 
-            if (results.ChartElementType == ChartElementType.DataPoint && results.Object is DataPoint)
+            if (hitResult.ChartElementType == ChartElementType.DataPoint && hitResult.Object is DataPoint)
             {
-                selectedChart2Point = results.PointIndex;
+                selectedChart2Point = hitResult.PointIndex;
                 
                 // The pressure series is already stored in hPa (ReadBuffer scales it).
-                var p = chart2.Series[0].Points[selectedChart2Point].YValues[0];
-                var x = DateTime.FromOADate(results.Series.Points[selectedChart2Point].XValue);
-                var pressureText = string.Format("{0} hPa", p.ToString("0.00", CultureInfo.InvariantCulture));
+                var pointPressure = chart2.Series[0].Points[selectedChart2Point].YValues[0];
+                var pointTime = DateTime.FromOADate(hitResult.Series.Points[selectedChart2Point].XValue);
+                var pressureText = string.Format("{0} hPa", pointPressure.ToString("0.00", CultureInfo.InvariantCulture));
 
                 toolTipChart2Text = 
                     $"Давление: {pressureText}\n" +
-                    $"Дата/время измерения: {x}";
+                    $"Дата/время измерения: {pointTime}";
 
-                results.Series.Points[selectedChart2Point].Label = toolTipChart2Text;
-                results.Series.Points[selectedChart2Point].MarkerStyle = MarkerStyle.Circle;
+                hitResult.Series.Points[selectedChart2Point].Label = toolTipChart2Text;
+                hitResult.Series.Points[selectedChart2Point].MarkerStyle = MarkerStyle.Circle;
             }
             
             Chart2_ToolTipShow();
@@ -160,7 +160,7 @@ namespace HumidityTemperatureSensorApp
                     int newSlots = cacheLength - lvCache.Capacity;
                     lvCache.Capacity = cacheLength;
 
-                    List<ListViewItem> list = new List<ListViewItem>();
+                    List<ListViewItem> blankItems = new List<ListViewItem>();
                     for (int i = 0; i < newSlots; i++)
                     {
                         ListViewItem item = new ListViewItem();
@@ -170,9 +170,9 @@ namespace HumidityTemperatureSensorApp
                         {
                             item.SubItems.Add(string.Empty);
                         }
-                        list.Add(item);
+                        blankItems.Add(item);
                     }
-                    lvCache.AddRange(list);
+                    lvCache.AddRange(blankItems);
                 }
             }
             for (int i = 0; i < lvCache.Count; i++)
@@ -448,8 +448,7 @@ namespace HumidityTemperatureSensorApp
             }
             else
             {
-                DialogResult result = MessageBox.Show("При отправке данных на сервер произошла ошибка.\r\nПовторить отправку данных?", "Внимание", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
-                if (result == DialogResult.Yes)
+                if (MessageBox.Show("При отправке данных на сервер произошла ошибка.\r\nПовторить отправку данных?", "Внимание", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                 {
                     // Answering Yes starts the whole upload again, including the archive and trip
                     // list already accepted.
@@ -549,7 +548,7 @@ namespace HumidityTemperatureSensorApp
                         // Operating mode is stored only for model 266.
                         if (typeModel == 266)
                         {
-                            journalFile.devInfo.mode = (int)operatingMode;
+                            journalFile.devInfo.mode = operatingMode;
                         }
 
                         ListViewRefresh();
@@ -583,27 +582,27 @@ namespace HumidityTemperatureSensorApp
         {
             // Trips are cut from the log in time order, so the items are sorted by unixTime
             // ascending first; an unsorted list would split one trip into several.
-            var sortItemsTime = new List<Journal>(journalFile.items.OrderBy(u => u.unixTime).ToList());
+            var itemsByTime = new List<Journal>(journalFile.items.OrderBy(u => u.unixTime).ToList());
             // previousType holds the previous record's type. It starts at -1, which is never a
             // record type, so the first record always counts as a type change.
             int previousType = -1;
             int pendingTime = 0;
-            ColdChain item = new ColdChain();
+            ColdChain trip = new ColdChain();
             coldChains.Clear();
             // A trip is kept only if it has records and a nonzero pending time.
             void KeepColdChain()
             {
-                if (item.count > 0 && item.pendingTime > 0)
+                if (trip.count > 0 && trip.pendingTime > 0)
                 {
-                    item.createdTime = journalFile.createdTime;
-                    item.devInfo = journalFile.devInfo;
-                    coldChains.Add(item);
+                    trip.createdTime = journalFile.createdTime;
+                    trip.devInfo = journalFile.devInfo;
+                    coldChains.Add(trip);
                 }
             }
 
             // 1) Разбить на холодовые цепи
 
-            foreach (var record in sortItemsTime)
+            foreach (var record in itemsByTime)
             {
                 // Type 0 records lie between trips. A change to type 0 closes the current trip;
                 // a trip with no pending-start mark is dropped.
@@ -629,16 +628,16 @@ namespace HumidityTemperatureSensorApp
                         // A trip followed at once by a trip of another type is closed here.
                         if (previousType > 0)
                             KeepColdChain();
-                        item = new ColdChain();
-                        item.number = record.type;
-                        item.minTemperatureLimit = record.minTemperature;
-                        item.maxTemperatureLimit = record.maxTemperature;
-                        item.minHumidityLimit = record.minHumidity;
-                        item.maxHumidityLimit = record.maxHumidity;
-                        item.pendingTime = pendingTime;
+                        trip = new ColdChain();
+                        trip.number = record.type;
+                        trip.minTemperatureLimit = record.minTemperature;
+                        trip.maxTemperatureLimit = record.maxTemperature;
+                        trip.minHumidityLimit = record.minHumidity;
+                        trip.maxHumidityLimit = record.maxHumidity;
+                        trip.pendingTime = pendingTime;
                         pendingTime = 0;
                     }
-                    item.items.Add(record);
+                    trip.items.Add(record);
                 }
 
                 previousType = record.type;
@@ -651,7 +650,7 @@ namespace HumidityTemperatureSensorApp
             //    charts
             //    pdfFile
 
-            int j = 0;
+            int processedCount = 0;
             // For each trip, the interval and duration results are computed before the chart and
             // PDF are built from them. The PDF file name is later used by the report upload.
             foreach (var coldChain in coldChains)
@@ -666,15 +665,15 @@ namespace HumidityTemperatureSensorApp
                 coldChain.CreatePdfFile();
                 fProgressBar.Invoke((MethodInvoker)delegate
                 {
-                    fProgressBar.labelText.Text = string.Format("Обработано холодовых цепей: {0} из {1}\r\nВремя: {2}", j, coldChains.Count, timer.Elapsed.ToString(@"hh\:mm\:ss"));
+                    fProgressBar.labelText.Text = string.Format("Обработано холодовых цепей: {0} из {1}\r\nВремя: {2}", processedCount, coldChains.Count, timer.Elapsed.ToString(@"hh\:mm\:ss"));
                     fProgressBar.progressBar1.Maximum = coldChains.Count;
                     if (fProgressBar.progressBar1.Maximum > 0)
                     {
-                        backgroundProcessingArchive.ReportProgress(j);
+                        backgroundProcessingArchive.ReportProgress(processedCount);
                     }
                 });
 
-                j++;
+                processedCount++;
             }
 
             // Cancellation is checked before each trip, so a cancel request stops the loop at
