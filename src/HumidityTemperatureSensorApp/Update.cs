@@ -26,8 +26,7 @@ namespace HumidityTemperatureSensorApp
 
         private string getPublicIP()
         {
-            var url = "https://api.ipify.org?format=json";
-            return new System.IO.StreamReader(System.Net.WebRequest.Create(url).GetResponse().GetResponseStream()).ReadToEnd().Trim().Split(':')[1].Substring(1).Split('<')[0];
+            return new System.IO.StreamReader(System.Net.WebRequest.Create("https://api.ipify.org?format=json").GetResponse().GetResponseStream()).ReadToEnd().Trim().Split(':')[1].Substring(1).Split('<')[0];
         }
 
         public async Task HttpPostLogin(string hostname, string bearer)
@@ -46,8 +45,7 @@ namespace HumidityTemperatureSensorApp
             {
                 try
                 {
-                    IpObj ip = JsonConvert.DeserializeObject<IpObj>(await new HttpClient().GetStringAsync("https://api.ipify.org?format=json"));
-                    IPAddr = ip.ip;
+                    IPAddr = JsonConvert.DeserializeObject<IpObj>(await new HttpClient().GetStringAsync("https://api.ipify.org?format=json")).ip;
                 }
                 catch (Exception exx)
                 {
@@ -162,7 +160,7 @@ namespace HumidityTemperatureSensorApp
             public ulong? TotalBytesToReceive { get; set; }
             public string FileName { get; set; }
             public int Percentage => TotalBytesToReceive > 0 ?
-                Convert.ToInt32((float)this.BytesReceived * 100F / (float)TotalBytesToReceive) : 0;
+                Convert.ToInt32(this.BytesReceived * 100F / (float)TotalBytesToReceive) : 0;
         }
 
         public class DocJson
