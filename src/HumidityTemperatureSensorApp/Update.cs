@@ -34,18 +34,18 @@ namespace HumidityTemperatureSensorApp
             string url = hostname + "api/auth";
 
             string localHostName = System.Net.Dns.GetHostName();
-            System.Net.IPHostEntry IP_Entry = System.Net.Dns.GetHostEntry(localHostName);
-            string IPAddr = IP_Entry.AddressList.Last().ToString();
+            System.Net.IPHostEntry hostEntry = System.Net.Dns.GetHostEntry(localHostName);
+            string ipAddress = hostEntry.AddressList.Last().ToString();
 
             try
             {
-                IPAddr = await new HttpClient().GetStringAsync("http://icanhazip.com");
+                ipAddress = await new HttpClient().GetStringAsync("http://icanhazip.com");
             }
             catch (Exception ex)
             {
                 try
                 {
-                    IPAddr = JsonConvert.DeserializeObject<IpObj>(await new HttpClient().GetStringAsync("https://api.ipify.org?format=json")).ip;
+                    ipAddress = JsonConvert.DeserializeObject<IpObj>(await new HttpClient().GetStringAsync("https://api.ipify.org?format=json")).ip;
                 }
                 catch (Exception exx)
                 {
@@ -60,7 +60,7 @@ namespace HumidityTemperatureSensorApp
                     token = bearer,
                     device_name = localHostName + " sensor-app x" + (Environment.Is64BitOperatingSystem ? 64 : 86),
                     device_type = 4,
-                    device_ip = IPAddr
+                    device_ip = ipAddress
                 }
             };
 
