@@ -661,8 +661,7 @@ namespace HumidityTemperatureSensorApp
                         var LastModified1 = (new FileInfo(updPathName + @"\app")).LastWriteTime;
                         using (var file = new System.IO.FileStream(updPathName + @"\app", System.IO.FileMode.Open))
                         {
-                            var updAppJson = System.Text.Json.JsonSerializer.Deserialize<List<Update.AppQuery>>(file);
-                            List<Update.AppQuery> appEntries = updAppJson.FindAll(u => u.description == "Термогигрометр «Квант»");
+                            List<Update.AppQuery> appEntries = System.Text.Json.JsonSerializer.Deserialize<List<Update.AppQuery>>(file).FindAll(u => u.description == "Термогигрометр «Квант»");
                             updAppJsonInfo.fullsetup.Clear();
                             updAppJsonInfo.setup.Clear();
                             foreach (var item in appEntries)
@@ -702,8 +701,8 @@ namespace HumidityTemperatureSensorApp
                                         fProgressBar.SetPosition(this.Location, this.Size);
                                     }
                                     Directory.CreateDirectory(updPathName);
-                                    DirectoryInfo dir_info = new DirectoryInfo(updPathName);
-                                    dir_info.Attributes = FileAttributes.Hidden;
+                                    DirectoryInfo updateDirInfo = new DirectoryInfo(updPathName);
+                                    updateDirInfo.Attributes = FileAttributes.Hidden;
                                     timer.Reset();
                                     timer.Start();
                                     if (!backgroundDownload.IsBusy)
@@ -734,8 +733,7 @@ namespace HumidityTemperatureSensorApp
                 {
                     if (Directory.Exists(updPathName))
                     {
-                        string[] del_files = Directory.GetFiles(updPathName);
-                        foreach (var item in del_files)
+                        foreach (var item in Directory.GetFiles(updPathName))
                         {
                             File.Delete(item);
                         }
