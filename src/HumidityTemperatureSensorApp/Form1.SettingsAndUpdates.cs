@@ -658,7 +658,7 @@ namespace HumidityTemperatureSensorApp
                 {
                     try
                     {
-                        var LastModified1 = (new FileInfo(updPathName + @"\app")).LastWriteTime;
+                        var appListLastWriteTime = (new FileInfo(updPathName + @"\app")).LastWriteTime;
                         using (var file = new System.IO.FileStream(updPathName + @"\app", System.IO.FileMode.Open))
                         {
                             List<Update.AppQuery> appEntries = System.Text.Json.JsonSerializer.Deserialize<List<Update.AppQuery>>(file).FindAll(u => u.description == "Термогигрометр «Квант»");
