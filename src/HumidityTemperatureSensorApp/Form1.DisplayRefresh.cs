@@ -55,16 +55,16 @@ namespace HumidityTemperatureSensorApp
 
 			if (readTelemetry)
 			{
-				// Magnus formula constants for dew point (A dimensionless, B in °C). Example: at
+				// Magnus formula constants for dew point (magnusA dimensionless, magnusB in °C). Example: at
 				// 20 °C and 50 %RH, alpha = 17.27*20/257.7 + ln(0.5) ≈ 1.340 - 0.693 = 0.647, so
 				// the dew point is 237.7*0.647/(17.27-0.647) ≈ 9.3 °C.
-				double A = 17.27;
-				double B = 237.7;
+				double magnusA = 17.27;
+				double magnusB = 237.7;
 				// If humidity is 0 the logarithm is negative infinity and the dew point comes out
 				// NaN. It is only passed as an unused format argument below, so nothing displayed
 				// depends on it.
-				double alpha = ((A * temperature) / (B + temperature)) + Math.Log(humidity / 100f);
-				double dewpoint = (B * alpha) / (A - alpha);
+				double alpha = ((magnusA * temperature) / (magnusB + temperature)) + Math.Log(humidity / 100f);
+				double dewpoint = (magnusB * alpha) / (magnusA - alpha);
 
 				// The flag is cleared before the UI work, so each received frame is painted
 				// exactly once; the next frame sets it again.
