@@ -152,7 +152,7 @@ namespace HumidityTemperatureSensorApp
 				label_voltage.ForeColor = voltage < 3.20 || percent < 25 ? Color.Red : Color.Green;
 				label_coldChain.Visible = typeColdChain > 0 || (status & 0x00004000) == 0x00004000;
 
-				// Delayed start is derived from status bit 0x4000. When it changes, command 4 is
+				// Delayed start is derived from status bit 0x4000. When it changes, GetDeviceStatus is
 				// queued again for a fresh register read.
 				isPendingStart = (byte)((status & 0x00004000) == 0x00004000 ? 1 : 0);
 				if (parametresIn.isPendingStart != isPendingStart)
@@ -329,7 +329,7 @@ namespace HumidityTemperatureSensorApp
 				отключитьToolStripMenuItem.Visible = Debugger.IsAttached || (status & 0x00002000) == 0x00002000;
 				сохранитьToolStripMenuItem.Enabled = journalFile.items.Count > 0;
 
-				// After a register pass, command 4 is resent once per newly seen valid serial
+				// After a register pass, GetDeviceStatus is resent once per newly seen valid serial
 				// number. A zero serial number or 0x1fffffffffff counts as invalid.
 				if (readRegisters) // first cycle after get serialNumber
 				{
@@ -346,7 +346,7 @@ namespace HumidityTemperatureSensorApp
 					}
 				}
 
-				// Any change in the status word triggers a fresh register read (command 4).
+				// Any change in the status word triggers a fresh register read (GetDeviceStatus).
 				if (status != lastStatus)
 				{
 					lastStatus = status;
@@ -1013,7 +1013,7 @@ namespace HumidityTemperatureSensorApp
 				}
 
 				// The counters are reset so the next pass must refill them. readRegisters arms the
-				// resend of command 4 on the next telemetry frame.
+				// resend of GetDeviceStatus on the next telemetry frame.
 				readingRegisters = 0;
 				readRegisters = true;
 			}
