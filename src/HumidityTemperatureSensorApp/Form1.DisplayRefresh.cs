@@ -55,16 +55,16 @@ namespace HumidityTemperatureSensorApp
 
 			if (readTelemetry)
 			{
-				// Magnus formula constants for dew point (A dimensionless, B in °C). Example: at
+				// Magnus formula constants for dew point (magnusA dimensionless, magnusB in °C). Example: at
 				// 20 °C and 50 %RH, alpha = 17.27*20/257.7 + ln(0.5) ≈ 1.340 - 0.693 = 0.647, so
 				// the dew point is 237.7*0.647/(17.27-0.647) ≈ 9.3 °C.
-				double A = 17.27;
-				double B = 237.7;
+				double magnusA = 17.27;
+				double magnusB = 237.7;
 				// If humidity is 0 the logarithm is negative infinity and the dew point comes out
 				// NaN. It is only passed as an unused format argument below, so nothing displayed
 				// depends on it.
-				double alpha = ((A * temperature) / (B + temperature)) + Math.Log(humidity / 100f);
-				double dewpoint = (B * alpha) / (A - alpha);
+				double alpha = ((magnusA * temperature) / (magnusB + temperature)) + Math.Log(humidity / 100f);
+				double dewpoint = (magnusB * alpha) / (magnusA - alpha);
 
 				// The flag is cleared before the UI work, so each received frame is painted
 				// exactly once; the next frame sets it again.
@@ -152,7 +152,7 @@ namespace HumidityTemperatureSensorApp
 				label_voltage.ForeColor = voltage < 3.20 || percent < 25 ? Color.Red : Color.Green;
 				label_coldChain.Visible = typeColdChain > 0 || (status & 0x00004000) == 0x00004000;
 
-				// Delayed start is derived from status bit 0x4000. When it changes, command 4 is
+				// Delayed start is derived from status bit 0x4000. When it changes, GetDeviceStatus is
 				// queued again for a fresh register read.
 				isPendingStart = (byte)((status & 0x00004000) == 0x00004000 ? 1 : 0);
 				if (parametresIn.isPendingStart != isPendingStart)
@@ -329,7 +329,7 @@ namespace HumidityTemperatureSensorApp
 				отключитьToolStripMenuItem.Visible = Debugger.IsAttached || (status & 0x00002000) == 0x00002000;
 				сохранитьToolStripMenuItem.Enabled = journalFile.items.Count > 0;
 
-				// After a register pass, command 4 is resent once per newly seen valid serial
+				// After a register pass, GetDeviceStatus is resent once per newly seen valid serial
 				// number. A zero serial number or 0x1fffffffffff counts as invalid.
 				if (readRegisters) // first cycle after get serialNumber
 				{
@@ -346,7 +346,7 @@ namespace HumidityTemperatureSensorApp
 					}
 				}
 
-				// Any change in the status word triggers a fresh register read (command 4).
+				// Any change in the status word triggers a fresh register read (GetDeviceStatus).
 				if (status != lastStatus)
 				{
 					lastStatus = status;
@@ -1013,7 +1013,7 @@ namespace HumidityTemperatureSensorApp
 				}
 
 				// The counters are reset so the next pass must refill them. readRegisters arms the
-				// resend of command 4 on the next telemetry frame.
+				// resend of GetDeviceStatus on the next telemetry frame.
 				readingRegisters = 0;
 				readRegisters = true;
 			}

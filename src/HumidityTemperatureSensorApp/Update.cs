@@ -26,8 +26,7 @@ namespace HumidityTemperatureSensorApp
 
         private string getPublicIP()
         {
-            var url = "https://api.ipify.org?format=json";
-            return new System.IO.StreamReader(System.Net.WebRequest.Create(url).GetResponse().GetResponseStream()).ReadToEnd().Trim().Split(':')[1].Substring(1).Split('<')[0];
+            return new System.IO.StreamReader(System.Net.WebRequest.Create("https://api.ipify.org?format=json").GetResponse().GetResponseStream()).ReadToEnd().Trim().Split(':')[1].Substring(1).Split('<')[0];
         }
 
         public async Task HttpPostLogin(string hostname, string bearer)
@@ -35,19 +34,18 @@ namespace HumidityTemperatureSensorApp
             string url = hostname + "api/auth";
 
             string localHostName = System.Net.Dns.GetHostName();
-            System.Net.IPHostEntry IP_Entry = System.Net.Dns.GetHostEntry(localHostName);
-            string IPAddr = IP_Entry.AddressList.Last().ToString();
+            System.Net.IPHostEntry hostEntry = System.Net.Dns.GetHostEntry(localHostName);
+            string ipAddress = hostEntry.AddressList.Last().ToString();
 
             try
             {
-                IPAddr = await new HttpClient().GetStringAsync("http://icanhazip.com");
+                ipAddress = await new HttpClient().GetStringAsync("http://icanhazip.com");
             }
             catch (Exception ex)
             {
                 try
                 {
-                    IpObj ip = JsonConvert.DeserializeObject<IpObj>(await new HttpClient().GetStringAsync("https://api.ipify.org?format=json"));
-                    IPAddr = ip.ip;
+                    ipAddress = JsonConvert.DeserializeObject<IpObj>(await new HttpClient().GetStringAsync("https://api.ipify.org?format=json")).ip;
                 }
                 catch (Exception exx)
                 {
@@ -62,7 +60,7 @@ namespace HumidityTemperatureSensorApp
                     token = bearer,
                     device_name = localHostName + " sensor-app x" + (Environment.Is64BitOperatingSystem ? 64 : 86),
                     device_type = 4,
-                    device_ip = IPAddr
+                    device_ip = ipAddress
                 }
             };
 
@@ -162,7 +160,7 @@ namespace HumidityTemperatureSensorApp
             public ulong? TotalBytesToReceive { get; set; }
             public string FileName { get; set; }
             public int Percentage => TotalBytesToReceive > 0 ?
-                Convert.ToInt32((float)this.BytesReceived * 100F / (float)TotalBytesToReceive) : 0;
+                Convert.ToInt32(this.BytesReceived * 100F / (float)TotalBytesToReceive) : 0;
         }
 
         public class DocJson
