@@ -105,98 +105,98 @@ namespace HumidityTemperatureSensorApp
         {
         }
 
-        private void ColdChainSelect(int num)
+        private void ColdChainSelect(int chainIndex)
         {
             panelChart.Controls.Clear();
-            panelChart.Controls.Add(coldChains[num].chart);
+            panelChart.Controls.Add(coldChains[chainIndex].chart);
 
-            labelRegDeviceName.Text = coldChains[num].regDeviceName;
-            labelRegTypeModel.Text = coldChains[num].regTypeModel + " " + coldChains[num].regTypeDescription;
-            labelRegID.Text = coldChains[num].regID;
-            labelRegCreateTime.Text = coldChains[num].regCreatedTime;
-            labelRegName.Text = coldChains[num].regName;
-            labelRegIntervalSensor.Text = coldChains[num].regPeriodReadSensor;
-            labelRegInterval.Text = coldChains[num].regPeriodLogging;
-            labelRegPend.Text = coldChains[num].regPendingTimeOut;
-            labelRegStartTime.Text = coldChains[num].regStartTime;
-            labelRegEndTime.Text = coldChains[num].regEndTime;
-            labelRegTime.Text = coldChains[num].regDuration;
-            labelRegTotal.Text = coldChains[num].regCount;
-            labelRegInsp.Text = coldChains[num].regCountInspLabels;
-            labelRegMaxTemp.Text = coldChains[num].regMaxTemperature;
-            labelRegMinTemp.Text = coldChains[num].regMinTemperature;
-            labelRegAvgTemp.Text = coldChains[num].regAvgTemperature;
-            labelRegMkt.Text = coldChains[num].regMktTemperature;
-            labelRegLimits.Text = coldChains[num].regTempConditions;
-            labelRegResult.Text = coldChains[num].regResult;
-            labelRegResult.ForeColor = (coldChains[num].result == 0 || coldChains[num].result == 3) ? Color.Red : Color.Green;
+            labelRegDeviceName.Text = coldChains[chainIndex].regDeviceName;
+            labelRegTypeModel.Text = coldChains[chainIndex].regTypeModel + " " + coldChains[chainIndex].regTypeDescription;
+            labelRegID.Text = coldChains[chainIndex].regID;
+            labelRegCreateTime.Text = coldChains[chainIndex].regCreatedTime;
+            labelRegName.Text = coldChains[chainIndex].regName;
+            labelRegIntervalSensor.Text = coldChains[chainIndex].regPeriodReadSensor;
+            labelRegInterval.Text = coldChains[chainIndex].regPeriodLogging;
+            labelRegPend.Text = coldChains[chainIndex].regPendingTimeOut;
+            labelRegStartTime.Text = coldChains[chainIndex].regStartTime;
+            labelRegEndTime.Text = coldChains[chainIndex].regEndTime;
+            labelRegTime.Text = coldChains[chainIndex].regDuration;
+            labelRegTotal.Text = coldChains[chainIndex].regCount;
+            labelRegInsp.Text = coldChains[chainIndex].regCountInspLabels;
+            labelRegMaxTemp.Text = coldChains[chainIndex].regMaxTemperature;
+            labelRegMinTemp.Text = coldChains[chainIndex].regMinTemperature;
+            labelRegAvgTemp.Text = coldChains[chainIndex].regAvgTemperature;
+            labelRegMkt.Text = coldChains[chainIndex].regMktTemperature;
+            labelRegLimits.Text = coldChains[chainIndex].regTempConditions;
+            labelRegResult.Text = coldChains[chainIndex].regResult;
+            labelRegResult.ForeColor = (coldChains[chainIndex].result == 0 || coldChains[chainIndex].result == 3) ? Color.Red : Color.Green;
 
             labelRegResultAlarm.Text = "Требуется принятие решения об использовании термолабильных препаратов,\nа также анализ характера и причин нарушений «холодовой цепи»";
-            labelRegResultAlarm.ForeColor = coldChains[num].result == 2 ? Color.Red : Color.Transparent;
+            labelRegResultAlarm.ForeColor = coldChains[chainIndex].result == 2 ? Color.Red : Color.Transparent;
             Label[] limits = { labelRegLimit1, labelRegLimit2, labelRegLimit3, labelRegLimit4, labelRegLimit5, labelRegLimit6, labelRegLimit7, labelRegLimit8, labelRegLimit9 };
             Label[] tempIntervals = { labelRegTempInterval1, labelRegTempInterval2, labelRegTempInterval3, labelRegTempInterval4, labelRegTempInterval5, labelRegTempInterval6, labelRegTempInterval7, labelRegTempInterval8, labelRegTempInterval9 };
             Label[] tempIntervalPercents = { labelRegTempIntervalPercent1, labelRegTempIntervalPercent2, labelRegTempIntervalPercent3, labelRegTempIntervalPercent4, labelRegTempIntervalPercent5, labelRegTempIntervalPercent6, labelRegTempIntervalPercent7, labelRegTempIntervalPercent8, labelRegTempIntervalPercent9 };
             Label[] tempIntervalStatuses = { labelRegTempIntervalStatus1, labelRegTempIntervalStatus2, labelRegTempIntervalStatus3, labelRegTempIntervalStatus4, labelRegTempIntervalStatus5, labelRegTempIntervalStatus6, labelRegTempIntervalStatus7, labelRegTempIntervalStatus8, labelRegTempIntervalStatus9 };
             Label[] tempIntervalResults = { labelRegTempIntervalResult1, labelRegTempIntervalResult2, labelRegTempIntervalResult3, labelRegTempIntervalResult4, labelRegTempIntervalResult5, labelRegTempIntervalResult6, labelRegTempIntervalResult7, labelRegTempIntervalResult8, labelRegTempIntervalResult9 };
 
-            for (int i = 0; i < coldChains[num].regLimitCount; i++)
+            for (int i = 0; i < coldChains[chainIndex].regLimitCount; i++)
             {
-                limits[i].Text = coldChains[num].regTempLimit[i];
-                tempIntervals[i].Text = coldChains[num].regTempInterval[i];
-                tempIntervalPercents[i].Text = coldChains[num].regTempIntervalPercent[i];
-                tempIntervalStatuses[i].Text = coldChains[num].regTempIntervalStatus[i];
-                tempIntervalResults[i].Text = coldChains[num].regTempIntervalResult[i];
-                tempIntervalResults[i].ForeColor = coldChains[num].tempIntervalResult[i] == 1 ? Color.Green : Color.Red;
+                limits[i].Text = coldChains[chainIndex].regTempLimit[i];
+                tempIntervals[i].Text = coldChains[chainIndex].regTempInterval[i];
+                tempIntervalPercents[i].Text = coldChains[chainIndex].regTempIntervalPercent[i];
+                tempIntervalStatuses[i].Text = coldChains[chainIndex].regTempIntervalStatus[i];
+                tempIntervalResults[i].Text = coldChains[chainIndex].regTempIntervalResult[i];
+                tempIntervalResults[i].ForeColor = coldChains[chainIndex].tempIntervalResult[i] == 1 ? Color.Green : Color.Red;
             }
 
-            limits[coldChains[num].regLimitCount].Text = "Нет данных";
-            tempIntervals[coldChains[num].regLimitCount].Text = coldChains[num].regDurationNoData;
-            tempIntervalPercents[coldChains[num].regLimitCount].Text = coldChains[num].regDurationNoDataPercent;
-            tempIntervalStatuses[coldChains[num].regLimitCount].Text = "";
-            tempIntervalResults[coldChains[num].regLimitCount].Text = "";
+            limits[coldChains[chainIndex].regLimitCount].Text = "Нет данных";
+            tempIntervals[coldChains[chainIndex].regLimitCount].Text = coldChains[chainIndex].regDurationNoData;
+            tempIntervalPercents[coldChains[chainIndex].regLimitCount].Text = coldChains[chainIndex].regDurationNoDataPercent;
+            tempIntervalStatuses[coldChains[chainIndex].regLimitCount].Text = "";
+            tempIntervalResults[coldChains[chainIndex].regLimitCount].Text = "";
 
-            labelRegTime2.Text = coldChains[num].regDuration;
-            labelRegTotal2.Text = coldChains[num].regCount;
-            labelRegMaxHum.Text = coldChains[num].regMaxHumidity;
-            labelRegMinHum.Text = coldChains[num].regMinHumidity;
-            labelRegAvgHum.Text = coldChains[num].regAvgHumidity;
+            labelRegTime2.Text = coldChains[chainIndex].regDuration;
+            labelRegTotal2.Text = coldChains[chainIndex].regCount;
+            labelRegMaxHum.Text = coldChains[chainIndex].regMaxHumidity;
+            labelRegMinHum.Text = coldChains[chainIndex].regMinHumidity;
+            labelRegAvgHum.Text = coldChains[chainIndex].regAvgHumidity;
 
-            panelRegLimits.Height = (coldChains[num].regLimitCount + 1) * 21 + 13;
+            panelRegLimits.Height = (coldChains[chainIndex].regLimitCount + 1) * 21 + 13;
 
-            labelRegHumInterval1.Text = coldChains[num].regHumInterval[0];
-            labelRegHumInterval2.Text = coldChains[num].regHumInterval[1];
-            labelRegHumInterval3.Text = coldChains[num].regHumInterval[2];
-            labelRegHumInterval4.Text = coldChains[num].regHumInterval[3];
-            labelRegHumInterval5.Text = coldChains[num].regHumInterval[4];
-            labelRegHumInterval6.Text = coldChains[num].regHumInterval[5];
-            labelRegHumInterval7.Text = coldChains[num].regHumInterval[6];
-            labelRegHumInterval8.Text = coldChains[num].regHumInterval[7];
-            labelRegHumInterval9.Text = coldChains[num].regHumInterval[8];
-            labelRegHumInterval10.Text = coldChains[num].regHumInterval[9];
-            labelRegHumInterval11.Text = coldChains[num].regHumInterval[10];
-            labelRegHumInterval12.Text = coldChains[num].regHumInterval[11];
-            labelRegHumInterval13.Text = coldChains[num].regHumInterval[12];
+            labelRegHumInterval1.Text = coldChains[chainIndex].regHumInterval[0];
+            labelRegHumInterval2.Text = coldChains[chainIndex].regHumInterval[1];
+            labelRegHumInterval3.Text = coldChains[chainIndex].regHumInterval[2];
+            labelRegHumInterval4.Text = coldChains[chainIndex].regHumInterval[3];
+            labelRegHumInterval5.Text = coldChains[chainIndex].regHumInterval[4];
+            labelRegHumInterval6.Text = coldChains[chainIndex].regHumInterval[5];
+            labelRegHumInterval7.Text = coldChains[chainIndex].regHumInterval[6];
+            labelRegHumInterval8.Text = coldChains[chainIndex].regHumInterval[7];
+            labelRegHumInterval9.Text = coldChains[chainIndex].regHumInterval[8];
+            labelRegHumInterval10.Text = coldChains[chainIndex].regHumInterval[9];
+            labelRegHumInterval11.Text = coldChains[chainIndex].regHumInterval[10];
+            labelRegHumInterval12.Text = coldChains[chainIndex].regHumInterval[11];
+            labelRegHumInterval13.Text = coldChains[chainIndex].regHumInterval[12];
 
-            labelRegHumIntervalPercent1.Text = coldChains[num].regHumIntervalPercent[0];
-            labelRegHumIntervalPercent2.Text = coldChains[num].regHumIntervalPercent[1];
-            labelRegHumIntervalPercent3.Text = coldChains[num].regHumIntervalPercent[2];
-            labelRegHumIntervalPercent4.Text = coldChains[num].regHumIntervalPercent[3];
-            labelRegHumIntervalPercent5.Text = coldChains[num].regHumIntervalPercent[4];
-            labelRegHumIntervalPercent6.Text = coldChains[num].regHumIntervalPercent[5];
-            labelRegHumIntervalPercent7.Text = coldChains[num].regHumIntervalPercent[6];
-            labelRegHumIntervalPercent8.Text = coldChains[num].regHumIntervalPercent[7];
-            labelRegHumIntervalPercent9.Text = coldChains[num].regHumIntervalPercent[8];
-            labelRegHumIntervalPercent10.Text = coldChains[num].regHumIntervalPercent[9];
-            labelRegHumIntervalPercent11.Text = coldChains[num].regHumIntervalPercent[10];
-            labelRegHumIntervalPercent12.Text = coldChains[num].regHumIntervalPercent[11];
-            labelRegHumIntervalPercent13.Text = coldChains[num].regHumIntervalPercent[12];
+            labelRegHumIntervalPercent1.Text = coldChains[chainIndex].regHumIntervalPercent[0];
+            labelRegHumIntervalPercent2.Text = coldChains[chainIndex].regHumIntervalPercent[1];
+            labelRegHumIntervalPercent3.Text = coldChains[chainIndex].regHumIntervalPercent[2];
+            labelRegHumIntervalPercent4.Text = coldChains[chainIndex].regHumIntervalPercent[3];
+            labelRegHumIntervalPercent5.Text = coldChains[chainIndex].regHumIntervalPercent[4];
+            labelRegHumIntervalPercent6.Text = coldChains[chainIndex].regHumIntervalPercent[5];
+            labelRegHumIntervalPercent7.Text = coldChains[chainIndex].regHumIntervalPercent[6];
+            labelRegHumIntervalPercent8.Text = coldChains[chainIndex].regHumIntervalPercent[7];
+            labelRegHumIntervalPercent9.Text = coldChains[chainIndex].regHumIntervalPercent[8];
+            labelRegHumIntervalPercent10.Text = coldChains[chainIndex].regHumIntervalPercent[9];
+            labelRegHumIntervalPercent11.Text = coldChains[chainIndex].regHumIntervalPercent[10];
+            labelRegHumIntervalPercent12.Text = coldChains[chainIndex].regHumIntervalPercent[11];
+            labelRegHumIntervalPercent13.Text = coldChains[chainIndex].regHumIntervalPercent[12];
 
             listView2.Items.Clear();
 
             int columns = 6;
-            int rows = (int)Math.Ceiling((double)coldChains[num].count / columns);
+            int rows = (int)Math.Ceiling((double)coldChains[chainIndex].count / columns);
 
-            for (int j = 0; j < rows; j++)
+            for (int row = 0; row < rows; row++)
             {
                 ListViewItem listViewItem = new ListViewItem();
 
@@ -209,19 +209,19 @@ namespace HumidityTemperatureSensorApp
 
                 for (int i = 0; i < columns; i++)
                 {
-                    int k = j + i * rows;
-                    if (k < coldChains[num].items.Count)
+                    int itemIndex = row + i * rows;
+                    if (itemIndex < coldChains[chainIndex].items.Count)
                     {
-                        listViewItem.SubItems[i * 2 + 1].Text = DateTimeOffset.FromUnixTimeSeconds((long)(coldChains[num].items[k].unixTime)).ToOffset(TimeZoneInfo.Local.BaseUtcOffset).ToString("dd-MM-yyyy HH:mm");
-                        listViewItem.SubItems[i * 2 + 2].Text = coldChains[num].items[k].temperature.ToString("+0.00;-0.00;+0.00", CultureInfo.InvariantCulture);
+                        listViewItem.SubItems[i * 2 + 1].Text = DateTimeOffset.FromUnixTimeSeconds(coldChains[chainIndex].items[itemIndex].unixTime).ToOffset(TimeZoneInfo.Local.BaseUtcOffset).ToString("dd-MM-yyyy HH:mm");
+                        listViewItem.SubItems[i * 2 + 2].Text = coldChains[chainIndex].items[itemIndex].temperature.ToString("+0.00;-0.00;+0.00", CultureInfo.InvariantCulture);
 
-                        if (coldChains[num].items[k].temperature < coldChains[num].minTemperatureLimit || coldChains[num].items[k].temperature > coldChains[num].maxTemperatureLimit)
+                        if (coldChains[chainIndex].items[itemIndex].temperature < coldChains[chainIndex].minTemperatureLimit || coldChains[chainIndex].items[itemIndex].temperature > coldChains[chainIndex].maxTemperatureLimit)
                         {
                             listViewItem.SubItems[i * 2 + 2].BackColor = Color.Gainsboro;
                             listViewItem.SubItems[i * 2 + 2].ForeColor = Color.Red;
                         }
 
-                        if ((coldChains[num].items[k].status & 0x8000) == 0x8000)
+                        if ((coldChains[chainIndex].items[itemIndex].status & 0x8000) == 0x8000)
                         {
                             listViewItem.SubItems[i * 2 + 2].Font = new Font("Tahoma", 7, FontStyle.Strikeout);
                         }
