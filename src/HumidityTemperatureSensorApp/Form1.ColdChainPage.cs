@@ -52,18 +52,18 @@ namespace HumidityTemperatureSensorApp
             {
                 using (Process process = new Process())
                 {
-                    string[] softwareVersionValue = softwareVersion.Split('.');
-                    string[] version = updAppJsonInfo.version.Split('.');
-                    List<Update.AppJson.fileInfo> fileInfo;
+                    string[] softwareVersionParts = softwareVersion.Split('.');
+                    string[] updateVersionParts = updAppJsonInfo.version.Split('.');
+                    List<Update.AppJson.fileInfo> setupFiles;
 
-                    if (version[0] != softwareVersionValue[0] || version[1] != softwareVersionValue[1] || version[2] != softwareVersionValue[2])
-                        fileInfo = updAppJsonInfo.fullsetup;
+                    if (updateVersionParts[0] != softwareVersionParts[0] || updateVersionParts[1] != softwareVersionParts[1] || updateVersionParts[2] != softwareVersionParts[2])
+                        setupFiles = updAppJsonInfo.fullsetup;
                     else
-                        fileInfo = updAppJsonInfo.setup;
+                        setupFiles = updAppJsonInfo.setup;
 
-                    foreach (var item in fileInfo)
+                    foreach (var item in setupFiles)
                     {
-                        if (item.name.Contains(Environment.Is64BitOperatingSystem ? "win-x64" : "win-x86") && version.Count() == 4)
+                        if (item.name.Contains(Environment.Is64BitOperatingSystem ? "win-x64" : "win-x86") && updateVersionParts.Count() == 4)
                         {
                             process.StartInfo.FileName = updPathName + "/" + item.name;
                             process.StartInfo.Arguments = "/SILENT";
