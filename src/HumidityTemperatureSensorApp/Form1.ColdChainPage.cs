@@ -246,8 +246,8 @@ namespace HumidityTemperatureSensorApp
 
         private void pDFToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            PdfDocument document = new PdfDocument(new PdfWriter("demo.pdf"));
-            using Document doc = new Document(document);
+            PdfDocument pdfDocument = new PdfDocument(new PdfWriter("demo.pdf"));
+            using Document doc = new Document(pdfDocument);
             Paragraph header = new Paragraph("HEADER")
                 .SetTextAlignment(TextAlignment.CENTER)
                 .SetFontSize(20);
@@ -292,7 +292,7 @@ namespace HumidityTemperatureSensorApp
             doc.Add(new Paragraph(" "));
             doc.Add(p);
 
-            var totalPageNumber = document.GetNumberOfPages();
+            var totalPageNumber = pdfDocument.GetNumberOfPages();
             var pageNumber = 1;
             while (pageNumber <= totalPageNumber)
             {
@@ -301,7 +301,7 @@ namespace HumidityTemperatureSensorApp
                 pageNumber++;
             }
 
-            iText.Kernel.Pdf.Canvas.PdfCanvas pdfCanvas = new iText.Kernel.Pdf.Canvas.PdfCanvas(document.GetLastPage());
+            iText.Kernel.Pdf.Canvas.PdfCanvas pdfCanvas = new iText.Kernel.Pdf.Canvas.PdfCanvas(pdfDocument.GetLastPage());
             pdfCanvas
             .SetStrokeColor(ColorConstants.BLACK)
             .SetFillColor(ColorConstants.GRAY)
