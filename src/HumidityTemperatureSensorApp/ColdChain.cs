@@ -74,101 +74,101 @@ namespace HumidityTemperatureSensorApp
             public void HumidityEventsTime()
             {
                 // Создаём таблицу
-                Table t = new Table(UnitValue.CreatePercentArray(new float[] { 40f, 20f, 40f }));
-                t.UseAllAvailableWidth();
+                Table table = new Table(UnitValue.CreatePercentArray(new float[] { 40f, 20f, 40f }));
+                table.UseAllAvailableWidth();
                 // Заголовок
-                Cell c = new Cell(1, 3);
-                c.SetBorder(Border.NO_BORDER);
-                c.SetBorderBottom(new SolidBorder(1));
-                c.SetTextAlignment(TextAlignment.LEFT);
-                c.Add(pSubHeader("Анализ измерений относительной влажности"));
-                t.AddHeaderCell(c);
+                Cell headerCell = new Cell(1, 3);
+                headerCell.SetBorder(Border.NO_BORDER);
+                headerCell.SetBorderBottom(new SolidBorder(1));
+                headerCell.SetTextAlignment(TextAlignment.LEFT);
+                headerCell.Add(pSubHeader("Анализ измерений относительной влажности"));
+                table.AddHeaderCell(headerCell);
 
-                t.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel("Продолжительность:")));
+                table.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel("Продолжительность:")));
                 // The value cell spans two columns so each summary row fills the three-column grid
                 // that the limit rows below use.
-                t.AddCell(new Cell(1, 2).SetBorder(Border.NO_BORDER).Add(pLabel(regDuration)));
+                table.AddCell(new Cell(1, 2).SetBorder(Border.NO_BORDER).Add(pLabel(regDuration)));
 
-                t.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel("Количество записей (измерений/событий):")));
-                t.AddCell(new Cell(1, 2).SetBorder(Border.NO_BORDER).Add(pLabel(regCount)));
+                table.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel("Количество записей (измерений/событий):")));
+                table.AddCell(new Cell(1, 2).SetBorder(Border.NO_BORDER).Add(pLabel(regCount)));
 
-                t.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel("Максимальная относительная влажность:")));
-                t.AddCell(new Cell(1, 2).SetBorder(Border.NO_BORDER).Add(pLabel(regMaxHumidity)));
+                table.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel("Максимальная относительная влажность:")));
+                table.AddCell(new Cell(1, 2).SetBorder(Border.NO_BORDER).Add(pLabel(regMaxHumidity)));
 
-                t.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel("Минимальная относительная влажность:")));
-                t.AddCell(new Cell(1, 2).SetBorder(Border.NO_BORDER).Add(pLabel(regMinHumidity)));
+                table.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel("Минимальная относительная влажность:")));
+                table.AddCell(new Cell(1, 2).SetBorder(Border.NO_BORDER).Add(pLabel(regMinHumidity)));
 
-                t.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel($"Средняя относительная влажность:")));
-                t.AddCell(new Cell(1, 2).SetBorder(Border.NO_BORDER).Add(pLabel(regAvgHumidity)));
+                table.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel($"Средняя относительная влажность:")));
+                table.AddCell(new Cell(1, 2).SetBorder(Border.NO_BORDER).Add(pLabel(regAvgHumidity)));
 
                 // regHumLimit, regHumInterval and regHumIntervalPercent are indexed together, so
                 // the last two must be at least as long as regHumLimit; each index becomes one
                 // three-column row.
                 for (int i = 0; i < regHumLimit.Length; i++)
                 {
-                    t.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel(regHumLimit[i])));
-                    t.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel(regHumInterval[i])));
-                    t.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel(regHumIntervalPercent[i])));
+                    table.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel(regHumLimit[i])));
+                    table.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel(regHumInterval[i])));
+                    table.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel(regHumIntervalPercent[i])));
                 }
-                document.Add(t);
+                document.Add(table);
             }
 
             // Информация о файле отчёта
             public void ReportFileInfo()
             {
                 // Создаём таблицу
-                Table t = new Table(UnitValue.CreatePercentArray(new float[] { 40f, 60f }));
-                t.UseAllAvailableWidth();
+                Table table = new Table(UnitValue.CreatePercentArray(new float[] { 40f, 60f }));
+                table.UseAllAvailableWidth();
                 // Заголовок
-                Cell c = new Cell(1, 2);
-                c.SetBorder(Border.NO_BORDER);
-                c.SetBorderBottom(new SolidBorder(1));
-                c.SetTextAlignment(TextAlignment.LEFT);
-                c.Add(pSubHeader("Информация о файле отчёта"));
-                t.AddHeaderCell(c);
+                Cell headerCell = new Cell(1, 2);
+                headerCell.SetBorder(Border.NO_BORDER);
+                headerCell.SetBorderBottom(new SolidBorder(1));
+                headerCell.SetTextAlignment(TextAlignment.LEFT);
+                headerCell.Add(pSubHeader("Информация о файле отчёта"));
+                table.AddHeaderCell(headerCell);
                 // Поля таблицы
-                t.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel("Дата создания файла:")));
+                table.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel("Дата создания файла:")));
                 // Local creation time in day-month-year order with a 24-hour clock.
-                t.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel(createdTime.ToString("dd-MM-yyyy HH:mm:ss"))));
-                t.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel("Имя файла:")));
-                t.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel(Path.GetFileName(ReportFileName))));
+                table.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel(createdTime.ToString("dd-MM-yyyy HH:mm:ss"))));
+                table.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel("Имя файла:")));
+                table.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel(Path.GetFileName(ReportFileName))));
 
-                document.Add(t);
+                document.Add(table);
             }
 
             // Проверка и подпись отчёта
             public void EndOfReport()
             {
                 // Создаём таблицу
-                Table t = new Table(UnitValue.CreatePercentArray(new float[] { 35f, 30f, 35f }));
-                t.UseAllAvailableWidth();
+                Table table = new Table(UnitValue.CreatePercentArray(new float[] { 35f, 30f, 35f }));
+                table.UseAllAvailableWidth();
                 // Заголовок
-                Cell c = new Cell(1, 3);
-                c.SetBorder(Border.NO_BORDER);
-                c.SetBorderTop(new SolidBorder(1));
+                Cell headerCell = new Cell(1, 3);
+                headerCell.SetBorder(Border.NO_BORDER);
+                headerCell.SetBorderTop(new SolidBorder(1));
                 // The 150 pt height leaves blank space above the signature lines for handwritten
                 // entries.
-                c.SetHeight(150);
-                c.SetTextAlignment(TextAlignment.LEFT);
+                headerCell.SetHeight(150);
+                headerCell.SetTextAlignment(TextAlignment.LEFT);
                 // The empty paragraph keeps the header cell from having no content, so its top
                 // border and height still render.
-                c.Add(pLabel(""));
-                t.AddHeaderCell(c);
+                headerCell.Add(pLabel(""));
+                table.AddHeaderCell(headerCell);
 
                 // The top border on the paragraph is the line to write on; the 25 pt padding keeps
                 // the three lines apart.
-                t.AddCell(new Cell().SetBorder(Border.NO_BORDER).SetPadding(25).Add(pLabel("Должность").SetFontSize(10).SetTextAlignment(TextAlignment.CENTER).SetBorderTop(new SolidBorder(1))));
-                t.AddCell(new Cell().SetBorder(Border.NO_BORDER).SetPadding(25).Add(pLabel("Подпись").SetFontSize(10).SetTextAlignment(TextAlignment.CENTER).SetBorderTop(new SolidBorder(1))));
-                t.AddCell(new Cell().SetBorder(Border.NO_BORDER).SetPadding(25).Add(pLabel("ФИО").SetFontSize(10).SetTextAlignment(TextAlignment.CENTER).SetBorderTop(new SolidBorder(1))));
-                document.Add(t);
+                table.AddCell(new Cell().SetBorder(Border.NO_BORDER).SetPadding(25).Add(pLabel("Должность").SetFontSize(10).SetTextAlignment(TextAlignment.CENTER).SetBorderTop(new SolidBorder(1))));
+                table.AddCell(new Cell().SetBorder(Border.NO_BORDER).SetPadding(25).Add(pLabel("Подпись").SetFontSize(10).SetTextAlignment(TextAlignment.CENTER).SetBorderTop(new SolidBorder(1))));
+                table.AddCell(new Cell().SetBorder(Border.NO_BORDER).SetPadding(25).Add(pLabel("ФИО").SetFontSize(10).SetTextAlignment(TextAlignment.CENTER).SetBorderTop(new SolidBorder(1))));
+                document.Add(table);
             }
 
             // Нижний колонтитул страницы
             private void Footer()
             {
                 // Создаём таблицу
-                Table t = new Table(UnitValue.CreatePercentArray(new float[] { 80f, 20f }));
-                t.UseAllAvailableWidth();
+                Table table = new Table(UnitValue.CreatePercentArray(new float[] { 80f, 20f }));
+                table.UseAllAvailableWidth();
 
                 // The QR code image is loaded from the images folder next to the executable;
                 // ImageFactory.Create throws if the file is absent, which would stop the report
@@ -176,28 +176,28 @@ namespace HumidityTemperatureSensorApp
                 string resourceImagePath = AppDomain.CurrentDomain.BaseDirectory + @"images\qr-code.png";
 
                 // Ячейка с сылками
-                t.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel("Отчёт подготовлен в программном обеспечении «Термогигрометр «ОРИОН»")));
+                table.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel("Отчёт подготовлен в программном обеспечении «Термогигрометр «ОРИОН»")));
 
                 // Ячейка с изображением
                 Image img = new Image(ImageFactory.Create(resourceImagePath)).ScaleToFit(80, 80);
                 // The image cell spans five rows, matching the five text rows in the left column,
                 // so the QR code stays beside the whole support block.
-                t.AddCell(new Cell(5,1).SetBorder(Border.NO_BORDER).SetVerticalAlignment(VerticalAlignment.MIDDLE).Add(img));
+                table.AddCell(new Cell(5,1).SetBorder(Border.NO_BORDER).SetVerticalAlignment(VerticalAlignment.MIDDLE).Add(img));
 
-                t.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel($"Версия {Application.ProductVersion}. " +
+                table.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel($"Версия {Application.ProductVersion}. " +
                     $"win-x{( Environment.Is64BitOperatingSystem ? 64 : 86)}")));
 
-                t.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel("Техническая поддержка «Орион-Сервис»:")));
-                t.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel("Телефоны: 8 (800) 000-00-00, +7 (000) 000-00-00")));
-                t.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel("Email: support@orion.example")));
+                table.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel("Техническая поддержка «Орион-Сервис»:")));
+                table.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel("Телефоны: 8 (800) 000-00-00, +7 (000) 000-00-00")));
+                table.AddCell(new Cell().SetBorder(Border.NO_BORDER).Add(pLabel("Email: support@orion.example")));
 
                 PageSize ps = pdf.GetDefaultPageSize();
 
                 // The table is pinned to the bottom margin at full text width (A4 595 pt − 72 − 28
                 // = 495 pt), so it sits at the foot of the last page and does not follow the body
                 // flow.
-                t.SetFixedPosition(document.GetLeftMargin(), document.GetBottomMargin(), ps.GetWidth() - document.GetLeftMargin() - document.GetRightMargin());
-                document.Add(t);
+                table.SetFixedPosition(document.GetLeftMargin(), document.GetBottomMargin(), ps.GetWidth() - document.GetLeftMargin() - document.GetRightMargin());
+                document.Add(table);
             }
 
             public void CreatePdfFile()
