@@ -95,11 +95,11 @@ namespace HumidityTemperatureSensorApp
                 var cell = new Cell(1 , 3).SetBorderBottom(new SolidBorder(1)).SetBorder(Border.NO_BORDER).SetTextAlignment(TextAlignment.LEFT);
                 cell.Add(pSubHeader("Общее время событий")); 
 			    table.AddHeaderCell(cell);
-                var cell0 = new Cell(1, 2).SetBorderBottom(new SolidBorder(1)).SetBorder(Border.NO_BORDER).SetTextAlignment(TextAlignment.LEFT).SetHorizontalAlignment(HorizontalAlignment.CENTER).SetVerticalAlignment(VerticalAlignment.BOTTOM);
+                var conditionsHeaderCell = new Cell(1, 2).SetBorderBottom(new SolidBorder(1)).SetBorder(Border.NO_BORDER).SetTextAlignment(TextAlignment.LEFT).SetHorizontalAlignment(HorizontalAlignment.CENTER).SetVerticalAlignment(VerticalAlignment.BOTTOM);
                 // The caption is shown only when number is 1; otherwise the header cell stays
                 // empty so the header row keeps its layout.
-                cell0.Add(pLabel(number == 1 ? "Условия контроля и допустимое время":""));
-                table.AddHeaderCell(cell0);
+                conditionsHeaderCell.Add(pLabel(number == 1 ? "Условия контроля и допустимое время":""));
+                table.AddHeaderCell(conditionsHeaderCell);
 			    // regTempLimit, regTempInterval, regTempIntervalPercent, regTempIntervalStatus,
 			    // regTempIntervalResult and tempIntervalResult are read with the same index. A
 			    // null limit skips that band's whole row.
