@@ -187,15 +187,15 @@ namespace HumidityTemperatureSensorApp
 
             public void ChartRefresh()
             {
-                foreach (var serie in chart.Series)
+                foreach (var series in chart.Series)
                 {
                     // Every series is cleared, but only the temperature series keeps its legend
                     // entry.
-                    serie.Points.Clear();
-                    if (serie != chart.Series.First())
+                    series.Points.Clear();
+                    if (series != chart.Series.First())
                     {
-                        serie.IsVisibleInLegend = false;
-                        serie.LegendText = string.Empty;
+                        series.IsVisibleInLegend = false;
+                        series.LegendText = string.Empty;
                     }
                 }
 
