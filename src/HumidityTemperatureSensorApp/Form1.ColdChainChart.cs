@@ -295,7 +295,7 @@ namespace HumidityTemperatureSensorApp
             /// </summary>
             public int startTime { get { return items[0].unixTime; } }
 
-			public int endTime { get { int last = items.Count - 1; return (items.Count == 0) ? 0 : items[last].unixTime; } }
+			public int endTime { get { return (items.Count == 0) ? 0 : items[items.Count - 1].unixTime; } }
             /// <summary>
             /// Zero when pendingTime is not set (zero or negative); otherwise it is the seconds
             /// from pendingTime to the first reading.
@@ -411,7 +411,7 @@ namespace HumidityTemperatureSensorApp
             /// Average seconds between readings, duration / (count - 1), with a floor of 60 s.
             /// Example: 3600 s over 31 readings gives 120 s, shown as "2 мин".
             /// </summary>
-            public double periodLogging { get { double period = count > 1 ? (double)duration / (double)(count - 1) : 0; if (period < 60) period = 60; return period; } }
+            public double periodLogging { get { double period = count > 1 ? (double)duration / (count - 1) : 0; if (period < 60) period = 60; return period; } }
             public double maxTemperature { get { return items.Max(u => u.temperature); } }
             public double minTemperature { get { return items.Min(u => u.temperature); } }
             public double avgTemperature { get { return items.Average(u => u.temperature); } }
