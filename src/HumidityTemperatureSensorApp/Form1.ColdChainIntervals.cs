@@ -701,11 +701,11 @@ namespace HumidityTemperatureSensorApp
             {
                 get
                 {
-                    string[] releases = Release.Split('.');
-                    int retVal = -1;
-                    if (releases.Length > 1)
-                        int.TryParse(releases[1], out retVal);
-                    return retVal;
+                    string[] fields = Release.Split('.');
+                    int minor = -1;
+                    if (fields.Length > 1)
+                        int.TryParse(fields[1], out minor);
+                    return minor;
                 }
             }
 
@@ -717,11 +717,11 @@ namespace HumidityTemperatureSensorApp
             {
                 get
                 {
-                    string[] releases = Release.Split('.');
-                    int retVal = -1;
-                    if (releases.Length > 0)
-                        int.TryParse(releases[0], out retVal);
-                    return retVal;
+                    string[] fields = Release.Split('.');
+                    int major = -1;
+                    if (fields.Length > 0)
+                        int.TryParse(fields[0], out major);
+                    return major;
                 }
             }
         }
