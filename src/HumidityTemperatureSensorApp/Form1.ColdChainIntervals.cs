@@ -673,7 +673,7 @@ namespace HumidityTemperatureSensorApp
             /// <summary>
             /// 0 while TotalBytesToReceive is unknown or zero.
             /// </summary>
-            public int Percentage => TotalBytesToReceive > 0 ? Convert.ToInt32((float)BytesReceived * 100 / (float)TotalBytesToReceive.Value) : 0;
+            public int Percentage => TotalBytesToReceive > 0 ? Convert.ToInt32((float)BytesReceived * 100 / TotalBytesToReceive.Value) : 0;
             public string FileName { get; set; }
         }
 
