@@ -595,8 +595,8 @@ namespace HumidityTemperatureSensorApp
                         prevUnixTime = item.unixTime;
                     }
                 }
-                // Regime 1 keeps readings at or below -20 °С apart from those between -20 °С and
-                // -0.5 °С while classifying, so each band's time is summed separately; here the
+                // Regime 1 keeps readings below -20 °С apart from those between -20 °С and
+                // -0.5 °С while classifying, so each band's time is kept separately; here the
                 // -20..-0.5 total (slot 8) is folded into slot 7, and the report's eighth row
                 // (tempIntervals[8] via i + 1 = 8) then shows slot 8 alone while slot 7 holds
                 // both.
