@@ -445,11 +445,11 @@ namespace HumidityTemperatureSensorApp
             {
                 int prevInterval = -1;
                 int prevUnixTime = 0;
-                bool prevNotAverage = true;
+                bool prevCumulative = true;
                 foreach (var item in items)
                 {
                     int nextInterval = 0;
-                    bool notAverage = true;
+                    bool cumulative = true;
                     // Later checks override earlier ones, so where ranges overlap the last
                     // matching band wins. For an unknown regime number every reading falls into
                     // band 0.
@@ -467,7 +467,7 @@ namespace HumidityTemperatureSensorApp
                             if (item.temperature >= 45)
                             {
                                 nextInterval = 5;
-                                notAverage = false;
+                                cumulative = false;
                             }
                             if (item.temperature > -0.5 && item.temperature < 2)
                                 nextInterval = 6;
@@ -482,7 +482,7 @@ namespace HumidityTemperatureSensorApp
                                 else
                                 {
                                     nextInterval = 7;
-                                    notAverage = false;
+                                    cumulative = false;
                                 }
                             break;
                         case 2:
@@ -578,7 +578,7 @@ namespace HumidityTemperatureSensorApp
                             // keeps the longest single run instead of a total, matching the
                             // "однократно 1ч" rows of regTempIntervalStatus. The flag comes from
                             // the reading that opened the run.
-                            if (prevNotAverage)
+                            if (prevCumulative)
                             {
                                 tempIntervals[prevInterval] += unixDuration;
                             }
@@ -591,7 +591,7 @@ namespace HumidityTemperatureSensorApp
                             }
                         }
                         prevInterval = nextInterval;
-                        prevNotAverage = notAverage;
+                        prevCumulative = cumulative;
                         prevUnixTime = item.unixTime;
                     }
                 }
