@@ -445,11 +445,11 @@ namespace HumidityTemperatureSensorApp
             {
                 int prevInterval = -1;
                 int prevUnixTime = 0;
-                bool prevNotAverage = true;
+                bool prevCumulative = true;
                 foreach (var item in items)
                 {
                     int nextInterval = 0;
-                    bool notAverage = true;
+                    bool cumulative = true;
                     // Later checks override earlier ones, so where ranges overlap the last
                     // matching band wins. For an unknown regime number every reading falls into
                     // band 0.
@@ -467,7 +467,7 @@ namespace HumidityTemperatureSensorApp
                             if (item.temperature >= 45)
                             {
                                 nextInterval = 5;
-                                notAverage = false;
+                                cumulative = false;
                             }
                             if (item.temperature > -0.5 && item.temperature < 2)
                                 nextInterval = 6;
@@ -482,7 +482,7 @@ namespace HumidityTemperatureSensorApp
                                 else
                                 {
                                     nextInterval = 7;
-                                    notAverage = false;
+                                    cumulative = false;
                                 }
                             break;
                         case 2:
@@ -578,7 +578,7 @@ namespace HumidityTemperatureSensorApp
                             // keeps the longest single run instead of a total, matching the
                             // "однократно 1ч" rows of regTempIntervalStatus. The flag comes from
                             // the reading that opened the run.
-                            if (prevNotAverage)
+                            if (prevCumulative)
                             {
                                 tempIntervals[prevInterval] += unixDuration;
                             }
@@ -591,12 +591,12 @@ namespace HumidityTemperatureSensorApp
                             }
                         }
                         prevInterval = nextInterval;
-                        prevNotAverage = notAverage;
+                        prevCumulative = cumulative;
                         prevUnixTime = item.unixTime;
                     }
                 }
-                // Regime 1 keeps readings at or below -20 °С apart from those between -20 °С and
-                // -0.5 °С while classifying, so each band's time is summed separately; here the
+                // Regime 1 keeps readings below -20 °С apart from those between -20 °С and
+                // -0.5 °С while classifying, so each band's time is kept separately; here the
                 // -20..-0.5 total (slot 8) is folded into slot 7, and the report's eighth row
                 // (tempIntervals[8] via i + 1 = 8) then shows slot 8 alone while slot 7 holds
                 // both.
@@ -673,7 +673,7 @@ namespace HumidityTemperatureSensorApp
             /// <summary>
             /// 0 while TotalBytesToReceive is unknown or zero.
             /// </summary>
-            public int Percentage => TotalBytesToReceive > 0 ? Convert.ToInt32((float)BytesReceived * 100 / (float)TotalBytesToReceive.Value) : 0;
+            public int Percentage => TotalBytesToReceive > 0 ? Convert.ToInt32((float)BytesReceived * 100 / TotalBytesToReceive.Value) : 0;
             public string FileName { get; set; }
         }
 
@@ -701,11 +701,11 @@ namespace HumidityTemperatureSensorApp
             {
                 get
                 {
-                    string[] releases = Release.Split('.');
-                    int retVal = -1;
-                    if (releases.Length > 1)
-                        int.TryParse(releases[1], out retVal);
-                    return retVal;
+                    string[] fields = Release.Split('.');
+                    int minor = -1;
+                    if (fields.Length > 1)
+                        int.TryParse(fields[1], out minor);
+                    return minor;
                 }
             }
 
@@ -717,11 +717,11 @@ namespace HumidityTemperatureSensorApp
             {
                 get
                 {
-                    string[] releases = Release.Split('.');
-                    int retVal = -1;
-                    if (releases.Length > 0)
-                        int.TryParse(releases[0], out retVal);
-                    return retVal;
+                    string[] fields = Release.Split('.');
+                    int major = -1;
+                    if (fields.Length > 0)
+                        int.TryParse(fields[0], out major);
+                    return major;
                 }
             }
         }
