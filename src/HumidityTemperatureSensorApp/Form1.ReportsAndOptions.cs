@@ -246,16 +246,16 @@ namespace HumidityTemperatureSensorApp
         /// </summary>
         private void SetParametresMenu(bool isChecked, UInt64 mask)
         {
-            UInt64 param = parametresIn.menu;
+            UInt64 menuValue = parametresIn.menu;
             if (isChecked == true)
             {
-                param &= ~mask;
+                menuValue &= ~mask;
             }
             else
             {
-                param |= mask;
+                menuValue |= mask;
             }
-            parametres.menu = param;
+            parametres.menu = menuValue;
         }
         private void cbIndication1_CheckedChanged(object sender, EventArgs e)
         {
