@@ -691,9 +691,9 @@ namespace HumidityTemperatureSensorApp
 
                         // The serial part is in parentheses whether or not a factory number is
                         // present. Only the factory number prefix is optional.
-                        string serial = factoryNumber > 0 ? $"{journalFile.devInfo.factoryNumber} ({journalFile.devInfo.serial:X12})" : $"({journalFile.devInfo.serial:X12})";
+                        string deviceId = factoryNumber > 0 ? $"{journalFile.devInfo.factoryNumber} ({journalFile.devInfo.serial:X12})" : $"({journalFile.devInfo.serial:X12})";
 
-                        saveFileDialog.FileName = $"{Directory.GetCurrentDirectory()}\\{serial} {DateTime.Now.ToString("yyyy.MM.dd HH-mm")} {$"({journalFile.items.Count})"}" + ".xlsx";
+                        saveFileDialog.FileName = $"{Directory.GetCurrentDirectory()}\\{deviceId} {DateTime.Now.ToString("yyyy.MM.dd HH-mm")} {$"({journalFile.items.Count})"}" + ".xlsx";
                         saveFileDialog.Title = "Сохранить файл";
                         if (saveFileDialog.ShowDialog() == DialogResult.OK)
                         {
