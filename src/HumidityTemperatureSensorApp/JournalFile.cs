@@ -235,13 +235,13 @@ namespace HumidityTemperatureSensorApp
                     if (withTemperature)
                     {
                         column++;
-                        sheet.Cells[row, column].Value = Math.Round((double)item.temperature, 2);
+                        sheet.Cells[row, column].Value = Math.Round(item.temperature, 2);
                         sheet.Cells[row, column].Style.Numberformat.Format = "0.00";
                     }
                     if (withHumidity)
                     {
                         column++;
-                        sheet.Cells[row, column].Value = Math.Round((double)item.humidity, 2);
+                        sheet.Cells[row, column].Value = Math.Round(item.humidity, 2);
                         sheet.Cells[row, column].Style.Numberformat.Format = "0.00";
                     }
                     row++;
