@@ -246,16 +246,16 @@ namespace HumidityTemperatureSensorApp
         /// </summary>
         private void SetParametresMenu(bool isChecked, UInt64 mask)
         {
-            UInt64 param = parametresIn.menu;
+            UInt64 menuValue = parametresIn.menu;
             if (isChecked == true)
             {
-                param &= ~mask;
+                menuValue &= ~mask;
             }
             else
             {
-                param |= mask;
+                menuValue |= mask;
             }
-            parametres.menu = param;
+            parametres.menu = menuValue;
         }
         private void cbIndication1_CheckedChanged(object sender, EventArgs e)
         {
@@ -691,9 +691,9 @@ namespace HumidityTemperatureSensorApp
 
                         // The serial part is in parentheses whether or not a factory number is
                         // present. Only the factory number prefix is optional.
-                        string serial = factoryNumber > 0 ? $"{journalFile.devInfo.factoryNumber} ({journalFile.devInfo.serial:X12})" : $"({journalFile.devInfo.serial:X12})";
+                        string deviceId = factoryNumber > 0 ? $"{journalFile.devInfo.factoryNumber} ({journalFile.devInfo.serial:X12})" : $"({journalFile.devInfo.serial:X12})";
 
-                        saveFileDialog.FileName = $"{Directory.GetCurrentDirectory()}\\{serial} {DateTime.Now.ToString("yyyy.MM.dd HH-mm")} {$"({journalFile.items.Count})"}" + ".xlsx";
+                        saveFileDialog.FileName = $"{Directory.GetCurrentDirectory()}\\{deviceId} {DateTime.Now.ToString("yyyy.MM.dd HH-mm")} {$"({journalFile.items.Count})"}" + ".xlsx";
                         saveFileDialog.Title = "Сохранить файл";
                         if (saveFileDialog.ShowDialog() == DialogResult.OK)
                         {
