@@ -18,8 +18,8 @@ namespace iText.Kernel.Geom
 
         public float GetWidth() => width;
 
-        // Not called by the program yet; its missing ShowPages (page "N of M" near the top edge)
-        // needs the height as well as the width.
+        // The report's page numbers (ColdChain.ShowPages) are placed from the top edge, so they
+        // need the height as well as the width.
         public float GetHeight() => height;
     }
 }

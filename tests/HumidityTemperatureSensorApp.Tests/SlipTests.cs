@@ -4,7 +4,7 @@ using System.Windows.Forms.DataVisualization.Charting;
 
 namespace HumidityTemperatureSensorApp.Tests
 {
-    /// <summary>Slips that once gave wrong results, each through its job.</summary>
+    /// <summary>Cases that are easy to get wrong, each checked through the job it belongs to.</summary>
     [Collection("App")]
     public class SlipTests
     {
