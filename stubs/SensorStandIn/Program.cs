@@ -27,13 +27,13 @@ static class Program
             if (args.Length % 2 != 0) throw new FormatException();
             for (int i = 0; i < args.Length; i += 2)
             {
-                string v = args[i + 1];
+                string value = args[i + 1];
                 switch (args[i])
                 {
-                    case "--serial": serial = ulong.Parse(v.StartsWith("0x") ? v.Substring(2) : v, NumberStyles.HexNumber); break;
-                    case "--factory": factory = ulong.Parse(v, CultureInfo.InvariantCulture); break;
-                    case "--records": records = int.Parse(v, CultureInfo.InvariantCulture); break;
-                    case "--pty": pty = v; break;
+                    case "--serial": serial = ulong.Parse(value.StartsWith("0x") ? value.Substring(2) : value, NumberStyles.HexNumber); break;
+                    case "--factory": factory = ulong.Parse(value, CultureInfo.InvariantCulture); break;
+                    case "--records": records = int.Parse(value, CultureInfo.InvariantCulture); break;
+                    case "--pty": pty = value; break;
                     default: throw new FormatException();
                 }
             }
@@ -52,9 +52,9 @@ static class Program
         var chunk = new byte[4096];
         while (true)
         {
-            int n = port.Read(chunk, 0, chunk.Length);
-            if (n <= 0) { Console.WriteLine("pty closed"); return 0; }
-            for (int i = 0; i < n; i++) received.Add(chunk[i]);
+            int read = port.Read(chunk, 0, chunk.Length);
+            if (read <= 0) { Console.WriteLine("pty closed"); return 0; }
+            for (int i = 0; i < read; i++) received.Add(chunk[i]);
             while (SensorFrames.TryTakeRequest(received, out byte code, out byte[] payload))
             {
                 var reply = sensor.Respond(code, payload);

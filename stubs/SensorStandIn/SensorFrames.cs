@@ -24,9 +24,9 @@ public static class SensorFrames
     public static ushort Crc16(byte[] array, int beg, int end)
     {
         int crc = 0xFFFF;
-        for (int u = beg; u <= end; u++)
+        for (int i = beg; i <= end; i++)
         {
-            crc ^= array[u];
+            crc ^= array[i];
             for (int k = 0; k < 8; k++)
                 crc = (crc & 1) != 0 ? (crc >> 1) ^ 0xA001 : crc >> 1;
         }
@@ -38,31 +38,31 @@ public static class SensorFrames
     {
         payload ??= new byte[0];
         if (code == 0) payload = new byte[0];
-        var f = new byte[payload.Length + 7];
-        f[0] = 0xFF;
-        f[1] = (byte)(code == 0 ? 1 : 2);
-        f[2] = code;
-        f[3] = (byte)payload.Length;
-        f[4] = (byte)(payload.Length >> 8);
-        Array.Copy(payload, 0, f, 5, payload.Length);
-        PutCrc(f, payload.Length + 4);
-        return f;
+        var frame = new byte[payload.Length + 7];
+        frame[0] = 0xFF;
+        frame[1] = (byte)(code == 0 ? 1 : 2);
+        frame[2] = code;
+        frame[3] = (byte)payload.Length;
+        frame[4] = (byte)(payload.Length >> 8);
+        Array.Copy(payload, 0, frame, 5, payload.Length);
+        PutCrc(frame, payload.Length + 4);
+        return frame;
     }
 
     /// <summary>A response frame as ReadBuffer accepts it.</summary>
     public static byte[] Response(ulong serial, byte code, byte[] payload)
     {
         payload ??= new byte[0];
-        var f = new byte[payload.Length + 16];
-        f[0] = 0xFF;
-        Array.Copy(BitConverter.GetBytes(serial), 0, f, 1, 8);
-        f[9] = code;
-        f[10] = (byte)payload.Length;
-        f[11] = (byte)(payload.Length >> 8);
-        PutCrc(f, 11);
-        Array.Copy(payload, 0, f, 14, payload.Length);
-        PutCrc(f, payload.Length + 13);
-        return f;
+        var frame = new byte[payload.Length + 16];
+        frame[0] = 0xFF;
+        Array.Copy(BitConverter.GetBytes(serial), 0, frame, 1, 8);
+        frame[9] = code;
+        frame[10] = (byte)payload.Length;
+        frame[11] = (byte)(payload.Length >> 8);
+        PutCrc(frame, 11);
+        Array.Copy(payload, 0, frame, 14, payload.Length);
+        PutCrc(frame, payload.Length + 13);
+        return frame;
     }
 
     /// <summary>The 65-byte HID input report carrying one response frame (at most 64 bytes).</summary>
@@ -84,30 +84,30 @@ public static class SensorFrames
     {
         code = 0;
         payload = null;
-        var b = received.ToArray();
+        var bytes = received.ToArray();
         int keepFrom = -1;
-        for (int i = 0; i < b.Length; i++)
+        for (int i = 0; i < bytes.Length; i++)
         {
-            if (b[i] != 0xFF) continue;
-            if (i + 5 > b.Length) { if (keepFrom < 0) keepFrom = i; continue; }
-            int length = b[i + 3] | b[i + 4] << 8;
-            if ((b[i + 1] != 1 && b[i + 1] != 2) || length > 255) continue;
-            if (i + length + 7 > b.Length) { if (keepFrom < 0) keepFrom = i; continue; }
-            if (Crc16(b, i, i + length + 4) != (b[i + length + 5] | b[i + length + 6] << 8)) continue;
-            code = b[i + 1] == 1 ? (byte)0 : b[i + 2];
+            if (bytes[i] != 0xFF) continue;
+            if (i + 5 > bytes.Length) { if (keepFrom < 0) keepFrom = i; continue; }
+            int length = bytes[i + 3] | bytes[i + 4] << 8;
+            if ((bytes[i + 1] != 1 && bytes[i + 1] != 2) || length > 255) continue;
+            if (i + length + 7 > bytes.Length) { if (keepFrom < 0) keepFrom = i; continue; }
+            if (Crc16(bytes, i, i + length + 4) != (bytes[i + length + 5] | bytes[i + length + 6] << 8)) continue;
+            code = bytes[i + 1] == 1 ? (byte)0 : bytes[i + 2];
             payload = new byte[length];
-            Array.Copy(b, i + 5, payload, 0, length);
+            Array.Copy(bytes, i + 5, payload, 0, length);
             received.RemoveRange(0, i + length + 7);
             return true;
         }
-        received.RemoveRange(0, keepFrom < 0 ? b.Length : keepFrom);
+        received.RemoveRange(0, keepFrom < 0 ? bytes.Length : keepFrom);
         return false;
     }
 
-    static void PutCrc(byte[] f, int end)
+    static void PutCrc(byte[] frame, int end)
     {
-        ushort crc = Crc16(f, 0, end);
-        f[end + 1] = (byte)crc;
-        f[end + 2] = (byte)(crc >> 8);
+        ushort crc = Crc16(frame, 0, end);
+        frame[end + 1] = (byte)crc;
+        frame[end + 2] = (byte)(crc >> 8);
     }
 }
