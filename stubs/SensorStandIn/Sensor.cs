@@ -130,12 +130,12 @@ public class Sensor
 
     ushort StatusTH(double t, double h, sbyte tMax, sbyte tMin, sbyte hMax, sbyte hMin, bool pending, bool trip)
     {
-        int s = 0;
-        if ((IgnoreLimits & 1) == 0) s |= t > tMax ? 0x40 : t < tMin ? 0x80 : 0;
-        if ((IgnoreLimits & 2) == 0) s |= h > hMax ? 0x200 : h < hMin ? 0x400 : 0;
-        if (pending) s |= 0x4000;                          // delayed start
-        if (trip) s |= 0x2000;                             // cold chain running: "отключить" shown
-        return (ushort)s;
+        int status = 0;
+        if ((IgnoreLimits & 1) == 0) status |= t > tMax ? 0x40 : t < tMin ? 0x80 : 0;
+        if ((IgnoreLimits & 2) == 0) status |= h > hMax ? 0x200 : h < hMin ? 0x400 : 0;
+        if (pending) status |= 0x4000;                     // delayed start
+        if (trip) status |= 0x2000;                        // cold chain running: "отключить" shown
+        return (ushort)status;
     }
 
     ushort StatusP(double p)
@@ -192,19 +192,19 @@ public class Sensor
         int[] types = { 11, 5, 1, 7 };
         for (int pos = readings - 1; pos >= 0; pos--)
         {
-            int t = now - pos * ArchivePeriod, c = pos % 40;
+            int t = now - pos * ArchivePeriod, cyclePos = pos % 40;
             tripNumber = pos / 40;
-            bool trip = c >= 8 && c < 32 || pos < 8, pending = c >= 32 && c < 35;
+            bool trip = cyclePos >= 8 && cyclePos < 32 || pos < 8, pending = cyclePos >= 32 && cyclePos < 35;
             int type = trip ? types[tripNumber % types.Length] : 0;
             var (min, max) = trip ? TripRange(type) : (TemperatureMin, TemperatureMax);
             sbyte tMax = (sbyte)Math.Round(max), tMin = (sbyte)Math.Round(min);
             double temp = TemperatureAt(t, type), hum = RoomHumidity(t);
             bool excursions = type != 11;
-            if (c == 3 && !trip || excursions && (c == 12 || c == 13)) temp = tMax + 1.5;
-            if (excursions && c == 20) temp = tMin - 1.5;
-            if (c == 37) hum = HumidityMax + 5;
+            if (cyclePos == 3 && !trip || excursions && (cyclePos == 12 || cyclePos == 13)) temp = tMax + 1.5;
+            if (excursions && cyclePos == 20) temp = tMin - 1.5;
+            if (cyclePos == 37) hum = HumidityMax + 5;
             var status = StatusTH(temp, hum, tMax, tMin, HumidityMax, HumidityMin, pending, trip);
-            if (c == 30) status |= 0x8000;
+            if (cyclePos == 30) status |= 0x8000;
             AddRecord(t, temp, hum, PressureAt(t), status, type, tMax, tMin, HumidityMax, HumidityMin);
         }
         tripNumber = readings / 40 + 1;
@@ -250,73 +250,73 @@ public class Sensor
         }
     }
 
-    void SetClock(byte[] p)
+    void SetClock(byte[] payload)
     {
-        if (p.Length < 6) return;
-        try { clockOffset = new DateTime(2000 + p[0], p[1], p[2], p[3], p[4], p[5], DateTimeKind.Utc) - DateTime.UtcNow; }
+        if (payload.Length < 6) return;
+        try { clockOffset = new DateTime(2000 + payload[0], payload[1], payload[2], payload[3], payload[4], payload[5], DateTimeKind.Utc) - DateTime.UtcNow; }
         catch (ArgumentException) { }                      // not a date: the clock keeps running
     }
 
-    void Apply(byte code, byte[] p)
+    void Apply(byte code, byte[] payload)
     {
         if (code == 0x0E) { Archive.Clear(); return; }
         if (code == 0x12) { inspectionMark = true; LogReading(DeviceTime, pendingUntil != null); return; }
-        if (p.Length == 0) return;
+        if (payload.Length == 0) return;
         switch (code)
         {
-            case 0x05: ReadPairs(p, TemperatureCoefficients, HumidityCoefficients); break;
-            case 0x06: ReadPairs(p, TemperaturePoints, HumidityPoints); break;
-            case 0x07: TemperatureMax = (sbyte)p[0]; break;
-            case 0x08: TemperatureMin = (sbyte)p[0]; break;
-            case 0x09: HumidityMax = (sbyte)p[0]; break;
-            case 0x0A: HumidityMin = (sbyte)p[0]; break;
-            case 0x0B: IsCalibration = p[0]; break;
-            case 0x0C: SensorPeriod = (ushort)Math.Max(1, Unsigned(p)); break;
+            case 0x05: ReadPairs(payload, TemperatureCoefficients, HumidityCoefficients); break;
+            case 0x06: ReadPairs(payload, TemperaturePoints, HumidityPoints); break;
+            case 0x07: TemperatureMax = (sbyte)payload[0]; break;
+            case 0x08: TemperatureMin = (sbyte)payload[0]; break;
+            case 0x09: HumidityMax = (sbyte)payload[0]; break;
+            case 0x0A: HumidityMin = (sbyte)payload[0]; break;
+            case 0x0B: IsCalibration = payload[0]; break;
+            case 0x0C: SensorPeriod = (ushort)Math.Max(1, Unsigned(payload)); break;
             case 0x0F:
-                ArchivePeriod = (ushort)Math.Max(1, Unsigned(p));
+                ArchivePeriod = (ushort)Math.Max(1, Unsigned(payload));
                 nextLog = DateTime.UtcNow.AddSeconds(ArchivePeriod);
                 break;
             case 0x10:
-                if (p[0] == 0) { ColdChainType = 0; pendingUntil = null; break; }
-                StartType = p[0];
-                if (pendingUntil == null && ColdChainType != p[0]) { ColdChainType = p[0]; tripNumber++; }
+                if (payload[0] == 0) { ColdChainType = 0; pendingUntil = null; break; }
+                StartType = payload[0];
+                if (pendingUntil == null && ColdChainType != payload[0]) { ColdChainType = payload[0]; tripNumber++; }
                 break;
             case 0x11:
                 ColdChainType = 0;
-                pendingUntil = DateTime.UtcNow.AddSeconds(Math.Max(1, Unsigned(p)));
+                pendingUntil = DateTime.UtcNow.AddSeconds(Math.Max(1, Unsigned(payload)));
                 LogReading(DeviceTime, true);              // the delayed-start mark is in the archive at once
                 break;
-            case 0x13: Menu = Unsigned(p); break;
-            case 0x14: SdPeriod = (ushort)Unsigned(p); break;
-            case 0x15: Mode = p[0]; break;
-            case 0x16: TimeZone = (sbyte)p[0]; break;
-            case 0x17: PressureMax = (sbyte)p[0]; break;
-            case 0x18: PressureMin = (sbyte)p[0]; break;
-            case 0x19: Periphery = p[0]; break;
-            case 0x20: IsLocked = p[0]; break;
-            case 0x21: IgnoreLimits = p[0]; break;
-            case 0xFB: LevelBor = p[0]; break;
+            case 0x13: Menu = Unsigned(payload); break;
+            case 0x14: SdPeriod = (ushort)Unsigned(payload); break;
+            case 0x15: Mode = payload[0]; break;
+            case 0x16: TimeZone = (sbyte)payload[0]; break;
+            case 0x17: PressureMax = (sbyte)payload[0]; break;
+            case 0x18: PressureMin = (sbyte)payload[0]; break;
+            case 0x19: Periphery = payload[0]; break;
+            case 0x20: IsLocked = payload[0]; break;
+            case 0x21: IgnoreLimits = payload[0]; break;
+            case 0xFB: LevelBor = payload[0]; break;
             case 0xFF: Defaults(); nextLog = DateTime.UtcNow.AddSeconds(ArchivePeriod); break;
         }
     }
 
     /// <summary>Little-endian unsigned value of all the payload's bytes (up to 8).</summary>
-    static ulong Unsigned(byte[] p)
+    static ulong Unsigned(byte[] payload)
     {
-        ulong v = 0;
-        for (int i = Math.Min(p.Length, 8) - 1; i >= 0; i--) v = v << 8 | p[i];
-        return v;
+        ulong value = 0;
+        for (int i = Math.Min(payload.Length, 8) - 1; i >= 0; i--) value = value << 8 | payload[i];
+        return value;
     }
 
-    /// <summary>18 numbers, f64 (144 bytes) or f32 (72 bytes): 9 into a, then 9 into b.</summary>
-    static void ReadPairs(byte[] p, double[] a, double[] b)
+    /// <summary>18 numbers, f64 (144 bytes) or f32 (72 bytes): 9 into temperature, then 9 into humidity.</summary>
+    static void ReadPairs(byte[] payload, double[] temperature, double[] humidity)
     {
-        int size = p.Length / 18;
-        if (p.Length % 18 != 0 || (size != 4 && size != 8)) return;
+        int size = payload.Length / 18;
+        if (payload.Length % 18 != 0 || (size != 4 && size != 8)) return;
         for (int i = 0; i < 18; i++)
         {
-            double v = size == 8 ? BitConverter.ToDouble(p, i * 8) : BitConverter.ToSingle(p, i * 4);
-            if (i < 9) a[i] = v; else b[i - 9] = v;
+            double value = size == 8 ? BitConverter.ToDouble(payload, i * 8) : BitConverter.ToSingle(payload, i * 4);
+            if (i < 9) temperature[i] = value; else humidity[i - 9] = value;
         }
     }
 
