@@ -31,9 +31,9 @@ namespace HumidityTemperatureSensorApp.Tests
 
         private static string Since(long mark)
         {
-            using var f = new FileStream(StandInLog, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-            f.Seek(mark, SeekOrigin.Begin);
-            return new StreamReader(f).ReadToEnd();
+            using var file = new FileStream(StandInLog, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+            file.Seek(mark, SeekOrigin.Begin);
+            return new StreamReader(file).ReadToEnd();
         }
 
         /// <summary>Waits until the form has stopped writing back what it just read (the timer's selections raise the handlers).</summary>
@@ -58,7 +58,7 @@ namespace HumidityTemperatureSensorApp.Tests
             var sw = Stopwatch.StartNew();
             while (!Since(mark).Contains(command) && sw.Elapsed.TotalSeconds < 20) Thread.Sleep(100);
             Assert.True(Since(mark).Contains(command), $"the sensor did not receive {command}: {Since(mark)}");
-            for (int i = 0; i < 5 && !app.WaitFor(readBack, 3); i++) app.Call("SendCommandToDevice", (byte)4);
+            for (int i = 0; i < 5 && !app.WaitFor(readBack, 3); i++) app.Call("SendCommandToDevice", (byte)Command.readRegisters);
             Assert.True(app.WaitFor(readBack, 3), $"not read back after {command}");
             Settle();
         }
