@@ -26,9 +26,8 @@ namespace HumidityTemperatureSensorApp.Tests
         /// <summary>The 0x04 requests the stand-in logged, as the UTC times they carry.</summary>
         private static List<DateTime> ClockRequests()
         {
-            var lines = File.ReadAllText(SensorLog).Split('\n');
-            return lines.Select(l => Regex.Match(l, @"command 0x04 \[(\w\w)-(\w\w)-(\w\w)-(\w\w)-(\w\w)-(\w\w)\]")).Where(m => m.Success)
-                .Select(m => { var b = Enumerable.Range(1, 6).Select(i => Convert.ToInt32(m.Groups[i].Value, 16)).ToArray(); return new DateTime(2000 + b[0], b[1], b[2], b[3], b[4], b[5]); }).ToList();
+            return File.ReadAllText(SensorLog).Split('\n').Select(l => Regex.Match(l, @"command 0x04 \[(\w\w)-(\w\w)-(\w\w)-(\w\w)-(\w\w)-(\w\w)\]")).Where(m => m.Success)
+                .Select(m => { var parts = Enumerable.Range(1, 6).Select(i => Convert.ToInt32(m.Groups[i].Value, 16)).ToArray(); return new DateTime(2000 + parts[0], parts[1], parts[2], parts[3], parts[4], parts[5]); }).ToList();
         }
 
         private bool NewClockRequest(int before) => SpinWait.SpinUntil(() => ClockRequests().Count > before && Math.Abs((ClockRequests().Last() - DateTime.UtcNow).TotalSeconds) < 3, 5000);
@@ -104,11 +103,11 @@ namespace HumidityTemperatureSensorApp.Tests
             var chart1 = app.Get<Chart>("chart1");
             var chart2 = app.Get<Chart>("chart2");
             Assert.True(app.WaitFor(() => chart1.Series[0].Points.Count >= 2 && chart2.Series[0].Points.Count >= 2), "no live points");
-            var h = app.Ui(() => chart1.Series[1].Points.Last().YValues[0]);
-            var p = app.Ui(() => chart2.Series[0].Points.Last().YValues[0]);
+            var humidity = app.Ui(() => chart1.Series[1].Points.Last().YValues[0]);
+            var pressure = app.Ui(() => chart2.Series[0].Points.Last().YValues[0]);
             long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-            Assert.InRange(h - Sensor.RoomHumidity(now), -1, 1);
-            Assert.InRange(p - Sensor.PressureAt(now), -0.5, 0.5);
+            Assert.InRange(humidity - Sensor.RoomHumidity(now), -1, 1);
+            Assert.InRange(pressure - Sensor.PressureAt(now), -0.5, 0.5);
 
             var tabs = app.Get<TabControl>("tabControl1");
             foreach (var (chart, page, field, tip, caption) in new[] { (chart1, "tabPageTempHum", "toolTipChart1Text", "tooltipChart1", "Температура: "), (chart2, "tabPagePressure", "toolTipChart2Text", "tooltipChart2", "Давление: ") })
@@ -228,8 +227,8 @@ namespace HumidityTemperatureSensorApp.Tests
                 Assert.True(Shows(() => Text("label_sn").EndsWith("ABCDEF012345") && Text("label_temperature") != "-"), "no HID telemetry shown");
                 var status = app.Get<ToolStripStatusLabel>("statusSerialPort");
                 Assert.True(Shows(() => status.Text == "Устройство HID: Отключено" && status.ForeColor == System.Drawing.Color.Red));
-                float t = BitConverter.ToSingle(sensor.Telemetry(), 2);
-                Assert.True(Shows(() => Math.Abs(double.Parse(Text("label_temperature").Split(' ')[0], CultureInfo.InvariantCulture) - t) < 0.6));
+                float temperature = BitConverter.ToSingle(sensor.Telemetry(), 2);
+                Assert.True(Shows(() => Math.Abs(double.Parse(Text("label_temperature").Split(' ')[0], CultureInfo.InvariantCulture) - temperature) < 0.6));
 
                 for (byte part = 0; part < 4; part++)
                     Report((byte)(0xB0 + part), sensor.CalibrationPart(part));
