@@ -46,8 +46,8 @@ namespace HumidityTemperatureSensorApp.Tests
         /// <summary>Restarts the sensor stand-in with the given options ("stop" stops it).</summary>
         public static void Sensor(params string[] args)
         {
-            using var p = Process.Start(new ProcessStartInfo("bash", $"\"{Root}/stubs/start-sensor.sh\" {string.Join(" ", args)}") { UseShellExecute = false });
-            p.WaitForExit();
+            using var process = Process.Start(new ProcessStartInfo("bash", $"\"{Root}/stubs/start-sensor.sh\" {string.Join(" ", args)}") { UseShellExecute = false });
+            process.WaitForExit();
         }
 
         /// <summary>Restarts the server stand-in with the given options, on a fresh data folder.</summary>
@@ -69,9 +69,9 @@ namespace HumidityTemperatureSensorApp.Tests
 
         public object Member(string name)
         {
-            var t = typeof(Form1);
-            var f = t.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            return f != null ? f.GetValue(Form) : t.GetProperty(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(Form);
+            var type = typeof(Form1);
+            var field = type.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            return field != null ? field.GetValue(Form) : type.GetProperty(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(Form);
         }
 
         public void Set(string name, object value) => Ui(() => typeof(Form1).GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(Form, value));

@@ -30,8 +30,8 @@ namespace HumidityTemperatureSensorApp.Tests
             ulong menu = app.Ui(() =>
             {
                 cb4.Checked = !cb3.Checked;
-                var p = app.Member("parametres");
-                return (ulong)p.GetType().GetField("menu").GetValue(p);
+                var parametres = app.Member("parametres");
+                return (ulong)parametres.GetType().GetField("menu").GetValue(parametres);
             });
             // A checked box clears its bit.
             Assert.Equal(app.Ui(() => cb4.Checked) ? 0UL : bit, menu & bit);
@@ -60,8 +60,8 @@ namespace HumidityTemperatureSensorApp.Tests
             app.Ui(() =>
             {
                 // Another program set the sensor to UTC-5: index 12 - (-5) = 17.
-                var p = app.Member("parametres");
-                p.GetType().GetField("timeZone").SetValue(p, (sbyte)-5);
+                var parametres = app.Member("parametres");
+                parametres.GetType().GetField("timeZone").SetValue(parametres, (sbyte)-5);
                 app.Call("SendCommandToDevice", (byte)0x16);
             });
             Assert.True(app.WaitFor(() => combo.SelectedIndex == 17, 20), $"time zone index {app.Ui(() => combo.SelectedIndex)}");
@@ -100,15 +100,15 @@ namespace HumidityTemperatureSensorApp.Tests
         [Fact]
         public void TripOpenAtTheEndOrFollowedByAnotherTypeIsKept()
         {
-            int t = 1700000000;
+            int start = 1700000000;
             // A trip of type 5 after a pending start, followed at once by one of type 11 (no
             // pending start: dropped), then after a pending start one of type 7 still open when
             // the log ends.
-            var log = new List<Journal> { Record(t, 0, 0x4000) };
-            for (int i = 1; i <= 3; i++) log.Add(Record(t + i * 600, 5));
-            for (int i = 4; i <= 6; i++) log.Add(Record(t + i * 600, 11));
-            log.Add(Record(t + 7 * 600, 0, 0x4000));
-            for (int i = 8; i <= 10; i++) log.Add(Record(t + i * 600, 7));
+            var log = new List<Journal> { Record(start, 0, 0x4000) };
+            for (int i = 1; i <= 3; i++) log.Add(Record(start + i * 600, 5));
+            for (int i = 4; i <= 6; i++) log.Add(Record(start + i * 600, 11));
+            log.Add(Record(start + 7 * 600, 0, 0x4000));
+            for (int i = 8; i <= 10; i++) log.Add(Record(start + i * 600, 7));
             var chains = Processed(log);
             Assert.Equal(new byte[] { 5, 7 }, app.Ui(() => chains.Select(c => c.number).ToArray()));
         }
@@ -116,13 +116,13 @@ namespace HumidityTemperatureSensorApp.Tests
         [Fact]
         public void Kind1KeepsTheLongestHotRunAndKind6IsInBandUpTo25()
         {
-            int t = 1700000000;
+            int start = 1700000000;
             // Kind 1, ten minutes apart, twice up to 50 °С and back; then kind 6 at 20 °С.
-            var log = new List<Journal> { Record(t, 0, 0x4000) };
+            var log = new List<Journal> { Record(start, 0, 0x4000) };
             float[] kind1 = { 5, 50, 5, 50, 5, 5 };
-            for (int i = 0; i < kind1.Length; i++) log.Add(Record(t + (i + 1) * 600, 1, 0, kind1[i]));
-            log.Add(Record(t + 7 * 600, 0, 0x4000));
-            for (int i = 8; i <= 10; i++) log.Add(Record(t + i * 600, 6, 0, 20));
+            for (int i = 0; i < kind1.Length; i++) log.Add(Record(start + (i + 1) * 600, 1, 0, kind1[i]));
+            log.Add(Record(start + 7 * 600, 0, 0x4000));
+            for (int i = 8; i <= 10; i++) log.Add(Record(start + i * 600, 6, 0, 20));
             var chains = Processed(log);
             var one = app.Ui(() => chains.Single(c => c.number == 1));
             var six = app.Ui(() => chains.Single(c => c.number == 6));
