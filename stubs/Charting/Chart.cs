@@ -54,12 +54,12 @@ public class Chart : Control, ISupportInitialize
         {
             for (int i = 0; i < s.Points.Count; i++)
             {
-                var p = layout.ToPixel(s, s.Points[i]);
-                if (!hitArea.Contains(Point.Round(p))) continue;
-                double d = (p.X - x) * (double)(p.X - x) + (p.Y - y) * (double)(p.Y - y);
-                if (d < best)
+                var pixel = layout.ToPixel(s, s.Points[i]);
+                if (!hitArea.Contains(Point.Round(pixel))) continue;
+                double distance = (pixel.X - x) * (double)(pixel.X - x) + (pixel.Y - y) * (double)(pixel.Y - y);
+                if (distance < best)
                 {
-                    best = d;
+                    best = distance;
                     result.ChartElementType = ChartElementType.DataPoint;
                     result.Series = s;
                     result.PointIndex = i;
