@@ -150,14 +150,14 @@ namespace iText.Layout
         // A fixed-position block goes on the current page and leaves the flow where it is.
         private void AddFixed(ILayoutBlock block)
         {
-            var f = block.Fixed;
+            var position = block.Fixed;
             var pieces = new List<Piece>();
-            block.Layout(ctx, RootStyle, f.Width, pieces);
+            block.Layout(ctx, RootStyle, position.Width, pieces);
             double height = pieces.Sum(p => p.Height);
-            double top = Target.PageHeight - f.Bottom - height;
+            double top = Target.PageHeight - position.Bottom - height;
             foreach (var piece in pieces)
             {
-                piece.Draw(Target, f.Left, top, f.Width);
+                piece.Draw(Target, position.Left, top, position.Width);
                 top += piece.Height;
             }
         }

@@ -84,10 +84,10 @@ namespace iText.Kernel.Pdf
         internal PdfPage AddPage(PageSize size)
         {
             if (sharp == null) throw new InvalidOperationException("iText stand-in: the document was opened for reading.");
-            var p = sharp.AddPage();
-            p.Width = XUnit.FromPoint(size.GetWidth());
-            p.Height = XUnit.FromPoint(size.GetHeight());
-            var page = new PdfPage(this, p, size.GetHeight());
+            var sharpPage = sharp.AddPage();
+            sharpPage.Width = XUnit.FromPoint(size.GetWidth());
+            sharpPage.Height = XUnit.FromPoint(size.GetHeight());
+            var page = new PdfPage(this, sharpPage, size.GetHeight());
             pages.Add(page);
             return page;
         }
@@ -106,7 +106,7 @@ namespace iText.Kernel.Pdf
             }
             try
             {
-                foreach (var p in pages) p.CloseGraphics();
+                foreach (var page in pages) page.CloseGraphics();
                 sharp.Save(writer.Stream, false);
             }
             finally
