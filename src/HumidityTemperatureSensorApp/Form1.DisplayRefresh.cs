@@ -555,9 +555,9 @@ namespace HumidityTemperatureSensorApp
 						cbMaxTemperature.SelectedIndex = temperatureMax >= -40 && temperatureMax <= 80 ? 80 - temperatureMax : 0;
 					}
 
-					// A limit is editable only if its channel is not ignored (ignoreLimiits bits
+					// A limit is editable only if its channel is not ignored (ignoreLimits bits
 					// 0/1/2 for temperature/humidity/pressure) and cold-chain mode is off.
-					cbMaxTemperature.Enabled = (ignoreLimiits & 0b0000_0001) == 0b0000_0000 && cbIsColdChain.SelectedIndex == 0;
+					cbMaxTemperature.Enabled = (ignoreLimits & 0b0000_0001) == 0b0000_0000 && cbIsColdChain.SelectedIndex == 0;
 
 					if (parametresIn.temperatureMin != temperatureMin)
 					{
@@ -565,7 +565,7 @@ namespace HumidityTemperatureSensorApp
 						cbMinTemperature.SelectedIndex = temperatureMin >= -40 && temperatureMin <= 80 ? 80 - temperatureMin : 0;
 					}
 
-					cbMinTemperature.Enabled = (ignoreLimiits & 0b0000_0001) == 0b0000_0000 && cbIsColdChain.SelectedIndex == 0;
+					cbMinTemperature.Enabled = (ignoreLimits & 0b0000_0001) == 0b0000_0000 && cbIsColdChain.SelectedIndex == 0;
 
 					if (parametresIn.humidityMax != humidityMax)
 					{
@@ -573,7 +573,7 @@ namespace HumidityTemperatureSensorApp
 						cbMaxHumidity.SelectedIndex = humidityMax >= 0 && humidityMax <= 100 ? 100 - humidityMax : 0;
 					}
 
-					cbMaxHumidity.Enabled = (ignoreLimiits & 0b0000_0010) == 0b0000_0000 && cbIsColdChain.SelectedIndex == 0;
+					cbMaxHumidity.Enabled = (ignoreLimits & 0b0000_0010) == 0b0000_0000 && cbIsColdChain.SelectedIndex == 0;
 
 					if (parametresIn.humidityMin != humidityMin)
 					{
@@ -581,7 +581,7 @@ namespace HumidityTemperatureSensorApp
 						cbMinHumidity.SelectedIndex = humidityMin >= 0 && humidityMin <= 100 ? 100 - humidityMin : 0;
 					}
 
-					cbMinHumidity.Enabled = (ignoreLimiits & 0b0000_0010) == 0b0000_0000 && cbIsColdChain.SelectedIndex == 0;
+					cbMinHumidity.Enabled = (ignoreLimits & 0b0000_0010) == 0b0000_0000 && cbIsColdChain.SelectedIndex == 0;
 
 					if (parametresIn.pressureMax != pressureMax)
 					{
@@ -591,7 +591,7 @@ namespace HumidityTemperatureSensorApp
 
 					// Pressure limits are also locked while pressure reports no data (status bit
 					// 0x10000).
-					cbMaxPressure.Enabled = (status & 0b0000_0000_0000_0001_0000_0000_0000_0000) == 0b0000_0000_0000_0000_0000_0000_0000_0000 && (ignoreLimiits & 0b0000_0100) == 0b0000_0000 && cbIsColdChain.SelectedIndex == 0;
+					cbMaxPressure.Enabled = (status & 0b0000_0000_0000_0001_0000_0000_0000_0000) == 0b0000_0000_0000_0000_0000_0000_0000_0000 && (ignoreLimits & 0b0000_0100) == 0b0000_0000 && cbIsColdChain.SelectedIndex == 0;
 
 					if (parametresIn.pressureMin != pressureMin)
 					{
@@ -599,7 +599,7 @@ namespace HumidityTemperatureSensorApp
 						cbMinPressure.SelectedIndex = pressureMin >= 30 && pressureMin <= 110 ? 110 - pressureMin : 0;
 					}
 
-					cbMinPressure.Enabled = (status & 0b0000_0000_0000_0001_0000_0000_0000_0000) == 0b0000_0000_0000_0000_0000_0000_0000_0000 && (ignoreLimiits & 0b0000_0100) == 0b0000_0000 && cbIsColdChain.SelectedIndex == 0;
+					cbMinPressure.Enabled = (status & 0b0000_0000_0000_0001_0000_0000_0000_0000) == 0b0000_0000_0000_0000_0000_0000_0000_0000 && (ignoreLimits & 0b0000_0100) == 0b0000_0000 && cbIsColdChain.SelectedIndex == 0;
 				}
 				else
 				{
@@ -916,10 +916,10 @@ namespace HumidityTemperatureSensorApp
 
 				if (readingRegisters > 11)
 				{
-					parametresIn.ignoreLimits = ignoreLimiits;
-					cbControlTemperatureLimits.SelectedIndex = (ignoreLimiits & 0b0000_0001) == 0b0000_0000 ? 1 : 0;
-					cbControlHumidityLimits.SelectedIndex = (ignoreLimiits & 0b0000_0010) == 0b0000_0000 ? 1 : 0;
-					cbControlPressureLimits.SelectedIndex = (ignoreLimiits & 0b0000_0100) == 0b0000_0000 ? 1 : 0;
+					parametresIn.ignoreLimits = ignoreLimits;
+					cbControlTemperatureLimits.SelectedIndex = (ignoreLimits & 0b0000_0001) == 0b0000_0000 ? 1 : 0;
+					cbControlHumidityLimits.SelectedIndex = (ignoreLimits & 0b0000_0010) == 0b0000_0000 ? 1 : 0;
+					cbControlPressureLimits.SelectedIndex = (ignoreLimits & 0b0000_0100) == 0b0000_0000 ? 1 : 0;
 
 					// The ignore-limit selectors and limit panels are available only while their
 					// channel reports data (status bits 0x20, 0x100, 0x10000).

@@ -141,10 +141,10 @@ namespace HumidityTemperatureSensorApp
                                         if (sizeReceived >= 38)
                                         {
                                             readingRegisters = 12;
-                                            ignoreLimiits = buffer[indexReceived + 51];                             // Игнорирование выхода измерений за пределы LCD индикатора
+                                            ignoreLimits = buffer[indexReceived + 51];                             // Игнорирование выхода измерений за пределы LCD индикатора
                                         }
                                         else
-                                            ignoreLimiits = 0;
+                                            ignoreLimits = 0;
                                         if (sizeReceived >= 46)
                                         {
                                             readingRegisters = 13;

@@ -127,7 +127,7 @@ namespace HumidityTemperatureSensorApp
         public float temperature;
         public float humidity;
         public float pressure;
-        public byte ignoreLimiits;
+        public byte ignoreLimits;
         public byte percent;
         public float voltage;
         private Thread tx_thread;

@@ -175,7 +175,7 @@ namespace HumidityTemperatureSensorApp
             isLocked = byte.MaxValue;
             isColdChain = byte.MaxValue;
             isPendingStart = byte.MaxValue;
-            // Битовая маска: 0 — контроль всех порогов включён (так же, как Form1.ignoreLimiits
+            // Битовая маска: 0 — контроль всех порогов включён (так же, как Form1.ignoreLimits
             // без ответа датчика).
             ignoreLimits = 0;
         }

@@ -160,11 +160,11 @@ namespace HumidityTemperatureSensorApp.Tests
             Pick("cbMinPressure", 110 - 90);
             Expect(mark, "command 0x18 [5A]", () => app.Get<sbyte>("pressureMin") == 90);
             Pick("cbControlTemperatureLimits", 0);
-            Expect(mark, "command 0x21 [01]", () => app.Get<byte>("ignoreLimiits") == 1 && !Control<ComboBox>("cbMaxTemperature").Enabled);
+            Expect(mark, "command 0x21 [01]", () => app.Get<byte>("ignoreLimits") == 1 && !Control<ComboBox>("cbMaxTemperature").Enabled);
             Pick("cbControlPressureLimits", 0);
-            Expect(mark, "command 0x21 [05]", () => app.Get<byte>("ignoreLimiits") == 5);
+            Expect(mark, "command 0x21 [05]", () => app.Get<byte>("ignoreLimits") == 5);
             Pick("cbControlTemperatureLimits", 1);
-            Expect(mark, "command 0x21 [04]", () => app.Get<byte>("ignoreLimiits") == 4 && Control<ComboBox>("cbMaxTemperature").Enabled);
+            Expect(mark, "command 0x21 [04]", () => app.Get<byte>("ignoreLimits") == 4 && Control<ComboBox>("cbMaxTemperature").Enabled);
             Restore();
         }
 
