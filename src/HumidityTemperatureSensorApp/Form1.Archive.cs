@@ -505,7 +505,7 @@ namespace HumidityTemperatureSensorApp
             journalFile.isReading = false;
             // The flash address is reset even on cancel or error, so a later read starts from
             // address 0.
-            parametres.flashAddrress = 0;
+            parametres.flashAddress = 0;
             fProgressBar.Visible = false;
 
             if (e.Cancelled)

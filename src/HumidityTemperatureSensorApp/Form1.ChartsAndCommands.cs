@@ -257,7 +257,7 @@ namespace HumidityTemperatureSensorApp {
 				if (MessageBox.Show("Удалить архив датчика?", "Внимание", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes) {
 					// The local archive and tree are cleared before the device command is sent, so
 					// the local view is emptied even if the device does not complete the removal.
-					parametres.flashAddrress = 0;
+					parametres.flashAddress = 0;
 					journalFile.items.Clear();
 					ListViewRefresh();
 					treeView1.BeginUpdate();

@@ -414,7 +414,7 @@ namespace HumidityTemperatureSensorApp
             readJournalData = false;
             Log_Add($"Чтение архива", $"Старт");
 
-            parametres.flashAddrress = 0;
+            parametres.flashAddress = 0;
             ListViewClear();
             treeView1.Nodes.Clear();
             panel14.Visible = false;

@@ -497,7 +497,7 @@ namespace HumidityTemperatureSensorApp
                                         if (journalFile.pos > journalFile.total)
                                             journalFile.pos = journalFile.total;
                                         readJournalData = true;
-                                        parametres.flashAddrress += itemCount;
+                                        parametres.flashAddress += itemCount;
                                     }
                                     else
                                     {

@@ -192,8 +192,8 @@ namespace HumidityTemperatureSensorApp
                         break;
                     case 13:
                         txTimeOut = 50;
-                        length = Marshal.SizeOf(parametres.flashAddrress);
-                        data = BitConverter.GetBytes(parametres.flashAddrress);
+                        length = Marshal.SizeOf(parametres.flashAddress);
+                        data = BitConverter.GetBytes(parametres.flashAddress);
                         break;
                     case CommandDataType.SetLogPeriod:
                         length = Marshal.SizeOf(parametres.logPeriod);

@@ -103,7 +103,7 @@ namespace HumidityTemperatureSensorApp
         /// Номер следующей записи архива (команда 0x0D, 2 байта); ответ 0x8D возвращает
         /// смещение, количество и общее число записей тоже по 2 байта.
         /// </summary>
-        public ushort flashAddrress;
+        public ushort flashAddress;
 
         /// <summary>
         /// Скорость порта (команда 0xF0, 4 байта). После записи порт открывается заново на этой

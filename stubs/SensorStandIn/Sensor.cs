@@ -23,7 +23,7 @@
 //   0x09/0x0A           humidityMax / humidityMin, s8 %RH
 //   0x0B                isCalibration, u8: bit0 temperature, bit1 humidity
 //   0x0C                period (sensor period), u16 s
-//   0x0D archive read   flashAddrress, u16 index of the first record wanted
+//   0x0D archive read   flashAddress, u16 index of the first record wanted
 //   0x0E archive delete no payload (Command.archiveRemove)
 //   0x0F                logPeriod (archive period), u16 s
 //   0x10                isColdChain, u8 0..11: cold-chain type, 0 = off
