@@ -1052,15 +1052,15 @@ namespace HumidityTemperatureSensorApp
 
 				if ((isCalibr & 0b0001) == 0b0001)
 				{
-					textBox_temp_0.Text = string.Format("{0:0.####}", temperatureCofficient[0]);
-					textBox_temp_1.Text = string.Format("{0:0.####}", temperatureCofficient[1]);
-					textBox_temp_2.Text = string.Format("{0:0.####}", temperatureCofficient[2]);
-					textBox_temp_3.Text = string.Format("{0:0.####}", temperatureCofficient[3]);
-					textBox_temp_4.Text = string.Format("{0:0.####}", temperatureCofficient[4]);
-					textBox_temp_5.Text = string.Format("{0:0.####}", temperatureCofficient[5]);
-					textBox_temp_6.Text = string.Format("{0:0.####}", temperatureCofficient[6]);
-					textBox_temp_7.Text = string.Format("{0:0.####}", temperatureCofficient[7]);
-					textBox_temp_8.Text = string.Format("{0:0.####}", temperatureCofficient[8]);
+					textBox_temp_0.Text = string.Format("{0:0.####}", temperatureCoefficient[0]);
+					textBox_temp_1.Text = string.Format("{0:0.####}", temperatureCoefficient[1]);
+					textBox_temp_2.Text = string.Format("{0:0.####}", temperatureCoefficient[2]);
+					textBox_temp_3.Text = string.Format("{0:0.####}", temperatureCoefficient[3]);
+					textBox_temp_4.Text = string.Format("{0:0.####}", temperatureCoefficient[4]);
+					textBox_temp_5.Text = string.Format("{0:0.####}", temperatureCoefficient[5]);
+					textBox_temp_6.Text = string.Format("{0:0.####}", temperatureCoefficient[6]);
+					textBox_temp_7.Text = string.Format("{0:0.####}", temperatureCoefficient[7]);
+					textBox_temp_8.Text = string.Format("{0:0.####}", temperatureCoefficient[8]);
 
 					label1_temp_0.Text = string.Format("{0:0.##} °С", temperatures[0]);
 					label1_temp_1.Text = string.Format("{0:0.##} °С", temperatures[1]);
@@ -1086,7 +1086,7 @@ namespace HumidityTemperatureSensorApp
 
 					// Calibration can be written or reset only over the serial port
 					// (connectionSource 0), not over HID.
-					buttonWriteTempCalibration.Enabled = connectionSource == 0 && parametres.CompareTemperatures(temperatureCofficient);
+					buttonWriteTempCalibration.Enabled = connectionSource == 0 && parametres.CompareTemperatures(temperatureCoefficient);
 					buttonResetTempCalibration.Enabled = connectionSource == 0;
 					textBox_temp_0.Enabled = connectionSource == 0;
 					textBox_temp_1.Enabled = connectionSource == 0;
@@ -1126,15 +1126,15 @@ namespace HumidityTemperatureSensorApp
 
 				if ((isCalibr & 0b0010) == 0b0010)
 				{
-					textBox_hum_0.Text = string.Format("{0:0.####}", humidityCofficient[0]);
-					textBox_hum_1.Text = string.Format("{0:0.####}", humidityCofficient[1]);
-					textBox_hum_2.Text = string.Format("{0:0.####}", humidityCofficient[2]);
-					textBox_hum_3.Text = string.Format("{0:0.####}", humidityCofficient[3]);
-					textBox_hum_4.Text = string.Format("{0:0.####}", humidityCofficient[4]);
-					textBox_hum_5.Text = string.Format("{0:0.####}", humidityCofficient[5]);
-					textBox_hum_6.Text = string.Format("{0:0.####}", humidityCofficient[6]);
-					textBox_hum_7.Text = string.Format("{0:0.####}", humidityCofficient[7]);
-					textBox_hum_8.Text = string.Format("{0:0.####}", humidityCofficient[8]);
+					textBox_hum_0.Text = string.Format("{0:0.####}", humidityCoefficient[0]);
+					textBox_hum_1.Text = string.Format("{0:0.####}", humidityCoefficient[1]);
+					textBox_hum_2.Text = string.Format("{0:0.####}", humidityCoefficient[2]);
+					textBox_hum_3.Text = string.Format("{0:0.####}", humidityCoefficient[3]);
+					textBox_hum_4.Text = string.Format("{0:0.####}", humidityCoefficient[4]);
+					textBox_hum_5.Text = string.Format("{0:0.####}", humidityCoefficient[5]);
+					textBox_hum_6.Text = string.Format("{0:0.####}", humidityCoefficient[6]);
+					textBox_hum_7.Text = string.Format("{0:0.####}", humidityCoefficient[7]);
+					textBox_hum_8.Text = string.Format("{0:0.####}", humidityCoefficient[8]);
 
 					label1_hum_0.Text = string.Format("{0:0.##} %", humidities[0]);
 					label1_hum_1.Text = string.Format("{0:0.##} %", humidities[1]);
@@ -1156,7 +1156,7 @@ namespace HumidityTemperatureSensorApp
 					parametres.humCoefficient[7] = textBox_hum_7.Text;
 					parametres.humCoefficient[8] = textBox_hum_8.Text;
 
-					buttonWriteHumCalibration.Enabled = connectionSource == 0 && parametres.CompareHumidities(humidityCofficient);
+					buttonWriteHumCalibration.Enabled = connectionSource == 0 && parametres.CompareHumidities(humidityCoefficient);
 					buttonResetHumCalibration.Enabled = connectionSource == 0;
 					textBox_hum_0.Enabled = connectionSource == 0;
 					textBox_hum_1.Enabled = connectionSource == 0;

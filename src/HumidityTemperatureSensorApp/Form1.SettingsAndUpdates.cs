@@ -364,7 +364,7 @@ namespace HumidityTemperatureSensorApp
             {
                 if (parametres.TryParseTempCoefficient(0, textBox_temp_0.Text))
                 {
-                    buttonWriteTempCalibration.Enabled = parametres.CompareTemperatures(temperatureCofficient);
+                    buttonWriteTempCalibration.Enabled = parametres.CompareTemperatures(temperatureCoefficient);
                 }
             }
         }
@@ -375,7 +375,7 @@ namespace HumidityTemperatureSensorApp
             {
                 if (parametres.TryParseTempCoefficient(1, textBox_temp_1.Text))
                 {
-                    buttonWriteTempCalibration.Enabled = parametres.CompareTemperatures(temperatureCofficient);
+                    buttonWriteTempCalibration.Enabled = parametres.CompareTemperatures(temperatureCoefficient);
                 }
             }
         }
@@ -386,7 +386,7 @@ namespace HumidityTemperatureSensorApp
             {
                 if (parametres.TryParseTempCoefficient(2, textBox_temp_2.Text))
                 {
-                    buttonWriteTempCalibration.Enabled = parametres.CompareTemperatures(temperatureCofficient);
+                    buttonWriteTempCalibration.Enabled = parametres.CompareTemperatures(temperatureCoefficient);
                 }
             }
         }
@@ -397,7 +397,7 @@ namespace HumidityTemperatureSensorApp
             {
                 if (parametres.TryParseTempCoefficient(3, textBox_temp_3.Text))
                 {
-                    buttonWriteTempCalibration.Enabled = parametres.CompareTemperatures(temperatureCofficient);
+                    buttonWriteTempCalibration.Enabled = parametres.CompareTemperatures(temperatureCoefficient);
                 }
             }
         }
@@ -408,7 +408,7 @@ namespace HumidityTemperatureSensorApp
             {
                 if (parametres.TryParseTempCoefficient(4, textBox_temp_4.Text))
                 {
-                    buttonWriteTempCalibration.Enabled = parametres.CompareTemperatures(temperatureCofficient);
+                    buttonWriteTempCalibration.Enabled = parametres.CompareTemperatures(temperatureCoefficient);
                 }
             }
         }
@@ -419,7 +419,7 @@ namespace HumidityTemperatureSensorApp
             {
                 if (parametres.TryParseTempCoefficient(5, textBox_temp_5.Text))
                 {
-                    buttonWriteTempCalibration.Enabled = parametres.CompareTemperatures(temperatureCofficient);
+                    buttonWriteTempCalibration.Enabled = parametres.CompareTemperatures(temperatureCoefficient);
                 }
             }
         }
@@ -430,7 +430,7 @@ namespace HumidityTemperatureSensorApp
             {
                 if (parametres.TryParseTempCoefficient(6, textBox_temp_6.Text))
                 {
-                    buttonWriteTempCalibration.Enabled = parametres.CompareTemperatures(temperatureCofficient);
+                    buttonWriteTempCalibration.Enabled = parametres.CompareTemperatures(temperatureCoefficient);
                 }
             }
         }
@@ -441,7 +441,7 @@ namespace HumidityTemperatureSensorApp
             {
                 if (parametres.TryParseTempCoefficient(7, textBox_temp_7.Text))
                 {
-                    buttonWriteTempCalibration.Enabled = parametres.CompareTemperatures(temperatureCofficient);
+                    buttonWriteTempCalibration.Enabled = parametres.CompareTemperatures(temperatureCoefficient);
                 }
             }
         }
@@ -452,7 +452,7 @@ namespace HumidityTemperatureSensorApp
             {
                 if (parametres.TryParseTempCoefficient(8, textBox_temp_8.Text))
                 {
-                    buttonWriteTempCalibration.Enabled = parametres.CompareTemperatures(temperatureCofficient);
+                    buttonWriteTempCalibration.Enabled = parametres.CompareTemperatures(temperatureCoefficient);
                 }
             }
         }
@@ -463,7 +463,7 @@ namespace HumidityTemperatureSensorApp
             {
                 if (parametres.TryParseHumCoefficient(0, textBox_hum_0.Text))
                 {
-                    buttonWriteHumCalibration.Enabled = parametres.CompareHumidities(humidityCofficient);
+                    buttonWriteHumCalibration.Enabled = parametres.CompareHumidities(humidityCoefficient);
                 }
             }
         }
@@ -474,7 +474,7 @@ namespace HumidityTemperatureSensorApp
             {
                 if (parametres.TryParseHumCoefficient(1, textBox_hum_1.Text))
                 {
-                    buttonWriteHumCalibration.Enabled = parametres.CompareHumidities(humidityCofficient);
+                    buttonWriteHumCalibration.Enabled = parametres.CompareHumidities(humidityCoefficient);
                 }
             }
         }
@@ -485,7 +485,7 @@ namespace HumidityTemperatureSensorApp
             {
                 if (parametres.TryParseHumCoefficient(2, textBox_hum_2.Text))
                 {
-                    buttonWriteHumCalibration.Enabled = parametres.CompareHumidities(humidityCofficient);
+                    buttonWriteHumCalibration.Enabled = parametres.CompareHumidities(humidityCoefficient);
                 }
             }
         }
@@ -496,7 +496,7 @@ namespace HumidityTemperatureSensorApp
             {
                 if (parametres.TryParseHumCoefficient(3, textBox_hum_3.Text))
                 {
-                    buttonWriteHumCalibration.Enabled = parametres.CompareHumidities(humidityCofficient);
+                    buttonWriteHumCalibration.Enabled = parametres.CompareHumidities(humidityCoefficient);
                 }
             }
         }
@@ -507,7 +507,7 @@ namespace HumidityTemperatureSensorApp
             {
                 if (parametres.TryParseHumCoefficient(4, textBox_hum_4.Text))
                 {
-                    buttonWriteHumCalibration.Enabled = parametres.CompareHumidities(humidityCofficient);
+                    buttonWriteHumCalibration.Enabled = parametres.CompareHumidities(humidityCoefficient);
                 }
             }
         }
@@ -518,7 +518,7 @@ namespace HumidityTemperatureSensorApp
             {
                 if (parametres.TryParseHumCoefficient(5, textBox_hum_5.Text))
                 {
-                    buttonWriteHumCalibration.Enabled = parametres.CompareHumidities(humidityCofficient);
+                    buttonWriteHumCalibration.Enabled = parametres.CompareHumidities(humidityCoefficient);
                 }
             }
         }
@@ -529,7 +529,7 @@ namespace HumidityTemperatureSensorApp
             {
                 if (parametres.TryParseHumCoefficient(6, textBox_hum_6.Text))
                 {
-                    buttonWriteHumCalibration.Enabled = parametres.CompareHumidities(humidityCofficient);
+                    buttonWriteHumCalibration.Enabled = parametres.CompareHumidities(humidityCoefficient);
                 }
             }
         }
@@ -540,7 +540,7 @@ namespace HumidityTemperatureSensorApp
             {
                 if (parametres.TryParseHumCoefficient(7, textBox_hum_7.Text))
                 {
-                    buttonWriteHumCalibration.Enabled = parametres.CompareHumidities(humidityCofficient);
+                    buttonWriteHumCalibration.Enabled = parametres.CompareHumidities(humidityCoefficient);
                 }
             }
         }
@@ -551,7 +551,7 @@ namespace HumidityTemperatureSensorApp
             {
                 if (parametres.TryParseHumCoefficient(8, textBox_hum_8.Text))
                 {
-                    buttonWriteHumCalibration.Enabled = parametres.CompareHumidities(humidityCofficient);
+                    buttonWriteHumCalibration.Enabled = parametres.CompareHumidities(humidityCoefficient);
                 }
             }
         }

@@ -83,9 +83,9 @@ namespace HumidityTemperatureSensorApp
         public List<int> statusCode = new List<int>();
         private SensorVersion swVersion = new SensorVersion();
         private SensorVersion hwVersion = new SensorVersion();
-        public double[] temperatureCofficient = new double[9];
+        public double[] temperatureCoefficient = new double[9];
         public double[] temperatures = new double[9];
-        public double[] humidityCofficient = new double[9];
+        public double[] humidityCoefficient = new double[9];
         public double[] humidities = new double[9];
 
         private int cacheStartIndex = -1;

@@ -84,7 +84,7 @@ namespace HumidityTemperatureSensorApp.Tests
             AppHost.AnswerMessageBox(DialogResult.Yes);
             Click("сбросToolStripMenuItem");
             Expect(mark, "command 0xFF [55-AA]", () => app.Get<byte>("levelBOR") == 9 && app.Get<ulong>("menu") == 0 && app.Get<byte>("isCalibr") == 3
-                && app.Get<ushort>("periodLogging") == 60 && app.Get<byte>("typeColdChain") == 0 && app.Get<double[]>("temperatureCofficient")[0] == -0.55
+                && app.Get<ushort>("periodLogging") == 60 && app.Get<byte>("typeColdChain") == 0 && app.Get<double[]>("temperatureCoefficient")[0] == -0.55
                 && Control<ComboBox>("cbMaxTemperature").Enabled);
         }
 
@@ -238,13 +238,13 @@ namespace HumidityTemperatureSensorApp.Tests
             Assert.DoesNotContain("command 0x05", Since(mark));
 
             app.Ui(() => { Edit("textBox_temp_0", "-0.5", write); Edit("textBox_temp_1", "-0.3", write); write.PerformClick(); });
-            Expect(mark, "command 0x05", () => app.Get<double[]>("temperatureCofficient")[0] == -0.5 && !write.Enabled);
+            Expect(mark, "command 0x05", () => app.Get<double[]>("temperatureCoefficient")[0] == -0.5 && !write.Enabled);
             Assert.True(DefaultPointsWritten(mark), "the temperature write sent other reference points");
-            Assert.Equal(-0.4, app.Get<double[]>("humidityCofficient")[8]);
+            Assert.Equal(-0.4, app.Get<double[]>("humidityCoefficient")[8]);
             mark = Mark();
             var writeHum = Control<Button>("buttonWriteHumCalibration");
             app.Ui(() => { Edit("textBox_hum_8", "-0.45", writeHum); writeHum.PerformClick(); });
-            Expect(mark, "command 0x05", () => app.Get<double[]>("humidityCofficient")[8] == -0.45 && app.Get<double[]>("temperatureCofficient")[0] == -0.5);
+            Expect(mark, "command 0x05", () => app.Get<double[]>("humidityCoefficient")[8] == -0.45 && app.Get<double[]>("temperatureCoefficient")[0] == -0.5);
             Restore();
         }
 
@@ -255,12 +255,12 @@ namespace HumidityTemperatureSensorApp.Tests
             Assert.True(app.WaitFor(() => Control<Button>("buttonResetHumCalibration").Enabled));
             long mark = Mark();
             app.Ui(() => Control<Button>("buttonResetHumCalibration").PerformClick());
-            Expect(mark, "command 0x05", () => app.Get<double[]>("humidityCofficient").SequenceEqual(new double[] { 3, 2, 2, 2, 2, 2, 3, 4, 4 }));
+            Expect(mark, "command 0x05", () => app.Get<double[]>("humidityCoefficient").SequenceEqual(new double[] { 3, 2, 2, 2, 2, 2, 3, 4, 4 }));
             Assert.True(DefaultPointsWritten(mark), "the humidity reset sent other reference points");
             mark = Mark();
             app.Ui(() => Control<Button>("buttonResetTempCalibration").PerformClick());
             // -0.55 as a little-endian double comes first.
-            Expect(mark, "command 0x05 [9A-99-99-99-99-99-E1-BF-", () => app.Get<double[]>("temperatureCofficient").SequenceEqual(new[] { -0.55, -0.3, -0.29, -0.24, -0.17, 0.17, 0.2, 0.25, 0.3 }));
+            Expect(mark, "command 0x05 [9A-99-99-99-99-99-E1-BF-", () => app.Get<double[]>("temperatureCoefficient").SequenceEqual(new[] { -0.55, -0.3, -0.29, -0.24, -0.17, 0.17, 0.2, 0.25, 0.3 }));
             Assert.True(DefaultPointsWritten(mark), "the temperature reset sent other reference points");
             Pick("cbTemperatureCalibration", 0);
             Expect(mark, "command 0x0B [02]", () => app.Get<byte>("isCalibr") == 2 && Control<TextBox>("textBox_temp_0").Text == "-" && !Control<TextBox>("textBox_temp_0").Enabled);
