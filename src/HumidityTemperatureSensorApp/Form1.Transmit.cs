@@ -485,7 +485,7 @@ namespace HumidityTemperatureSensorApp
                     // °С". The invariant culture keeps a dot as the decimal separator.
                     headers[3].Text = string.Format("{0} °С", item.temperature.ToString("+0.00;-0.00;+0.00", CultureInfo.InvariantCulture));
                     headers[4].Text = string.Format("{0} %RH", item.humidity.ToString("0.00", CultureInfo.InvariantCulture));
-                    headers[5].Text = item.Status32;
+                    headers[5].Text = item.Status16;
                     headers[6].Text = string.Format("{0} °С", item.minTemperature.ToString("+0;-0;+0"));
                     headers[7].Text = string.Format("{0} °С", item.maxTemperature.ToString("+0;-0;+0"));
                     headers[8].Text = string.Format("{0} %RH", item.minHumidity);
@@ -555,7 +555,7 @@ namespace HumidityTemperatureSensorApp
                     headers[3].Text = string.Format("{0} °С", item.temperature.ToString("+0.00;-0.00;+0.00", CultureInfo.InvariantCulture));
                     headers[4].Text = string.Format("{0} %RH", item.humidity.ToString("0.00", CultureInfo.InvariantCulture));
                     headers[5].Text = string.Format("{0} hPa", item.pressure.ToString("0.0", CultureInfo.InvariantCulture));
-                    headers[6].Text = item.Status64;
+                    headers[6].Text = item.Status32;
                     headers[7].Text = string.Format("{0} °С", item.minTemperature.ToString("+0;-0;+0"));
                     headers[8].Text = string.Format("{0} °С", item.maxTemperature.ToString("+0;-0;+0"));
                     headers[9].Text = string.Format("{0} %RH", item.minHumidity);

@@ -125,13 +125,13 @@ namespace HumidityTemperatureSensorApp
         /// Статус записи T/H (16 бит) для списка моделей без давления.
         /// </summary>
         [JsonIgnore]
-        public string Status32 { get { return string.Format("0x{0:X4}", status & 0xFFFF); } }
+        public string Status16 { get { return string.Format("0x{0:X4}", status & 0xFFFF); } }
 
         /// <summary>
         /// Полный статус записи (T/H и давление, 32 бита) для списка модели 266.
         /// </summary>
         [JsonIgnore]
-        public string Status64 { get { return string.Format("0x{0:X8}", status); } }
+        public string Status32 { get { return string.Format("0x{0:X8}", status); } }
 
         /// <summary>
         /// Подсказка к строке списка архива: код события и расшифровка битов статуса.
@@ -143,7 +143,7 @@ namespace HumidityTemperatureSensorApp
             {
                 var lines = new List<string>();
                 lines.Add(string.Format("Код события: {0}", code));
-                lines.Add(string.Format("Статус: {0}", Status64));
+                lines.Add(string.Format("Статус: {0}", Status32));
                 lines.Add(string.Format("Датчик: {0}", (status & SensorOff) != 0 ? "Отключен" : "Подключен"));
                 lines.Add(string.Format("Подогрев: {0}", (status & Heater) != 0 ? "Включен" : "Отключен"));
                 lines.Add(string.Format("Температура: {0}", ChannelText(TemperatureNoData, TemperatureOver, TemperatureUnder)));
