@@ -153,7 +153,7 @@ namespace HumidityTemperatureSensorApp
                 cacheLength = cacheEndIndex - cacheStartIndex + 1;
 
                 // The cache only grows. New slots are filled with blank items holding
-                // _listViewSubItems extra subitems, so later index access does not go out of
+                // listViewSubItemCount extra subitems, so later index access does not go out of
                 // range.
                 if (lvCache.Capacity < cacheLength)
                 {
@@ -166,7 +166,7 @@ namespace HumidityTemperatureSensorApp
                         ListViewItem item = new ListViewItem();
                         item.UseItemStyleForSubItems = false;
 
-                        for (int j = 0; j < _listViewSubItems; j++)
+                        for (int j = 0; j < listViewSubItemCount; j++)
                         {
                             item.SubItems.Add(string.Empty);
                         }
@@ -199,7 +199,7 @@ namespace HumidityTemperatureSensorApp
             {
                 ListViewItem item = new ListViewItem();
                 item.UseItemStyleForSubItems = false;
-                for (int j = 0; j < _listViewSubItems; j++)
+                for (int j = 0; j < listViewSubItemCount; j++)
                 {
                     item.SubItems.Add(string.Empty);
                 }

@@ -92,7 +92,7 @@ namespace HumidityTemperatureSensorApp
         private int cacheEndIndex = -1;
         private int cacheLength = -1;
 
-        private int _listViewSubItems = 15;
+        private int listViewSubItemCount = 15;
         private DateTimeOffset dtoChart1 = DateTimeOffset.Now;
         private DateTimeOffset dtoChart2 = DateTimeOffset.Now;
 
@@ -394,8 +394,8 @@ namespace HumidityTemperatureSensorApp
             selectSourceTime = DateTime.Now;
             // The transmit thread is started from the constructor and keeps running for the life
             // of the form.
-            tx_thread = new System.Threading.Thread(TransmitData);
-            tx_thread.Start();
+            txThread = new System.Threading.Thread(TransmitData);
+            txThread.Start();
 
             string fileName = System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName;
             softwareVersion = this.ProductVersion;

@@ -470,7 +470,7 @@ namespace HumidityTemperatureSensorApp
                 {
                     ListViewItem listViewItem = new ListViewItem();
                     listViewItem.UseItemStyleForSubItems = false;
-                    for (int i = 0; i < _listViewSubItems; i++)
+                    for (int i = 0; i < listViewSubItemCount; i++)
                     {
                         listViewItem.SubItems.Add(string.Empty, item.typeForeColor, item.typeBackColor, Control.DefaultFont);
                     }
@@ -545,7 +545,7 @@ namespace HumidityTemperatureSensorApp
                 {
                     ListViewItem listViewItem = new ListViewItem();
                     listViewItem.UseItemStyleForSubItems = false;
-                    for (int i = 0; i < _listViewSubItems; i++)
+                    for (int i = 0; i < listViewSubItemCount; i++)
                     {
                         listViewItem.SubItems.Add(string.Empty, item.typeForeColor, item.typeBackColor, Control.DefaultFont);
                     }

@@ -130,7 +130,7 @@ namespace HumidityTemperatureSensorApp
         public byte ignoreLimits;
         public byte percent;
         public float voltage;
-        private Thread tx_thread;
+        private Thread txThread;
         private string[] portNames;
 
         private IContainer components;

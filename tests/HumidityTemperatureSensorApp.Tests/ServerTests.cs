@@ -245,7 +245,7 @@ namespace HumidityTemperatureSensorApp.Tests
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             var form = new Form1();
-            while (((Thread)Field(form, "tx_thread")).IsAlive) { form.isTransmitting = false; Thread.Sleep(1); }
+            while (((Thread)Field(form, "txThread")).IsAlive) { form.isTransmitting = false; Thread.Sleep(1); }
             ((System.IO.Ports.SerialPort)Field(form, "serialPort")).Close();
             var bar = (FormProgressBar)Field(form, "fProgressBar");
             bar.labelText.TextChanged += (s, e) => shown.WriteLine($"progress {(bar.Visible ? "shown" : "hidden")} {bar.progressBar1.Value}% {bar.labelText.Text.Replace("\r\n", " | ")}");
