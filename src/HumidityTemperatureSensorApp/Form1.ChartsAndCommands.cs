@@ -44,8 +44,8 @@ namespace HumidityTemperatureSensorApp {
 						// A point is added only for a strictly later UTC time. A repeated or
 						// earlier device time therefore adds nothing, which keeps X values
 						// increasing.
-						if (dtoChart1.UtcTicks > dtoChart1Previus.UtcTicks) {
-							dtoChart1Previus = dtoChart1;
+						if (dtoChart1.UtcTicks > dtoChart1Previous.UtcTicks) {
+							dtoChart1Previous = dtoChart1;
 							chart1.Series[0].Points.AddXY(dtoChart1.DateTime,
 								temperature);
 							chart1.Series[1].Points.AddXY(dtoChart1.DateTime,
@@ -134,10 +134,10 @@ namespace HumidityTemperatureSensorApp {
 							dtoChart2 = DateTimeOffset.Now;
 						}
 
-						if (dtoChart2.UtcTicks > dtoChart2Previus.UtcTicks) {
-							dtoChart2Previus = dtoChart2;
+						if (dtoChart2.UtcTicks > dtoChart2Previous.UtcTicks) {
+							dtoChart2Previous = dtoChart2;
 							// Humidity is not plotted here; pressure uses its own timestamps,
-							// dtoChart2 and dtoChart2Previus, apart from chart 1.
+							// dtoChart2 and dtoChart2Previous, apart from chart 1.
 							chart2.Series[0].Points.AddXY(dtoChart2.DateTime,
                                 pressure);
 							DateTime chartMinTime = dtoChart2.DateTime.AddSeconds(-3600);

@@ -96,8 +96,8 @@ namespace HumidityTemperatureSensorApp
         private DateTimeOffset dtoChart1 = DateTimeOffset.Now;
         private DateTimeOffset dtoChart2 = DateTimeOffset.Now;
 
-        DateTimeOffset dtoChart1Previus = DateTimeOffset.Now;
-        DateTimeOffset dtoChart2Previus = DateTimeOffset.Now;
+        DateTimeOffset dtoChart1Previous = DateTimeOffset.Now;
+        DateTimeOffset dtoChart2Previous = DateTimeOffset.Now;
 
         ToolTip tooltipChart1 = new ToolTip();
         string toolTipChart1Text = string.Empty;
