@@ -131,7 +131,7 @@ namespace HumidityTemperatureSensorApp
         /// калибровки только по температуре (или только по влажности) не отправила нули во
         /// второй половине команды.
         /// </summary>
-        public double[] temperatures = { -40, -25, -10, -5, -20, 35, 50, 65, 80 };
+        public double[] temperatures = { -40, -25, -10, 5, 20, 35, 50, 65, 80 };
         public double[] humidities = { 10, 20, 30, 40, 50, 60, 70, 80, 90 };
 
         /// <summary>
