@@ -116,7 +116,7 @@ public class Sensor
     /// <summary>The temperature band of a cold-chain type (as ColdChain.limits / regName).</summary>
     (double min, double max) TripRange(int type) => type switch
     {
-        1 or 5 => (2, 8), 2 => (2, 30), 3 => (2, 25), 4 => (2, 15), 6 or 8 => (8, 15),
+        1 or 5 => (2, 8), 2 => (2, 30), 3 => (2, 25), 4 => (2, 15), 6 => (8, 25), 8 => (8, 15),
         7 => (15, 25), 9 => (-18, -5), 10 => (-25, -18), _ => (TemperatureMin, TemperatureMax),
     };
 
