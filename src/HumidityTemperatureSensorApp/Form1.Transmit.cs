@@ -112,24 +112,24 @@ namespace HumidityTemperatureSensorApp
                         // coefficients come first, then the 9 humidity coefficients, all in the
                         // byte order BitConverter gives on this machine.
                         length = Marshal.SizeOf(parametres.temperature_coff[0]);
-                        Array.Copy(BitConverter.GetBytes(parametres.temperature_coff[0]), 0, data, (ushort)(0 * length), length);
-                        Array.Copy(BitConverter.GetBytes(parametres.temperature_coff[1]), 0, data, (ushort)(1 * length), length);
-                        Array.Copy(BitConverter.GetBytes(parametres.temperature_coff[2]), 0, data, (ushort)(2 * length), length);
-                        Array.Copy(BitConverter.GetBytes(parametres.temperature_coff[3]), 0, data, (ushort)(3 * length), length);
-                        Array.Copy(BitConverter.GetBytes(parametres.temperature_coff[4]), 0, data, (ushort)(4 * length), length);
-                        Array.Copy(BitConverter.GetBytes(parametres.temperature_coff[5]), 0, data, (ushort)(5 * length), length);
-                        Array.Copy(BitConverter.GetBytes(parametres.temperature_coff[6]), 0, data, (ushort)(6 * length), length);
-                        Array.Copy(BitConverter.GetBytes(parametres.temperature_coff[7]), 0, data, (ushort)(7 * length), length);
-                        Array.Copy(BitConverter.GetBytes(parametres.temperature_coff[8]), 0, data, (ushort)(8 * length), length);
-                        Array.Copy(BitConverter.GetBytes(parametres.humidity_coff[0]), 0, data, (ushort)(9 * length), length);
-                        Array.Copy(BitConverter.GetBytes(parametres.humidity_coff[1]), 0, data, (ushort)(10 * length), length);
-                        Array.Copy(BitConverter.GetBytes(parametres.humidity_coff[2]), 0, data, (ushort)(11 * length), length);
-                        Array.Copy(BitConverter.GetBytes(parametres.humidity_coff[3]), 0, data, (ushort)(12 * length), length);
-                        Array.Copy(BitConverter.GetBytes(parametres.humidity_coff[4]), 0, data, (ushort)(13 * length), length);
-                        Array.Copy(BitConverter.GetBytes(parametres.humidity_coff[5]), 0, data, (ushort)(14 * length), length);
-                        Array.Copy(BitConverter.GetBytes(parametres.humidity_coff[6]), 0, data, (ushort)(15 * length), length);
-                        Array.Copy(BitConverter.GetBytes(parametres.humidity_coff[7]), 0, data, (ushort)(16 * length), length);
-                        Array.Copy(BitConverter.GetBytes(parametres.humidity_coff[8]), 0, data, (ushort)(17 * length), length);
+                        Array.Copy(BitConverter.GetBytes(parametres.temperature_coff[0]), 0, data, 0 * length, length);
+                        Array.Copy(BitConverter.GetBytes(parametres.temperature_coff[1]), 0, data, 1 * length, length);
+                        Array.Copy(BitConverter.GetBytes(parametres.temperature_coff[2]), 0, data, 2 * length, length);
+                        Array.Copy(BitConverter.GetBytes(parametres.temperature_coff[3]), 0, data, 3 * length, length);
+                        Array.Copy(BitConverter.GetBytes(parametres.temperature_coff[4]), 0, data, 4 * length, length);
+                        Array.Copy(BitConverter.GetBytes(parametres.temperature_coff[5]), 0, data, 5 * length, length);
+                        Array.Copy(BitConverter.GetBytes(parametres.temperature_coff[6]), 0, data, 6 * length, length);
+                        Array.Copy(BitConverter.GetBytes(parametres.temperature_coff[7]), 0, data, 7 * length, length);
+                        Array.Copy(BitConverter.GetBytes(parametres.temperature_coff[8]), 0, data, 8 * length, length);
+                        Array.Copy(BitConverter.GetBytes(parametres.humidity_coff[0]), 0, data, 9 * length, length);
+                        Array.Copy(BitConverter.GetBytes(parametres.humidity_coff[1]), 0, data, 10 * length, length);
+                        Array.Copy(BitConverter.GetBytes(parametres.humidity_coff[2]), 0, data, 11 * length, length);
+                        Array.Copy(BitConverter.GetBytes(parametres.humidity_coff[3]), 0, data, 12 * length, length);
+                        Array.Copy(BitConverter.GetBytes(parametres.humidity_coff[4]), 0, data, 13 * length, length);
+                        Array.Copy(BitConverter.GetBytes(parametres.humidity_coff[5]), 0, data, 14 * length, length);
+                        Array.Copy(BitConverter.GetBytes(parametres.humidity_coff[6]), 0, data, 15 * length, length);
+                        Array.Copy(BitConverter.GetBytes(parametres.humidity_coff[7]), 0, data, 16 * length, length);
+                        Array.Copy(BitConverter.GetBytes(parametres.humidity_coff[8]), 0, data, 17 * length, length);
 
                         // The element size is multiplied by the real array lengths. The copies
                         // above always write exactly 9 + 9 elements, so the arrays need at least 9
@@ -142,24 +142,24 @@ namespace HumidityTemperatureSensorApp
                         // This uses the same layout as command 5: 9 temperature points, then 9
                         // humidity points, each one element size apart.
                         length = Marshal.SizeOf(parametres.temperatures[0]);
-                        Array.Copy(BitConverter.GetBytes(parametres.temperatures[0]), 0, data, (ushort)(0 * length), length);
-                        Array.Copy(BitConverter.GetBytes(parametres.temperatures[1]), 0, data, (ushort)(1 * length), length);
-                        Array.Copy(BitConverter.GetBytes(parametres.temperatures[2]), 0, data, (ushort)(2 * length), length);
-                        Array.Copy(BitConverter.GetBytes(parametres.temperatures[3]), 0, data, (ushort)(3 * length), length);
-                        Array.Copy(BitConverter.GetBytes(parametres.temperatures[4]), 0, data, (ushort)(4 * length), length);
-                        Array.Copy(BitConverter.GetBytes(parametres.temperatures[5]), 0, data, (ushort)(5 * length), length);
-                        Array.Copy(BitConverter.GetBytes(parametres.temperatures[6]), 0, data, (ushort)(6 * length), length);
-                        Array.Copy(BitConverter.GetBytes(parametres.temperatures[7]), 0, data, (ushort)(7 * length), length);
-                        Array.Copy(BitConverter.GetBytes(parametres.temperatures[8]), 0, data, (ushort)(8 * length), length);
-                        Array.Copy(BitConverter.GetBytes(parametres.humidities[0]), 0, data, (ushort)(9 * length), length);
-                        Array.Copy(BitConverter.GetBytes(parametres.humidities[1]), 0, data, (ushort)(10 * length), length);
-                        Array.Copy(BitConverter.GetBytes(parametres.humidities[2]), 0, data, (ushort)(11 * length), length);
-                        Array.Copy(BitConverter.GetBytes(parametres.humidities[3]), 0, data, (ushort)(12 * length), length);
-                        Array.Copy(BitConverter.GetBytes(parametres.humidities[4]), 0, data, (ushort)(13 * length), length);
-                        Array.Copy(BitConverter.GetBytes(parametres.humidities[5]), 0, data, (ushort)(14 * length), length);
-                        Array.Copy(BitConverter.GetBytes(parametres.humidities[6]), 0, data, (ushort)(15 * length), length);
-                        Array.Copy(BitConverter.GetBytes(parametres.humidities[7]), 0, data, (ushort)(16 * length), length);
-                        Array.Copy(BitConverter.GetBytes(parametres.humidities[8]), 0, data, (ushort)(17 * length), length);
+                        Array.Copy(BitConverter.GetBytes(parametres.temperatures[0]), 0, data, 0 * length, length);
+                        Array.Copy(BitConverter.GetBytes(parametres.temperatures[1]), 0, data, 1 * length, length);
+                        Array.Copy(BitConverter.GetBytes(parametres.temperatures[2]), 0, data, 2 * length, length);
+                        Array.Copy(BitConverter.GetBytes(parametres.temperatures[3]), 0, data, 3 * length, length);
+                        Array.Copy(BitConverter.GetBytes(parametres.temperatures[4]), 0, data, 4 * length, length);
+                        Array.Copy(BitConverter.GetBytes(parametres.temperatures[5]), 0, data, 5 * length, length);
+                        Array.Copy(BitConverter.GetBytes(parametres.temperatures[6]), 0, data, 6 * length, length);
+                        Array.Copy(BitConverter.GetBytes(parametres.temperatures[7]), 0, data, 7 * length, length);
+                        Array.Copy(BitConverter.GetBytes(parametres.temperatures[8]), 0, data, 8 * length, length);
+                        Array.Copy(BitConverter.GetBytes(parametres.humidities[0]), 0, data, 9 * length, length);
+                        Array.Copy(BitConverter.GetBytes(parametres.humidities[1]), 0, data, 10 * length, length);
+                        Array.Copy(BitConverter.GetBytes(parametres.humidities[2]), 0, data, 11 * length, length);
+                        Array.Copy(BitConverter.GetBytes(parametres.humidities[3]), 0, data, 12 * length, length);
+                        Array.Copy(BitConverter.GetBytes(parametres.humidities[4]), 0, data, 13 * length, length);
+                        Array.Copy(BitConverter.GetBytes(parametres.humidities[5]), 0, data, 14 * length, length);
+                        Array.Copy(BitConverter.GetBytes(parametres.humidities[6]), 0, data, 15 * length, length);
+                        Array.Copy(BitConverter.GetBytes(parametres.humidities[7]), 0, data, 16 * length, length);
+                        Array.Copy(BitConverter.GetBytes(parametres.humidities[8]), 0, data, 17 * length, length);
 
                         length *= (parametres.temperatures.Length + parametres.humidities.Length);
                         break;
